@@ -1,0 +1,15 @@
+namespace ObneLin.CMS.Web.Admin
+{
+    public partial class FormList
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::ObneLin.CMS.Controls.ddlSite ddlSite1;
+        protected global::System.Web.UI.WebControls.TextBox txtKeyWord;
+        protected global::System.Web.UI.WebControls.Button btnQuery;
+        protected global::System.Web.UI.WebControls.Label lblMSG;
+        protected global::System.Web.UI.WebControls.Repeater Repeater1;
+        protected global::System.Web.UI.WebControls.DropDownList ddloperation;
+        protected global::System.Web.UI.WebControls.Button btOK;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
+    }
+}

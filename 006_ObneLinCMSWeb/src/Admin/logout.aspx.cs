@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using ObneLin.FrameWork.DataAccess;
+using ObneLin.FrameWork.Common;
+
+namespace ObneLin.CMS.Web.Admin
+{
+    public class logout : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            FormsAuthentication.SignOut();
+            message.Redirect(this.Page,"../login.aspx");
+        }
+    }
+}
