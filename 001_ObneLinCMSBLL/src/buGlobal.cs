@@ -210,13 +210,13 @@ namespace ObneLin.CMS.BLL
             {
                 // BalanceType is matched as text against the enum's numeric value, since
                 // ToString("D") yields digits.
-                if (l_ptGoods.BalanceType.ToString() == EnumGoods.GoodBalanceType.BalanceDiscount.ToString("D"))
+                if (l_ptGoods.BalanceType.ToString() == EnumGoods.GoodBalanceType.百分比.ToString("D"))
                 {
                     // For the discount type, BalancePrice multiplies VipPrice, e.g. 100 × 0.8 =
                     // 80.
                     l_decResult = l_ptGoods.VipPrice * l_ptGoods.BalancePrice;
                 }
-                else if (l_ptGoods.BalanceType.ToString() == EnumGoods.GoodBalanceType.BalanceFixedPrice.ToString("D"))
+                else if (l_ptGoods.BalanceType.ToString() == EnumGoods.GoodBalanceType.金额.ToString("D"))
                 {
                     // For the fixed-price type, BalancePrice is used as it is. Missing goods or
                     // any other type give 0.

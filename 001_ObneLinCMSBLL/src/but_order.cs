@@ -58,7 +58,7 @@ namespace ObneLin.CMS.BLL
                     mOrder.ConfirmDate = DateTime.Now;
                 }
 
-                if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.成功).ToString("D"))
+                if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D"))
                 {
                     mOrder.SuccessDate = DateTime.Now;
                 }
@@ -74,7 +74,7 @@ namespace ObneLin.CMS.BLL
             {
                 mOrder.ShippingStatus = int.Parse(ShipStatus);
                 log.ShippingStatus = ShipStatus;
-                if (ShipStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.发货).ToString("D"))
+                if (ShipStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已发货).ToString("D"))
                 {
                     mOrder.ShippingDate = DateTime.Now;
                 }
@@ -90,7 +90,7 @@ namespace ObneLin.CMS.BLL
                 mOrder.PayStatus = int.Parse(PayStatus);
                 log.PayStatus = PayStatus;
                 string _smsMsg = string.Empty;
-                if (PayStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.PayStatus.完成).ToString("D"))
+                if (PayStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.PayStatus.已付款).ToString("D"))
                 {
                     mOrder.PayDate = DateTime.Now;
                     string shopId = mOrder.ShopId.ToString();
@@ -110,11 +110,11 @@ namespace ObneLin.CMS.BLL
             log.LogDate = DateTime.Now;
             log.OrderId = OrderId;
             log.LogContent = strMsg + strLog;
-            log.RecordType = int.Parse(((int)ObneLin.CMS.Config.Enum.EnumGoods.LogRecordType.系统记录).ToString("D"));
+            log.RecordType = int.Parse(((int)ObneLin.CMS.Config.Enum.EnumGoods.LogRecordType.普通日志).ToString("D"));
 
             dbOrder.Update(mOrder);
             dbOrderLog.Add(log);
-            if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.成功).ToString("D"))
+            if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D"))
             {
                 UpdateGoodsByOrderId(OrderId);
             }
@@ -135,7 +135,7 @@ namespace ObneLin.CMS.BLL
                     mOrder.ConfirmDate = DateTime.Now;
                 }
 
-                if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.成功).ToString("D"))
+                if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D"))
                 {
                     mOrder.SuccessDate = DateTime.Now;
                 }
@@ -151,7 +151,7 @@ namespace ObneLin.CMS.BLL
             {
                 mOrder.ShippingStatus = int.Parse(ShipStatus);
                 log.ShippingStatus = ShipStatus;
-                if (ShipStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.发货).ToString("D"))
+                if (ShipStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已发货).ToString("D"))
                 {
                     mOrder.ShippingDate = DateTime.Now;
                 }
@@ -167,7 +167,7 @@ namespace ObneLin.CMS.BLL
                 mOrder.PayStatus = int.Parse(PayStatus);
                 log.PayStatus = PayStatus;
                 string _smsMsg = string.Empty;
-                if (PayStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.PayStatus.完成).ToString("D"))
+                if (PayStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.PayStatus.已付款).ToString("D"))
                 {
                     mOrder.PayDate = DateTime.Now;
                     string shopId = mOrder.ShopId.ToString();
@@ -187,11 +187,11 @@ namespace ObneLin.CMS.BLL
             log.LogDate = DateTime.Now;
             log.OrderId = OrderId;
             log.LogContent = strMsg + strLog;
-            log.RecordType = int.Parse(((int)ObneLin.CMS.Config.Enum.EnumGoods.LogRecordType.系统记录).ToString("D"));
+            log.RecordType = int.Parse(((int)ObneLin.CMS.Config.Enum.EnumGoods.LogRecordType.普通日志).ToString("D"));
 
             dbOrder.Update(mOrder);
             dbOrderLog.Add(log);
-            if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.成功).ToString("D"))
+            if (OrderStatus == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D"))
             {
                 UpdateGoodsByOrderId(OrderId);
             }

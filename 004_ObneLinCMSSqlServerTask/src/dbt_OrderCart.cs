@@ -400,7 +400,7 @@ namespace ObneLin.CMS.SqlServerTask
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select SUM(Weight*BuyNumber)as Weight, c.ShopId");
             strSql.Append(" FROM v_OrderCart c inner join t_Goods g on c.goodsid=g.goodsid");
-            strSql.Append(" where c.UserId=@UserId and c.ID in (" + ToIdList(a_strCartId) + ") and g.Assume=" + (int)EnumGoods.cariage_type.运费承担 + "");
+            strSql.Append(" where c.UserId=@UserId and c.ID in (" + ToIdList(a_strCartId) + ") and g.Assume=" + (int)EnumGoods.cariage_type.买家承担运费 + "");
             strSql.Append(" Group by c.ShopId");
 
             DataSet ds;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Configuration;
 using System.Data.SqlClient;
-using Common;
 using ObneLin.CMS.Model;
 
 namespace ObneLin.CMS.SqlServerTask

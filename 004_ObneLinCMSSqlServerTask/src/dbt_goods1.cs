@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using ObneLin.CMS.Model;
 using System.Configuration;
 using ObneLin.CMS.Config;
-using ObneLin.Util;
 
 namespace ObneLin.CMS.SqlServerTask
 {

@@ -3,8 +3,6 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using System.Configuration;
-using ObneLin.FrameWork.IDAL;
-using ObneLin.FrameWork.DBUtility;
 using ObneLin.FrameWork;
 using ObneLin.CMS.Model;
 using ObneLin.CMS.IDbTask;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Configuration;
 
 using log4net;
-using Common;
 using ObneLin.CMS.Model;
 
 namespace ObneLin.CMS.SqlServerTask

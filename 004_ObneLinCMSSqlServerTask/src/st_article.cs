@@ -347,7 +347,7 @@ namespace ObneLin.CMS.SqlServerTask
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(" where ischeck=1 ");
             string strSort;
-            ObneLin.CMS.IDbTask.sCommon cCommon;
+            sCommon cCommon;
 			if(type=="pic")
 			{
 				strSql.Append(" and imgfile!='' ");
@@ -386,7 +386,7 @@ namespace ObneLin.CMS.SqlServerTask
 			{
 				strSort=" order by TotalViews desc";
 			}
-             cCommon = new ObneLin.CMS.IDbTask.sCommon();
+             cCommon = new sCommon();
 
             return cCommon.GetListPage("id", "*", "t_article " + strSql.ToString(), strSort, PageSize, CurrentPage, ref RecordCount, ref PageCount);
 		}

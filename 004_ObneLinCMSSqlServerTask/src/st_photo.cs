@@ -6,7 +6,6 @@ using System.Configuration;
 using System.Drawing;
 using System.IO;
 using ObneLin.CMS.Model;
-using Common;
 using log4net;
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using ObneLin.FrameWork.IDAL;
-using ObneLin.FrameWork.DBUtility;
 using ObneLin.FrameWork;
 using ObneLin.CMS.Model;
 using ObneLin.CMS.IDbTask;

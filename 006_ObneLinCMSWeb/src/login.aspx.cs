@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using ObneLin.FrameWork.Common;
 using ObneLin.CMS.User;
 using ObneLin.CMS.Config;
-using ObneLin.CMS.Core.Config;
 
 namespace ObneLin.CMS.Web
 {
@@ -36,7 +35,7 @@ namespace ObneLin.CMS.Web
             string username = txtUsername.Text.Trim();
             string password = txtPass.Text.Trim();
             EnumUser.EnumLoginState state = UserLogin.Action(username, password);
-            if (state == EnumUser.EnumLoginState.Login_Success)
+            if (state == EnumUser.EnumLoginState.Succeed)
             {
                 //跳转到登陆前页面
                 string rpurl = HttpContext.Current.Request.QueryString["ReturnUrl"];
@@ -49,7 +48,7 @@ namespace ObneLin.CMS.Web
                     Response.Redirect(System.Web.Security.FormsAuthentication.GetRedirectUrl(username, false));
                 }
             }
-            else if (state == EnumUser.EnumLoginState.Login_Error)
+            else if (state == EnumUser.EnumLoginState.ErrorNameOrPwdError)
             {
                 message.ShowAndRedirect(this.Page, "你的用户名或者密码不对，请检查！", "login.aspx");
             }

@@ -97,7 +97,7 @@ namespace ObneLin.CMS.Controls
             sCommon task1 = new sCommon();
             // Takes the second table of the result set as the page rows. The total row count comes
             // back through the out parameter.
-            DataTable ds = task1.GetListPage("select * from t_download " + sb.ToString(), myPager.PageSize, myPager.CurrentPage, out RecordCount).Tables[1];
+            DataTable ds = task1.GetListPage("select * from t_download " + sb.ToString(), myPager.PageSize, myPager.CurrentPage, ref RecordCount).Tables[1];
             this.DataSource = ds;
             this.DataBind();
             // Only the pager object gets the count. PageCount is never filled.

@@ -4,12 +4,10 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using C5;
 using ObneLin.CMS.Config;
 using ObneLin.CMS.Config.Enum;
 using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.Model;
-using ObneLin.CMS.DataAccess;
 
 namespace ObneLin.CMS.BLL.Page
 {

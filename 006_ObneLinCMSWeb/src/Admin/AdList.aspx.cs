@@ -8,7 +8,6 @@ using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.Model;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using ObneLin.FrameWork.log;
 using log4net;
 using ObneLin.CMS.BLL.Page;
 namespace ObneLin.CMS.Web.Admin
@@ -53,7 +52,7 @@ namespace ObneLin.CMS.Web.Admin
         private void BindData(String sql)
         {
             sCommon dbt_common = new sCommon();
-            DataSet ds = dbt_common.GetListPage("id", "*", "t_adlist " + sql, "order by id desc", PageSize, AspNetPager1.CurrentPageIndex, out RecordCount, out PageCount);
+            DataSet ds = dbt_common.GetListPage("id", "*", "t_adlist " + sql, "order by id desc", PageSize, AspNetPager1.CurrentPageIndex, ref RecordCount, ref PageCount);
             Repeater1.DataSource = ds;
             Repeater1.DataBind();
             

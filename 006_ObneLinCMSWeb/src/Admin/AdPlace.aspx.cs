@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using log4net;
-using Common;
 using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.Model;
 using ObneLin.CMS.BLL.Page;

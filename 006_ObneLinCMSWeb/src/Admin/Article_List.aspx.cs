@@ -71,7 +71,7 @@ namespace ObneLin.CMS.Web.Admin
         {        
 
              ObneLin.CMS.SqlServerTask.sCommon obj = new ObneLin.CMS.SqlServerTask.sCommon();           
-             DataSet ds = obj.GetListPage("id", "*", "t_article " + sql, "order by addtime desc", PageSize, this.AspNetPager1.CurrentPageIndex, out RecordCount, out PageCount);
+             DataSet ds = obj.GetListPage("id", "*", "t_article " + sql, "order by addtime desc", PageSize, this.AspNetPager1.CurrentPageIndex, ref RecordCount, ref PageCount);
 
             this.Repeater_Article.DataSource = ds;
             this.Repeater_Article.DataBind();
@@ -233,7 +233,7 @@ namespace ObneLin.CMS.Web.Admin
                     if (check.Checked)
                     {
                         int zhangid = Convert.ToInt32(hfid.Value);
-                        bool isSuccess = dal.Delete(zhangid); ;
+                        dal.Delete(zhangid);
                     }
                 }
                 BindData(QueryStr());

@@ -8,8 +8,6 @@ using System.Text;
 using ObneLin.FrameWork.Common;
 using ObneLin.CMS.BLL;
 using System.Data;
-using ObneLin.CMS.HelpCommon;
-using ObneLin.CMS.WebControls;
 using ObneLin.CMS.Config;
 using log4net;
 

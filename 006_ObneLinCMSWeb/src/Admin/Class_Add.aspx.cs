@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using ObneLin.FrameWork.Common;
 using ObneLin.CMS.User;
-using ObneLin.CMS.Core.Config;
 using System.IO;
 using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.BLL.Page;

@@ -11,8 +11,6 @@ using ObneLin.CMS.SqlServerTask;
 using System.Text;
 using ObneLin.FrameWork.Common;
 using ObneLin.CMS.BLL;
-using ObneLin.CMS.HelpCommon;
-using ObneLin.CMS.WebControls;
 using ObneLin.CMS.Config;
 using log4net;
 

@@ -54,7 +54,7 @@ namespace ObneLin.CMS.Web.Admin
         {
             sCommon dal = new sCommon();
 
-            DataSet ds = dal.GetListPage("ID", "*", "T_Customform_item " + sql, "order by ID desc", PageSize, AspNetPager1.CurrentPageIndex, out RecordCount, out PageCount);
+            DataSet ds = dal.GetListPage("ID", "*", "T_Customform_item " + sql, "order by ID desc", PageSize, AspNetPager1.CurrentPageIndex, ref RecordCount, ref PageCount);
 
             rep1.DataSource = ds;
             rep1.DataBind();

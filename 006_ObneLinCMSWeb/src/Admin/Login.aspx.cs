@@ -33,7 +33,7 @@ namespace ObneLin.CMS.Web.Admin
             string UserName = txtUserName.Text.Trim();
             string UserPassWord = txtPassWord.Text.Trim();
             EnumUser.EnumLoginState state = UserLogin.Action(UserName, UserPassWord);
-            if (state == Config.EnumUser.EnumLoginState.Login_Success)
+            if (state == Config.EnumUser.EnumLoginState.Succeed)
             {
 
                 string returnUrl = System.Web.HttpContext.Current.Request.QueryString["ReturnUrl"];
@@ -51,7 +51,7 @@ namespace ObneLin.CMS.Web.Admin
 
 
             }
-            else if (state == Config.EnumUser.EnumLoginState.Login_Failure)
+            else if (state == Config.EnumUser.EnumLoginState.ErrorNameOrPwdError)
             {
                 message.ShowAndRedirect(this.Page, "你的用户名或者密码不对，请检查！", "login.aspx");
 

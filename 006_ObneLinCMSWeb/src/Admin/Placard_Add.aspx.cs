@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ObneLin.FrameWork.Common ;
 using ObneLin.CMS.BLL.Page;
-using ObneLin.CMS.BLL.Component;
 using ObneLin.CMS.Template;
 using log4net;
 namespace ObneLin.CMS.Web.Admin

@@ -12,7 +12,6 @@ using ObneLin.CMS.BLL.Page;
 using ObneLin.CMS.SqlServerTask;
 using System.Data.SqlClient;
 using System.Web.Configuration;
-using ObneLin.FrameWork.log;
 using ObneLin.CMS.Model;
 namespace ObneLin.CMS.Web.Admin
 {
@@ -58,7 +57,7 @@ namespace ObneLin.CMS.Web.Admin
         private void BindData(String sql)
         {
             sCommon dbt_common = new sCommon();
-            DataSet ds = dbt_common.GetListPage("SpecialID", "*", "t_special " + sql, "order by SpecialID desc", PageSize, AspNetPager1.CurrentPageIndex, out RecordCount, out PageCount);
+            DataSet ds = dbt_common.GetListPage("SpecialID", "*", "t_special " + sql, "order by SpecialID desc", PageSize, AspNetPager1.CurrentPageIndex, ref RecordCount, ref PageCount);
             Repeater1.DataSource = ds;
             Repeater1.DataBind();
 

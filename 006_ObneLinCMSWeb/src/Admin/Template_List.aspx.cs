@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using ObneLin.CMS.BLL;
 using ObneLin.CMS.Model;
-using ObneLin.CMS.Template;
 using ObneLin.CMS.BLL.Page;
 namespace ObneLin.CMS.Web.Admin
 {

@@ -9,7 +9,6 @@ using ObneLin.FrameWork.Common;
 using System.Data;
 using System.Text;
 using ObneLin.CMS.BLL.Page;
-using ObneLin.CMS.Domain;
 using ObneLin.CMS.Model;
 
 namespace ObneLin.CMS.Web.Admin

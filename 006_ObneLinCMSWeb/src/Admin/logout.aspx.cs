@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using ObneLin.FrameWork.DataAccess;
 using ObneLin.FrameWork.Common;
 
 namespace ObneLin.CMS.Web.Admin

@@ -10,7 +10,6 @@ using ObneLin.CMS.SqlServerTask;
 using ObneLin.FrameWork.Common;
 using log4net;
 using ObneLin.CMS.BLL.Page;
-using ObneLin.CMS.Domain;
 using ObneLin.CMS.Model;
 
 
@@ -237,7 +236,7 @@ namespace ObneLin.CMS.Web.Admin
                     phot.buildimage(othImgPath, this.SiteID.ToString(), imgPath);
 
 
-                    Image1.ImageUrl = ObneLin.FrameWork.Common.config.BasePath + "/" + myupload.UploadPath;
+                    Image1.ImageUrl = SysConfig.BasePath + "/" + myupload.UploadPath;
                     string thumbImg = ObneLin.CMS.Config.SysConfig.ImgShowUrl + myupload.UploadPath + myupload.UploadThumbName;
                     DataTable dts = (DataTable)Session["dt"];
 

@@ -9,7 +9,6 @@ using System.Text;
 using System.Data.OleDb;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using ObneLin.CMS.BLL.Component;
 using ObneLin.CMS.SqlServerTask;
 using log4net;
 namespace ObneLin.CMS.Web.Component

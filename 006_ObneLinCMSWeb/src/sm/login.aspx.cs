@@ -31,7 +31,7 @@ namespace ObneLin.CMS.Web.sm
 			string password=txtPassWord.Text.Trim();
 
 			EnumUser.EnumLoginState LogState=UserLogin.FrontAction(username,password);
-			if (LogState == EnumUser.EnumLoginState.Yes )
+			if (LogState == EnumUser.EnumLoginState.Succeed )
 			{
 				// Without ReturnUrl the member goes to the member home page; otherwise forms
 				// authentication picks the return target.
@@ -46,7 +46,7 @@ namespace ObneLin.CMS.Web.sm
 					Response.Redirect(System.Web.Security.FormsAuthentication.GetRedirectUrl(username,false));
 				}
 			}
-			else if (LogState == EnumUser.EnumLoginState.NoPassWord )
+			else if (LogState == EnumUser.EnumLoginState.ErrorNameOrPwdError )
 			{
 				// Only the NoPassWord state shows a message; any other failed state returns with
 				// no output.

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using ObneLin.FrameWork.Common.DBUtility;
 using System.Data.SqlClient;
 using ObneLin.CMS.Model;
 using ObneLin.CMS.Config;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
-using ObneLin.FrameWork.Common.DBUtility;
 using System.Data.SqlClient;
 using ObneLin.CMS.Model;
 using ObneLin.CMS.Config;

@@ -5,9 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using ObneLin.CMS.Template;
-using ObneLin.CMS.Common.Tools.File;
-using ObneLin.CMS.Common.Tools;
 
 namespace ObneLin.CMS.Web.Admin.DownLoad
 {
@@ -17,10 +14,10 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         {
             if (!IsPostBack)
             {
-                BindFiles(Server.MapPath("../../" + sm.sitepath + "/upload/"));
+                BindFiles(Server.MapPath("../../" + ObneLin.CMS.Template.sm.sitepath + "/upload/"));
 
-                BindDirShortCut(Server.MapPath("../../" + sm.sitepath + "/upload/"));
-                currentDir.Value = Server.MapPath("../../" + sm.sitepath + "/upload/");
+                BindDirShortCut(Server.MapPath("../../" + ObneLin.CMS.Template.sm.sitepath + "/upload/"));
+                currentDir.Value = Server.MapPath("../../" + ObneLin.CMS.Template.sm.sitepath + "/upload/");
             }
         }
 
@@ -50,7 +47,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         /// <param name="path"></param>
         private void BindFiles(string path)
         {
-            string uploadDir = Server.MapPath("../../" + sm.sitepath + "/upload/");
+            string uploadDir = Server.MapPath("../../" + ObneLin.CMS.Template.sm.sitepath + "/upload/");
             if (!IsUnderDir(path, uploadDir) && !IsUnderDir(path, Server.MapPath("../../sm")))
             {
                 path = uploadDir;
@@ -101,7 +98,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         {
             if (hdfDir.Value.EndsWith("\\upload") || hdfDir.Value == string.Empty)
             {
-                BindFiles(Server.MapPath("../../"+sm.sitepath+"/upload/").ToString());
+                BindFiles(Server.MapPath("../../"+ObneLin.CMS.Template.sm.sitepath+"/upload/").ToString());
                 tbxSelectedFiles.Text = string.Empty;
                 return;
             }

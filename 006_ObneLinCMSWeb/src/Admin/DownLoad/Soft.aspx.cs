@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.Config;
-using ObneLin.CMS.Helper;
 using ObneLin.CMS.BLL.Page;
 using Model = ObneLin.CMS.Model;
 using System.Text;

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ObneLin.CMS.BLL.SiteCMS;
 using Wuqi.Webdiyer;
 using ObneLin.CMS.Template;
 namespace ObneLin.CMS.Web.Admin.User

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 
 using ObneLin.CMS.BLL.Page;
 using ObneLin.CMS.SqlServerTask;
-using ObneLin.CMS.BLL.Common;
 
 namespace ObneLin.CMS.Web.Admin.User
 {

@@ -6,10 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ObneLin.CMS.BLL.SiteCMS;
 using ObneLin.FrameWork.Common;
 using ObneLin.CMS.BLL.Page;
-using ObneLin.CMS.BLL.Component;
 using ObneLin.CMS.Template;
 namespace ObneLin.CMS.Web.Admin.User
 {

@@ -4,8 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using ObneLin.CMS.SqlServerTask;
-using ObneLin.CMS.Common.Tools.Cookie;
-using ObneLin.CMS.BLL.G;
 using ObneLin.CMS.BLL.Page;
 using ObneLin.CMS.BLL;
 

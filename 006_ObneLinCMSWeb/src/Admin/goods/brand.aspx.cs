@@ -21,7 +21,7 @@ namespace ObneLin.CMS.Web.Admin.goods
         int PageSize = 20;
         mt_Brand mtBrand = new mt_Brand();
         dbt_Brand dbtBrand = new dbt_Brand();
-        protected int channelid = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.channel.产品);
+        protected int channelid = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.channel.商城);
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Page.IsPostBack)
@@ -248,7 +248,7 @@ namespace ObneLin.CMS.Web.Admin.goods
                 }
                 dbtBrand.UpdateLOGO(Convert.ToInt32(this.txtbrandid.Text));
                 this.txtUrl.Text ="";
-                Image1.ImageUrl = config.BasePath + "/images/mobileno.jpg";
+                Image1.ImageUrl = SysConfig.BasePath + "/images/mobileno.jpg";
             }
         }
 

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data;
 using ObneLin.CMS.SqlServerTask;
-using Common;
 using ObneLin.CMS.BLL.Page;
 using ObneLin.CMS.BLL;
 

@@ -25,7 +25,7 @@ namespace ObneLin.CMS.Web.Admin.goods
         mt_pic m_pic = new mt_pic();
        
         
-        protected int channelid = (int)ObneLin.CMS.Config.Enum.EnumGoods.channel.产品;
+        protected int channelid = (int)ObneLin.CMS.Config.Enum.EnumGoods.channel.商城;
 
         private ILog logger = LogManager.GetLogger("evrito");
 
@@ -33,7 +33,7 @@ namespace ObneLin.CMS.Web.Admin.goods
         {
             if (!Page.IsPostBack)
             {
-                Image1.ImageUrl = config.BasePath + "/images/product_no.jpg";
+                Image1.ImageUrl = SysConfig.BasePath + "/images/product_no.jpg";
 
                 BindClass();
                 if (!string.IsNullOrEmpty(Request["goodsid"]))
@@ -70,7 +70,7 @@ namespace ObneLin.CMS.Web.Admin.goods
 
             if (m_pic == null)
             {
-                Image1.ImageUrl = config.BasePath + "/images/product_no.jpg";
+                Image1.ImageUrl = SysConfig.BasePath + "/images/product_no.jpg";
             }
             else
             {
@@ -78,7 +78,7 @@ namespace ObneLin.CMS.Web.Admin.goods
                 LogoUrl.Text = m_pic.url;
                 LogoPicName.Text = m_pic.pic_name;
             }
-            if (model.Assume == Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.出售))
+            if (model.Assume == Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.卖家承担运费))
             {
                 rbsale.Checked = true;
             }
@@ -185,10 +185,10 @@ namespace ObneLin.CMS.Web.Admin.goods
             model.Creater = System.Web.HttpContext.Current.User.Identity.Name;
             model.BrandId = Convert.ToInt32(ddlbrand.SelectedValue);
             if(rbsale.Checked){
-                model.Assume = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.出售.ToString("D"));
+                model.Assume = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.卖家承担运费.ToString("D"));
             }
              if(rbbuy.Checked){
-                 model.Assume = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.求购.ToString("D"));
+                 model.Assume = Convert.ToInt32(ObneLin.CMS.Config.Enum.EnumGoods.cariage_type.买家承担运费.ToString("D"));
             }
             model.Place = txtPlace.Text.Trim();
             model.Format = txtFormat.Text.Trim();
@@ -289,7 +289,7 @@ namespace ObneLin.CMS.Web.Admin.goods
                string filepath = Server.MapPath("../") + "/" + m_pic.url + m_pic.pic_name;
                MyFile.FileDelete(filepath);
                d_pic.Delete(Convert.ToInt32(this.ViewState["goods_id"]));
-               Image1.ImageUrl = config.BasePath + "/images/mobileno.jpg";
+               Image1.ImageUrl = SysConfig.BasePath + "/images/mobileno.jpg";
            }
         }
         //商品类型绑定到下拉

@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using ObneLin.CMS.SqlServerTask;
-using ObneLin.CMS.Config.Enum.EnumGoods;
+using static ObneLin.CMS.Config.Enum.EnumGoods;
 
 namespace caltavia.Controls
 {

@@ -20,8 +20,8 @@ namespace ObneLin.CMS.Web.it.ascx
         protected Literal Literal1;
         protected Repeater rep1;
         protected AspNetPager AspNetPager1;
-        protected Article a1;
-        protected Article Article1;
+        protected ObneLin.CMS.Controls.Article a1;
+        protected ObneLin.CMS.Controls.Article Article1;
         protected foot foot1;
 
         public string basepath = "";
@@ -91,17 +91,17 @@ namespace ObneLin.CMS.Web.it.ascx
 
                 //取分类名称
                 st_class dd = new st_class();
-                DataSet ds = dd.GetList("classid=" + cid);
-                if (ds.Tables[0].Rows.Count > 0)
+                DataSet dsClass = dd.GetList("classid=" + cid);
+                if (dsClass.Tables[0].Rows.Count > 0)
                 {
-                    classname = ds.Tables[0].Rows[0]["classname"].ToString();
+                    classname = dsClass.Tables[0].Rows[0]["classname"].ToString();
                 }
             }
 
 
             //查询分页数据
             ObneLin.CMS.SqlServerTask.sCommon obj = new ObneLin.CMS.SqlServerTask.sCommon();
-            DataSet ds = obj.GetListPage("id", "*", "t_article " + strWhere, " order by id desc", PageSize, this.AspNetPager1.CurrentPageIndex, out RecordCount, out PageCount);
+            DataSet ds = obj.GetListPage("id", "*", "t_article " + strWhere, " order by id desc", PageSize, this.AspNetPager1.CurrentPageIndex, ref RecordCount, ref PageCount);
 
             rep1.DataSource = ds;
             rep1.DataBind();

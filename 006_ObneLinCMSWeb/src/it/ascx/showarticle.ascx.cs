@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ObneLin.CMS.BLL.Component;
-using ObneLin.CMS.BLL.SiteCMS;
 using ObneLin.CMS.Template;
 namespace ObneLin.CMS.Web.it.ascx
 {

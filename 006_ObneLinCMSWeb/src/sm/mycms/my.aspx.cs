@@ -13,6 +13,7 @@ using ObneLin.CMS.Model;
 using ObneLin.CMS.Web;
 using ObneLin.CMS.SqlServerTask;
 using ObneLin.CMS.Config;
+using ObneLin.CMS.BLL;
 using ObneLin.CMS.BLL.Page;
 using System.Drawing;
 namespace ObneLin.CMS.Web.sm.mycms
@@ -56,21 +57,21 @@ namespace ObneLin.CMS.Web.sm.mycms
             }
             if (ddlWhere.SelectedValue == "1")
             {
-                whereStr = whereStr + " and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已取消).ToString("D")
-                    + " and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.完成).ToString("D")
-                    + "  and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.确认).ToString("D");
+                whereStr = whereStr + " and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.取消).ToString("D")
+                    + " and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D")
+                    + "  and OrderStatus<>" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已确认).ToString("D");
             }
             if (ddlWhere.SelectedValue == "2")
             {
-                whereStr = whereStr + " and OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已取消).ToString("D");
+                whereStr = whereStr + " and OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.取消).ToString("D");
             }
             if (ddlWhere.SelectedValue == "3")
             {
-                whereStr = whereStr + " and (OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.完成).ToString("D")
-                    + " or OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.确认).ToString("D") + ")";
+                whereStr = whereStr + " and (OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D")
+                    + " or OrderStatus=" + ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已确认).ToString("D") + ")";
             }
             sCommon common = new sCommon();
-            DataSet ds = common.GetListPage("T_Order", "OrderId", "*", true, whereStr, out RecordCount, PageSize, AspNetPager1.CurrentPageIndex);
+            DataSet ds = common.GetListPage("T_Order", "OrderId", "*", true, whereStr, ref RecordCount, PageSize, AspNetPager1.CurrentPageIndex);
             DataGrid1.DataSource = ds;
             DataGrid1.DataBind();
             AspNetPager1.RecordCount = RecordCount;
@@ -111,14 +112,14 @@ namespace ObneLin.CMS.Web.sm.mycms
                     img.Visible = true;
                     e.Item.ForeColor = Color.Black;
                 }
-                if (Drv["OrderStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.完成).ToString("D")
-                    || Drv["OrderStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.确认).ToString("D"))
+                if (Drv["OrderStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D")
+                    || Drv["OrderStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已确认).ToString("D"))
                 {
                     System.Web.UI.WebControls.Image img = (System.Web.UI.WebControls.Image)e.Item.FindControl("imgzhifu");
                     img.Visible = false;
                     e.Item.ForeColor = Color.Black;
                 }
-                if (Drv["ShippingStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已配送).ToString("D"))
+                if (Drv["ShippingStatus"].ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已发货).ToString("D"))
                 {
                     Button btConfirm = (Button)e.Item.FindControl("btok");
                     btConfirm.Visible = true;
@@ -142,8 +143,8 @@ namespace ObneLin.CMS.Web.sm.mycms
             {
                 string id = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();	//得到资料库中的ID记录值
                 but_order border = new but_order();
-                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.已取消).ToString("D");	//取得订单状态
-                string strShipStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已确认).ToString("D");	//取得物流状态
+                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.取消).ToString("D");	//取得订单状态
+                string strShipStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已签收).ToString("D");	//取得物流状态
                 string strPayStatus = ((Label)e.Item.FindControl("lblPayStatus")).Text;				//付款状态
                 border.UpdateOrderStatus(strOrderStatus, strShipStatus, strPayStatus, id, base.UserName, string.Empty, string.Empty);
                 BindData();
@@ -151,7 +152,7 @@ namespace ObneLin.CMS.Web.sm.mycms
             // return
             if (e.CommandName == "btreturn")
             {
-                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.退款).ToString("D");				//取得订单状态
+                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.退货申请中).ToString("D");				//取得订单状态
                 string strShipStatus = ((Label)e.Item.FindControl("lblShipStatus")).Text;				//取得物流状态
                 string strPayStatus = ((Label)e.Item.FindControl("lblPayStatus")).Text;				//付款状态
                 Response.Redirect("myReturnGoods.aspx?order_id=" + DataGrid1.DataKeys[e.Item.ItemIndex].ToString()

@@ -353,7 +353,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                     modelOrder.LogistShipFee = Convert.ToDecimal(strarr[0]);
                     modelOrder.ShippingId = intShipMode;
                     modelOrder.ShippingName = shipMode.Name;
-                    modelOrder.ShippingStatus = int.Parse(EnumGoods.ShipStatus.NoShip.ToString("D"));
+                    modelOrder.ShippingStatus = int.Parse(EnumGoods.ShipStatus.未发货.ToString("D"));
                     modelOrder.BalanceType = 0;
                     modelOrder.BalanceValue = 0;
 
@@ -376,7 +376,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                     modelOrder.OrderBalance = 0;
 
                     //订单来源
-                    modelOrder.OrderFrom = int.Parse(EnumGoods.OrderFrom.Internet.ToString("D"));
+                    modelOrder.OrderFrom = int.Parse(EnumGoods.OrderFrom.网上预订.ToString("D"));
 
                     //订单金额=商品总价
                     modelOrder.OrderPrice = OrderPrice;
@@ -391,15 +391,15 @@ namespace ObneLin.CMS.Web.sm.mycms
                         modelOrder.OrderPS = string.Empty;
                     }
 
-                    modelOrder.OrderStatus = int.Parse(EnumGoods.OrderStatus.NoConfirmed.ToString("D"));
+                    modelOrder.OrderStatus = int.Parse(EnumGoods.OrderStatus.未确认.ToString("D"));
                     modelOrder.PayDate = DateTime.MaxValue;
                     modelOrder.PayId = 0;
                     modelOrder.PayName = "";
-                    modelOrder.PayStatus = int.Parse(EnumGoods.PayStatus.NoPay.ToString("D"));
+                    modelOrder.PayStatus = int.Parse(EnumGoods.PayStatus.未付款.ToString("D"));
                     modelOrder.ShipFeePayType = 0;
                     modelOrder.ShopId = strShopCartID;
-                    modelOrder.PayType = int.Parse(EnumGoods.PayType.Alipay.ToString("D"));
-                    modelOrder.PayName = ((EnumGoods.PayType)System.Convert.ToInt32(EnumGoods.PayType.Alipay)).ToString();
+                    modelOrder.PayType = int.Parse(EnumGoods.PayType.网上支付.ToString("D"));
+                    modelOrder.PayName = ((EnumGoods.PayType)System.Convert.ToInt32(EnumGoods.PayType.网上支付)).ToString();
                     modelOrder.BalanceValue = buGlobal.GetBalanceByCart(drShoppCart);
 
                     //订单操作备注
@@ -416,7 +416,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                 dbOrderCart.DeleteByUserId(UID, strCartId);
 
                 //订单生成成功后跳转页面
-                Response.Redirect(config.BasePath + "/my118114/myBuy.aspx");
+                Response.Redirect(ObneLin.CMS.Config.SysConfig.BasePath + "/my118114/myBuy.aspx");
             }
             catch (Exception ex)
             {

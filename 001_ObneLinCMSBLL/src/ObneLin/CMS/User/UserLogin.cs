@@ -15,8 +15,8 @@ namespace ObneLin.CMS.User
         /// <param name="username">用户名</param>
         /// <param name="pwd">密码</param>
         /// <returns>
-        /// OK:登录成功,
-        /// Default:登录失败
+        /// Succeed:登录成功,
+        /// ErrorNameOrPwdError:登录失败
         /// </returns>
         public static ObneLin.CMS.Config.EnumUser.EnumLoginState Action(string username, string pwd)
         { 
@@ -27,10 +27,10 @@ namespace ObneLin.CMS.User
             {
                 Model = admin.GetModel(username);
                 SetTicket(username, Model,true);
-				return Config.EnumUser.EnumLoginState.OK;
+				return Config.EnumUser.EnumLoginState.Succeed;
             }
             else
-				return Config.EnumUser.EnumLoginState.Default;
+				return Config.EnumUser.EnumLoginState.ErrorNameOrPwdError;
         }
 
         public static ObneLin.CMS.Config.EnumUser.EnumLoginState FrontAction(string username, string pwd)
@@ -42,10 +42,10 @@ namespace ObneLin.CMS.User
             {                
                 Model = user.GetModel(username);
                 SetTicket(username, Model, true);
-				return Config.EnumUser.EnumLoginState.OK;
+				return Config.EnumUser.EnumLoginState.Succeed;
             }
             else
-                return Config.EnumUser.EnumLoginState.Default;
+                return Config.EnumUser.EnumLoginState.ErrorNameOrPwdError;
         }
 
         /// <summary>

@@ -268,7 +268,7 @@ namespace ObneLin.CMS.Web.Admin.goods.order
                     }
 
                     NowOrder.OrderBalance = new decimal(0);
-                    NowOrder.OrderFrom = int.Parse(EnumGoods.OrderFrom.网站.ToString("D"));
+                    NowOrder.OrderFrom = int.Parse(EnumGoods.OrderFrom.网上预订.ToString("D"));
                     NowOrder.OrderPrice = decMoneySum;
                     NowOrder.OrderPS =  txtRemark.Text.Trim();
                     NowOrder.OrderStatus = int.Parse(EnumGoods.OrderStatus.未确认.ToString("D"));
@@ -278,9 +278,9 @@ namespace ObneLin.CMS.Web.Admin.goods.order
                     NowOrder.PayStatus = int.Parse(EnumGoods.PayStatus.未付款.ToString("D"));
                     NowOrder.ShipFeePayType = 0;
                     NowOrder.ShopId = ShopId;
-                    NowOrder.PayType = int.Parse(EnumGoods.PayType.货到付款.ToString("D"));
+                    NowOrder.PayType = int.Parse(EnumGoods.PayType.线下支付.ToString("D"));
                     // Replaces the empty PayName set a few lines above.
-                    NowOrder.PayName = EnumGoods.PayType.货到付款.ToString();
+                    NowOrder.PayName = EnumGoods.PayType.线下支付.ToString();
                     // Replaces the zero BalanceValue set earlier with the value computed from this
                     // shop's cart rows.
                     NowOrder.BalanceValue = buGlobal.GetBalanceByCart(ShopOrderCarts);

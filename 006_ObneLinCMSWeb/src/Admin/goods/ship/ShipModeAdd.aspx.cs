@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using ObneLin.CMS.Model;
-using ObneLin.CMS.BLL.Common;
 using ObneLin.CMS.SqlServerTask;
 
 using ObneLin.FrameWork.Common; 

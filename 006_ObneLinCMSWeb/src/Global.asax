@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="ObneLin.CMS.Web.Global" Language="C#" %>

@@ -1,0 +1,130 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace ObneLinCMS.Tests;
+
+/// <summary>
+/// Starts the site the way start.sh does, on free ports, on a copy of the site root and a fresh database.
+/// </summary>
+public sealed class Site : IDisposable
+{
+    public static readonly string Repo = FindRepo();
+    public readonly string Root;
+    public readonly string BaseUrl;
+    readonly Process process;
+
+    public Site()
+    {
+        Root = Path.Combine(Path.GetTempPath(), "obnelin-test-" + Guid.NewGuid().ToString("N")[..8]);
+        CopyDir(Path.Combine(Repo, "006_ObneLinCMSWeb", "src"), Root);
+        int http = FreePort(), sql = FreePort();
+        BaseUrl = $"http://127.0.0.1:{http}/";
+        var psi = new ProcessStartInfo(Path.Combine(Repo, "start.sh"), $"{http} {sql} {Root} {Path.Combine(Root, "App_Data", "test.db")}")
+        { RedirectStandardOutput = true, RedirectStandardError = true };
+        process = Process.Start(psi);
+        process.OutputDataReceived += (_, _) => { };
+        process.ErrorDataReceived += (_, _) => { };
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(120) };
+        for (int i = 0; i < 120; i++)
+        {
+            try
+            {
+                if (client.GetAsync(BaseUrl + "Text2Image.aspx?text=up").Result.StatusCode == HttpStatusCode.OK) return;
+            }
+            catch (Exception) { }
+            Thread.Sleep(1000);
+        }
+        throw new Exception("the site did not start");
+    }
+
+    public Browser NewBrowser() => new Browser(BaseUrl);
+
+    public void Dispose()
+    {
+        try { process.Kill(true); process.WaitForExit(10000); } catch (Exception) { }
+        try { Directory.Delete(Root, true); } catch (Exception) { }
+    }
+
+    static string FindRepo()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "start.sh"))) dir = dir.Parent;
+        return dir.FullName;
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static void CopyDir(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (var f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+        foreach (var d in Directory.GetDirectories(from))
+            if (Path.GetFileName(d) != "App_Data") CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
+    }
+
+    /// <summary>Share of the pixels of an 8-bit RGB/RGBA PNG that are dark (text on a light ground).</summary>
+    public static double DarkShare(byte[] png)
+    {
+        int width = 0, height = 0, bpp = 4;
+        var idat = new MemoryStream();
+        for (int pos = 8; pos < png.Length;)
+        {
+            int len = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(pos));
+            string type = System.Text.Encoding.ASCII.GetString(png, pos + 4, 4);
+            if (type == "IHDR")
+            {
+                width = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(pos + 8));
+                height = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(pos + 12));
+                bpp = png[pos + 17] == 6 ? 4 : 3;
+            }
+            if (type == "IDAT") idat.Write(png, pos + 8, len);
+            pos += len + 12;
+        }
+        idat.Position = 0;
+        var raw = new MemoryStream();
+        new System.IO.Compression.ZLibStream(idat, System.IO.Compression.CompressionMode.Decompress).CopyTo(raw);
+        byte[] data = raw.ToArray();
+        int stride = width * bpp, dark = 0;
+        var prev = new byte[stride];
+        for (int y = 0; y < height; y++)
+        {
+            var line = data.AsSpan(y * (stride + 1) + 1, stride).ToArray();
+            byte filter = data[y * (stride + 1)];
+            for (int i = 0; i < stride; i++)
+            {
+                int a = i >= bpp ? line[i - bpp] : 0, b = prev[i], c = i >= bpp ? prev[i - bpp] : 0;
+                int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
+                line[i] += (byte)(filter switch { 1 => a, 2 => b, 3 => (a + b) / 2, 4 => pa <= pb && pa <= pc ? a : pb <= pc ? b : c, _ => 0 });
+            }
+            for (int x = 0; x < width; x++) if (line[x * bpp] < 128) dark++;
+            prev = line;
+        }
+        return (double)dark / (width * height);
+    }
+
+    /// <summary>Runs tesseract on an image and returns the text it reads.</summary>
+    public static string Ocr(byte[] image, string options = "")
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllBytes(file, image);
+        var p = Process.Start(new ProcessStartInfo("tesseract", $"{file} stdout {options}") { RedirectStandardOutput = true, RedirectStandardError = true });
+        string text = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        File.Delete(file);
+        return text.Trim();
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<Site> { }

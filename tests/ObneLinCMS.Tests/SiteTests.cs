@@ -1,0 +1,15 @@
+using Xunit;
+
+namespace ObneLinCMS.Tests;
+
+[Collection("site")]
+public class SiteTests(Site site)
+{
+    [Fact]
+    public void Text2ImageDrawsTheTextAsAPng()
+    {
+        byte[] png = site.NewBrowser().GetBytes("Text2Image.aspx?text=Hello");
+        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png[..4]);
+        Assert.InRange(Site.DarkShare(png), 0.05, 0.9);
+    }
+}
