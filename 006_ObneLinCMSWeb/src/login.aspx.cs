@@ -41,7 +41,7 @@ namespace ObneLin.CMS.Web
                 string rpurl = HttpContext.Current.Request.QueryString["ReturnUrl"];
                 if (rpurl == null)
                 {
-                    Response.Redirect("~/admin/index.aspx");
+                    Response.Redirect("~/Admin/Index.aspx");
                 }
                 else
                 {

@@ -20,9 +20,12 @@ public class Browser
         { BaseAddress = new Uri(baseUrl), Timeout = TimeSpan.FromSeconds(180) };
     }
 
-    public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Url ?? http.BaseAddress, path)));
+    /// <summary>A path starting with "." is relative to the current page, any other to the site root.</summary>
+    Uri Resolve(string path) => new Uri(path.StartsWith('.') && Url != null ? Url : http.BaseAddress, path);
 
-    public byte[] GetBytes(string path) => http.GetByteArrayAsync(new Uri(Url ?? http.BaseAddress, path)).Result;
+    public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, Resolve(path)));
+
+    public byte[] GetBytes(string path) => http.GetByteArrayAsync(Resolve(path)).Result;
 
     string Send(HttpRequestMessage request)
     {
@@ -95,6 +98,22 @@ public class Browser
     {
         var all = new Dictionary<string, string>(set ?? new()) { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = argument };
         return Submit(all);
+    }
+
+    /// <summary>
+    /// Signs in on a login page the way a person does: reads the check code from its image and
+    /// posts the form. Tries again when the code was misread.
+    /// </summary>
+    public string SignIn(string loginPage, string user, string password, string userField = "txtUserName", string passwordField = "txtPassWord", string button = "btnLogin")
+    {
+        for (int attempt = 0; ; attempt++)
+        {
+            Get(loginPage);
+            var image = Regex.Match(Html, @"<img src=""([^""]*CheckCode\.aspx)""").Groups[1].Value;
+            string code = Site.Ocr(GetBytes(image), "--psm 7 digits").Replace(" ", "");
+            Submit(new() { [userField] = user, [passwordField] = password, ["code"] = code }, button);
+            if (!Alerts().Any(a => a.Contains("验证码")) || attempt == 2) return Html;
+        }
     }
 
     /// <summary>The texts of the alert() calls the page's scripts make.</summary>

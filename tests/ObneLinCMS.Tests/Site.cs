@@ -43,6 +43,24 @@ public sealed class Site : IDisposable
 
     public Browser NewBrowser() => new Browser(BaseUrl);
 
+    Browser admin;
+    /// <summary>A browser signed in as the seeded administrator, shared by the admin tests.</summary>
+    public Browser Admin
+    {
+        get
+        {
+            lock (this)
+            {
+                if (admin == null)
+                {
+                    admin = NewBrowser();
+                    admin.SignIn("Admin/Login.aspx", "admin", "admin");
+                }
+                return admin;
+            }
+        }
+    }
+
     public void Dispose()
     {
         try { process.Kill(true); process.WaitForExit(10000); } catch (Exception) { }

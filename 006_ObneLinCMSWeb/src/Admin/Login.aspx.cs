@@ -40,7 +40,7 @@ namespace ObneLin.CMS.Web.Admin
                 if (returnUrl == null)
                 {
                     //跳向管理界面
-                    Response.Redirect("~/admin/index.aspx");
+                    Response.Redirect("~/Admin/Index.aspx");
                 }
                 else
                 {
