@@ -206,6 +206,11 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 strSql.Append("PicUrl= null ,");
             }
+            if (model.SpecialTemplate != null)
+            {
+                strSql.Append("specialtemplate=@SpecialTemplate,");
+                parameters.Add(new SqlParameter("@SpecialTemplate", model.SpecialTemplate));
+            }
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
 

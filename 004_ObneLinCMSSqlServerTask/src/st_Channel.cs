@@ -200,7 +200,7 @@ namespace ObneLin.CMS.SqlServerTask
                 strSql1.Append("DomainPath,");
                 strSql2.Append("'" + EscapeSql(model.DomainPath) + "',");
             }
-            if (model.DomainPath != null)
+            if (model.SiteID != null)
             {
                 strSql1.Append("siteid,");
                 strSql2.Append("'" + model.SiteID + "',");

@@ -167,7 +167,6 @@ namespace ObneLin.CMS.SqlServerTask
                 model.RootID = ParentModel.RootID;
                 model.Depth = ParentModel.Depth + 1;
                 model.ParentPath = ParentModel.ParentPath + model.ClassID + ",";
-                model.Child = ParentModel.Child;
                 model.OrderID = ParentModel.OrderID;
                 model.PrevID = ParentModel.PrevID;
 			}
@@ -379,7 +378,6 @@ namespace ObneLin.CMS.SqlServerTask
                 model.RootID = ParentModel.RootID;
                 model.Depth = ParentModel.Depth + 1;
                 model.ParentPath = ParentModel.ParentPath + model.ClassID + ",";
-                model.Child = ParentModel.Child;
                 model.OrderID = ParentModel.OrderID;
                 model.PrevID = ParentModel.PrevID;
             }

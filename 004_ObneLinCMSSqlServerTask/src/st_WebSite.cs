@@ -175,6 +175,14 @@ namespace ObneLin.CMS.SqlServerTask
             }            
         }
 
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public void Delete(int id)
+        {
+            SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, "delete from t_website where id=@id", new SqlParameter("@id", id));
+        }
+
         public string ShowPlacard()
         {
             string strSql = "select  site_placard from blog_config ";

@@ -44,10 +44,9 @@ namespace ObneLin.CMS.SqlServerTask
 		public void Update(mt_Roles model)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("update blog_Roles set ");
-			strSql.Append("RoleID="+model.RoleID+",");
+			strSql.Append("update t_Roles set ");
 			strSql.Append("Description=@Description");
-			strSql.Append(" where ID="+model.RoleID);
+			strSql.Append(" where RoleID="+model.RoleID);
 			try
 			{
 				SqlHelper.ExecuteNonQuery(sqlConnectionString,CommandType.Text,strSql.ToString(),new SqlParameter("@Description",(object)model.Description??""));
@@ -64,7 +63,7 @@ namespace ObneLin.CMS.SqlServerTask
 		{			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete t_Roles ");
-			strSql.Append(" where ID="+ID);
+			strSql.Append(" where RoleID="+ID);
 			try
 			{
 				SqlHelper.ExecuteNonQuery(sqlConnectionString,CommandType.Text,strSql.ToString());

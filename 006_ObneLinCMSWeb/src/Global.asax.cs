@@ -96,9 +96,12 @@ namespace ObneLin.CMS.Web
                 if (!string.IsNullOrEmpty(Str))
                 {
                     string  ChkStr = "and ¦exec ¦insert ¦select ¦delete ¦update ¦count ¦* ¦chr ¦mid ¦master ¦truncate ¦char ¦declare";
-                    if (ChkStr.Contains(Str))
+                    foreach (string key in ChkStr.Split('¦'))
                     {
-                        ReturnValue = false;
+                        if (Str.ToLower().Contains(key))
+                        {
+                            ReturnValue = false;
+                        }
                     }
                 }
             }

@@ -88,9 +88,10 @@ namespace ObneLin.CMS.Web.Admin
             {
                 DataRowView rowview = (DataRowView)e.Item.DataItem;
                 Int32 NewsID = Convert.ToInt32(e.CommandArgument.ToString());
+                MT_Adlist ad = dal.GetModel(NewsID);
                 dal.Delete(NewsID);
                 sT_AdPlace bll = new sT_AdPlace();
-                DataTable dt = bll.GetList(" boardid=" + NewsID).Tables[0];
+                DataTable dt = bll.GetList(" boardid=" + ad.boardid).Tables[0];
                 string codeFileName = dt.Rows[0]["filename"].ToString();
                 string sitedir = ConfigurationSettings.AppSettings["sitedir"].ToString();
                 File_Upload file = new File_Upload();

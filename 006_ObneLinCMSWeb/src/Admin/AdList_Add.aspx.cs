@@ -123,7 +123,7 @@ public partial class AdList_Add : BasePage
 
             #endregion
 
-            Response.Redirect("Adlist.aspx");
+            Response.Redirect("AdList.aspx");
         }
         catch (Exception ex)
         {

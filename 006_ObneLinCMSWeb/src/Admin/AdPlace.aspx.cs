@@ -117,7 +117,7 @@ namespace ObneLin.CMS.Web.Admin
 			sbSql.Append(" and siteid =" + this.SiteID);
 			if (txtKeyWord.Text.Trim() != "")
 			{
-				sbSql.Append(" and title like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
+				sbSql.Append(" and boardname like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
 			}
 			return sbSql.ToString();
 		}
@@ -139,7 +139,7 @@ namespace ObneLin.CMS.Web.Admin
 					if (chkSelect.Checked)
 					{
 						int id = Convert.ToInt32(hfid.Value);
-						dal.Delete(id);
+						new sT_AdPlace().Delete(id.ToString());
 					}
 				}
 

@@ -100,7 +100,7 @@ public partial class Airticle_Add : BasePage
             result = dal.Add(model);
             
             message.Show(this,"信息添加成功！" );
-            Response.Redirect("Article_list.aspx");
+            Response.Redirect("Article_List.aspx");
         }
         catch (Exception ex)
         {

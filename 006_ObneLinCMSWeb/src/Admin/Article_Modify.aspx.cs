@@ -107,6 +107,7 @@ namespace ObneLin.CMS.Web.Admin
             cbFlash.Checked = dr["flash"].ToString() == "1" ? true : false;
             cbTop.Checked = dr["istop"].ToString() == "1" ? true : false;
             cbHead.Checked = dr["head"].ToString() == "1" ? true : false;
+            cbCheck.Checked = dr["ischeck"].ToString() == "1" ? true : false;
             if (dr["imgfile"].ToString() != "")
             {
                 Image1.ImageUrl = "~\\" + dr["imgfile"].ToString();
@@ -172,7 +173,7 @@ namespace ObneLin.CMS.Web.Admin
             {
                 blog_post.Update(model, Convert.ToInt32(id));
                 message.Show(this, "文章保存成功！");
-                Response.Redirect("Article_list.aspx");
+                Response.Redirect("Article_List.aspx");
             }
             catch (Exception ex)
             {
@@ -211,7 +212,7 @@ namespace ObneLin.CMS.Web.Admin
                     ViewState["simgfile"] = myupload.UploadDir + "s_" + myupload.UploadName;
                     this.Image1.ImageUrl = SysConfig.ImgShowUrl + "/" + ViewState["simgfile"].ToString(); //显示缩列图
                     ViewState["file"] = myupload.UploadPath + myupload.UploadThumbName;
-                    this.content5.Text += "<img src=" + ObneLin.CMS.Config.SysConfig.ImgShowUrl + myupload.UploadPath + " />";
+                    this.content5.Text += "<img src=" + ObneLin.CMS.Config.SysConfig.ImgShowUrl + "/" + myupload.UploadPath + " />";
                     ViewState["flag"] = "modify";
 
                     //生成修改了密度的大图片

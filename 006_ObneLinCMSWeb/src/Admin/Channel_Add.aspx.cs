@@ -70,8 +70,8 @@ namespace ObneLin.CMS.Web.Admin
                 message.Show(Page, "目录名称无效，请重新输入！！！");
                 return;
             }
-            // An existing directory stops both adding and editing before any database write.
-            if (MyFile.PathExist(ChannelName))
+            // An existing directory stops adding before any database write.
+            if (Request["channelid"] == null && MyFile.PathExist(ChannelName))
             {
                 message.Show(Page, "已经存在该目录，请重新输入！！！");
                 return;

@@ -114,6 +114,11 @@ namespace ObneLin.CMS.Web.Admin
                 }
                 BindData(QueryStr());
             }
+            else if (e.Item.ItemIndex != -1 && e.CommandName == "delete")
+            {
+                new st_Channel().Delete(Convert.ToInt32(e.CommandArgument));
+                BindData(QueryStr());
+            }
         }
 
 

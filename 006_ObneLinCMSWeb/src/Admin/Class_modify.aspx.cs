@@ -64,6 +64,7 @@ namespace ObneLin.CMS.Web.Admin
                 txtContentNavigation.Text = row["ContentNavigation"].ToString();// 内容页导航条
 
                 ckShowOnIndex.Checked = row["ShowOnIndex"].ToString() == "1" ? true : false;
+                txtReadme.Text = row["Readme"].ToString();// 分类说明
             }
         }
         private void BindClass(string channelid)
@@ -135,9 +136,6 @@ namespace ObneLin.CMS.Web.Admin
             model.ParentID = Convert.ToInt32(ddlClassID.SelectedValue);//上级分类ID
             model.Readme = txtReadme.Text;//分类说明
             model.ChannelID = ChannelID;
-            model.Child = 0;
-            model.NextID = 0;
-            model.RootID = model.ParentID;
             model.LinkUrl = txtLinkUrl.Text;//栏目链接
             model.ClassType = 1;
             model.ClassDir = txtClassDir.Text;//栏目路径

@@ -21,7 +21,7 @@ namespace ObneLin.CMS.Web.Admin
         #region 字段…………………………………………………………………
         private int PageSize = 10;
         private string UserName = "";
-        sT_Special dal = new sT_Special();
+        st_CustomForm dal = new st_CustomForm();
         st_class dd = new st_class();
         private ILog logger = LogManager.GetLogger("loginfo");
         #endregion
@@ -79,10 +79,8 @@ namespace ObneLin.CMS.Web.Admin
             {
                 //删除数据库数据
                 string ID = e.CommandArgument.ToString();
-                if (dal.Delete(Convert.ToInt32(ID)))
-                {
-                    BindData(QueryStr());
-                }
+                dal.Delete(Convert.ToInt32(ID));
+                BindData(QueryStr());
             }
         }
         protected void AspNetPager1_PageChanged(object sender, EventArgs e)
@@ -103,7 +101,7 @@ namespace ObneLin.CMS.Web.Admin
             }
             if (txtKeyWord.Text.Trim() != "")
             {
-                sb.Append(" and specialname like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
+                sb.Append(" and formname like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
             }
             return sb.ToString();
         }

@@ -23,7 +23,7 @@ namespace ObneLin.CMS.Web.Admin
                 {
                     string formid = Request["id"].ToString();
                     string formname = Request["formname"].ToString();
-                    hlnewitem.NavigateUrl = "form_item_add.aspx?formid=" + formid;
+                    hlnewitem.NavigateUrl = "Form_Item_Add.aspx?formid=" + formid;
                     litFormName.Text = formname;
                     BindData(QueryStr());
                     AspNetPager1.PageSize = PageSize;
@@ -46,7 +46,7 @@ namespace ObneLin.CMS.Web.Admin
         private string QueryStr()
         {
             StringBuilder sbr2 = new StringBuilder();
-            
+            sbr2.Append(" where formid=" + Convert.ToInt32(Request["id"]));
 
             return sbr2.ToString();
         }

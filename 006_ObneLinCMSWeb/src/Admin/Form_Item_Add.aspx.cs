@@ -18,6 +18,7 @@ namespace ObneLin.CMS.Web.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            formid = Convert.ToInt32(Request["formid"]);
             if (!this.Page.IsPostBack)
             {
                 Bindddlitemtype();
@@ -33,7 +34,7 @@ namespace ObneLin.CMS.Web.Admin
         }
         private void Bindddlitemtype()
         {
-            string datavalue = "SingleLineText,MultiLineText,RadioBox,CheckBox,DropDownList,DateTime";
+            string datavalue = "1,2,3,4,5,6";
             string datatext = "单行文本,多行文本,单选框,复选框,下拉框,时间日期";
             ObneLin.FrameWork.Common.Controls.BindCtrl(datavalue,datatext, ddlItemType);
         }

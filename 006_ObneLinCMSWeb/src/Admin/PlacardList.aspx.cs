@@ -16,7 +16,7 @@ namespace ObneLin.CMS.Web.Admin
         /// 每页显示的记录数
         /// </summary>
         private int PageSize = 10;
-        ST_Adlist dal = new ST_Adlist();
+        st_placard dal = new st_placard();
         st_class dd = new st_class();
         private ILog logger = LogManager.GetLogger("loginfo");
         private int RecordCount;

@@ -74,7 +74,7 @@ namespace ObneLin.CMS.Web.Admin
                 }
                 // Redirect aborts the thread inside the try, and the catch then writes the abort
                 // message to labinfo.
-                Response.Redirect("Placardlist.aspx");
+                Response.Redirect("PlacardList.aspx");
             }
             catch (Exception ex)
             {

@@ -125,7 +125,7 @@ namespace ObneLin.CMS.Web.Admin
             LogoPicName.Text = pic.UploadName;
             labmsg.Text = pic.UploadResult; 
 
-            Image1.ImageUrl = SysConfig.ImgShowUrl + pic.UploadPath;
+            Image1.ImageUrl = SysConfig.ImgShowUrl + "/" + pic.UploadPath;
             this.ViewState["file"] = pic.UploadPath;
         }
     }

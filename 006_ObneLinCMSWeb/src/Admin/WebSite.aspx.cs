@@ -141,6 +141,7 @@ namespace ObneLin.CMS.Web.Admin
                     if (box.Checked)
                     {
                         int id = Convert.ToInt32((hfboard.Value));
+                        dal.Delete(id);
                     }
                 }
                 

@@ -190,7 +190,7 @@ namespace ObneLin.CMS.Web.Admin
                     MyFile.CreateDirectory(currpath);
                     dal.Add(model);
                 }
-                message.ShowAndRedirectSelf(this.Page, "站点信息设置成功", "website.aspx?siteid=" + siteid);
+                message.ShowAndRedirectSelf(this.Page, "站点信息设置成功", "WebSite.aspx?siteid=" + siteid);
 
             }
             catch (Exception ex)

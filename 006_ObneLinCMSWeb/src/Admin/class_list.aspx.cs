@@ -57,7 +57,7 @@ namespace ObneLin.CMS.Web.Admin
             }
             this.ViewState["ChannelID"] = channelID;
             HyperLink2.Text = "添加系统分类";
-            HyperLink2.NavigateUrl = "class_add.aspx?ChannelID=" + channelID + "&ParentID=0";
+            HyperLink2.NavigateUrl = "Class_Add.aspx?ChannelID=" + channelID + "&ParentID=0";
 
             DataTable dt = null;
             if (channelid != "0")
@@ -120,9 +120,7 @@ namespace ObneLin.CMS.Web.Admin
                 Label CategoryId = (Label)e.Item.FindControl("ClassID");
 
                 dal.DelClass(Convert.ToInt32(CategoryId.Text));
-                // Rebinding with "0" leaves the old DataList rows on screen until another channel
-                // is selected.
-                BindData("0");
+                BindData(ddlChannel1.SelectedValue);
                 Response.Write("<script language='javascript'>alert('删除成功！');</script>");
             }
             else if (e.Item.ItemIndex != -1 && (e.CommandName == "build"))

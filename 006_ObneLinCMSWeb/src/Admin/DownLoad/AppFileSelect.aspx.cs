@@ -89,20 +89,20 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             {
                 return false;
             }
-            string full = Path.GetFullPath(path).TrimEnd('\\') + "\\";
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string full = Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
         protected void btnUp_Click(object sender, EventArgs e)
         {
-            if (hdfDir.Value.EndsWith("\\upload") || hdfDir.Value == string.Empty)
+            if (hdfDir.Value.EndsWith(Path.DirectorySeparatorChar + "upload") || hdfDir.Value == string.Empty)
             {
                 BindFiles(Server.MapPath("../../"+ObneLin.CMS.Template.sm.sitepath+"/upload/").ToString());
                 tbxSelectedFiles.Text = string.Empty;
                 return;
             }
-            string currentpath = hdfDir.Value.Remove(hdfDir.Value.LastIndexOf('\\'));
+            string currentpath = hdfDir.Value.Remove(hdfDir.Value.LastIndexOf(Path.DirectorySeparatorChar));
             hdfDir.Value = currentpath;
             currentDir.Value = currentpath;
             BindFiles(hdfDir.Value);

@@ -116,7 +116,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
                     CheckBox cbx = (CheckBox)dri.FindControl("chkSelect") as CheckBox;
                     if (cbx.Checked)
                     {
-                        sb.Append("'"+cbx.Text+"'" + ",");
+                        sb.Append(cbx.Text + ",");
                         bIsSelect = true;
                     }
                 }

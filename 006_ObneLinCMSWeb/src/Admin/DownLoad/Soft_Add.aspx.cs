@@ -92,6 +92,8 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             txtHomePage.Value = mt.HomePage;
             ddlImpower.SelectedValue = mt.Impower;
             cbTop.Checked = Convert.ToBoolean(mt.IsTop);
+            cbCommend.Checked = Convert.ToBoolean(mt.Commend);
+            cbFlash.Checked = Convert.ToBoolean(mt.Flash);
             KeyWords.Value = mt.KeyWords;
             ddllang.SelectedValue = mt.Languages;
             txtHitsByMonth.Value = mt.MonthHits.ToString();
@@ -100,6 +102,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             txtSize.Value = mt.Size.Substring(0, mt.Size.Length - 2);
             ddldx.SelectedValue = mt.Size.Substring(mt.Size.Length - 2, 2);
             txtsoftname.Value = mt.SoftName;
+            LogoUrl.Text = mt.DownUrls;
             txtsoftprice.Value = mt.SoftPrice.ToString();
             AddDate.Value = mt.SoftTime.ToString();
             ddlsofttype.SelectedValue = mt.SoftType;
@@ -190,8 +193,6 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
 
             ViewState["url"] = file.UploadDir;
             ViewState["pic_name"] = file.UploadName;
-            LogoUrl.Text = file.UploadDir;
-            LogoPicName.Text = file.UploadName;
             //将路径绑定到PreviewImg上
 
             Image1.ImageUrl = SysConfig.InstallPath + "/" + file.UploadPath;
@@ -218,6 +219,8 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             mt.HomePage = txtHomePage.Value; //作者主页
             mt.Impower = ddlImpower.SelectedValue; //授权方式
             mt.IsTop = (cbTop.Checked) ? 1 : 0; //是否置顶
+            mt.Commend = (cbCommend.Checked) ? 1 : 0;
+            mt.Flash = (cbFlash.Checked) ? 1 : 0;
             mt.KeyWords = KeyWords.Value;//关键字
             mt.Languages = ddllang.SelectedValue; //语言
             mt.MonthHits = Convert.ToInt32(txtHitsByMonth.Value);
@@ -241,6 +244,8 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             mt.Anti_virus = mt.Anti_virus + ((cbAnti7.Checked) ? "1|" : "0|");
             mt.Introduction = Server.HtmlEncode(content5.Text).Replace("'", "");
             mt.DownUrls = LogoUrl.Text + LogoPicName.Text; ;
+            if (ViewState["pic"] != null) mt.PicUrl = ViewState["pic"].ToString();
+            mt.ModifyDate = DateTime.Now;
             mt.SpecialID = Convert.ToInt32(ddlSpecial.SelectedValue);
             mt.Permissions = cblPermissions.SelectedValue;
             mt.ClassID = Convert.ToInt32(ddlClassID.SelectedValue);

@@ -147,7 +147,7 @@ namespace ObneLin.CMS.Web.Admin.Photo
                     returnid=dal.Add(model);
                     message.Show(this.Page, "信息添加成功！");
                 }
-                Response.Redirect("photo_list.aspx");
+                Response.Redirect("../photo_list.aspx");
             }
             catch (System.Exception ex)
             {

@@ -25,7 +25,8 @@ namespace ObneLin.CMS.Web.Admin.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            DoInitialDataBind();
+            if (!IsPostBack)
+                DoInitialDataBind();
         }
 
         private void DoInitialDataBind()
@@ -51,11 +52,16 @@ namespace ObneLin.CMS.Web.Admin.User
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-
+            ObneLin.CMS.Model.mt_Roles role = new ObneLin.CMS.Model.mt_Roles();
+            role.RoleID = Convert.ToInt32(Request["RoleID"]);
+            role.Description = TxtNewname.Text;
+            new st_roles().Update(role);
+            DoInitialDataBind();
         }
         protected void RemoveRoleButton_Click(object sender, EventArgs e)
         {
-
+            new st_roles().Delete(Convert.ToInt32(Request["RoleID"]));
+            Response.Redirect("RoleAdmin.aspx");
         }
         protected void dlRight_ItemDataBound(object sender, DataListItemEventArgs e)
         {

@@ -55,6 +55,11 @@ namespace ObneLin.CMS.Web.Admin.User
                 int orderid = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 BindData("");
             }
+            if (e.CommandName == "delete")
+            {
+                dal.Delete(Convert.ToInt32(e.CommandArgument));
+                BindData("");
+            }
         }
         #endregion
 

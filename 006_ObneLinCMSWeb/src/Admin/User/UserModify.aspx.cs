@@ -73,6 +73,8 @@ namespace ObneLin.CMS.Web.Admin.User
 				txtTrueName.Text = dr["TrueName"].ToString();
 				// Throws if the stored roleid is not among the listed roles.
 				ddlRoles.SelectedValue = dr["roleid"].ToString();
+				if (ddlSite1.Items.FindByValue(dr["siteid"].ToString()) != null)
+					ddlSite1.SelectedValue = dr["siteid"].ToString();
 			}
 		}
 		protected void btnAdd_Click(object sender, EventArgs e)

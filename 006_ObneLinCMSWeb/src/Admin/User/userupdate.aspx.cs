@@ -107,6 +107,9 @@ namespace ObneLin.CMS.Web.Admin.User
             model.lastlogintime = DateTime.Now;
             model.logintimes = 1;
             model.depart = this.ddldepart.SelectedValue;
+            DataRow dr = dal.GetList(" id=" + model.id).Tables[0].Rows[0];
+            model.TrueName = dr["truename"].ToString();
+            model.SiteID = dr["siteid"].ToString();
             model.roleid = Convert.ToInt32(this.ddlRoles.SelectedValue);
             try
             {
