@@ -929,3 +929,8 @@ GO
 INSERT INTO t_shiparea (ModeID, Start_Areas, End_Areas, Start_Areas_Id, End_Areas_Id, Price, AddPrice, Description, Formula)
 VALUES (1, N'全国统一设置', N'0', N'全国统一设置', N'0', 10.00, 5.00, N'', N'');
 GO
+-- goods attributes of the shop class 4 (attr_type = class id); no admin page adds attributes, goods_ext_add.aspx sets their values per goods
+INSERT INTO t_attribute (attr_name, attr_input_type, attr_type, attr_values, sort_order) VALUES
+    (N'颜色', 1, 4, N'红色,蓝色,黑色', 1),
+    (N'材质', 0, 4, N'', 2);
+GO

@@ -306,8 +306,8 @@ namespace ObneLin.CMS.SqlServerTask
                 + " and ((b.End_Areas_Id like '%' + @end_city + '%' ) or (b.End_Areas_id like '%' + @end_city4 + '00%' ) or (b.End_Areas_id like '%' + @end_city2 + '0000%'  )) ";
             SqlParameter[] p = {
                 MakeParameter("@start_city", start_city),
-                MakeParameter("@start_city4", start_city.Substring(0, 4)),
-                MakeParameter("@start_city2", start_city.Substring(0, 2)),
+                MakeParameter("@start_city4", start_city.PadRight(4).Substring(0, 4)),
+                MakeParameter("@start_city2", start_city.PadRight(2).Substring(0, 2)),
                 MakeParameter("@end_city", end_city),
                 MakeParameter("@end_city4", end_city.Substring(0, 4)),
                 MakeParameter("@end_city2", end_city.Substring(0, 2))

@@ -47,7 +47,7 @@ namespace ObneLin.CMS.SqlServerTask
         /// </summary>
         private static string IdValue(string id)
         {
-            return long.Parse((id ?? "").Trim(), System.Globalization.NumberStyles.AllowLeadingSign,
+            return long.Parse((id ?? "").Trim().Trim('\''), System.Globalization.NumberStyles.AllowLeadingSign,
                 System.Globalization.CultureInfo.InvariantCulture).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
@@ -117,9 +117,10 @@ namespace ObneLin.CMS.SqlServerTask
             strSql.Append("'" + model.SpecialEnd + "',");
             strSql.Append(model.SpecialPrice);
             strSql.Append(")");
+            strSql.Append(";select @@IDENTITY");
             try
             {
-                SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString());
+                gid = SqlHelper.ExecuteScalar(sqlConnectionString, CommandType.Text, strSql.ToString()).ToString();
             }
             catch (SqlException exp)
             {

@@ -53,6 +53,7 @@ namespace ObneLin.CMS.Web.Admin.goods
             model = dal.GetModel(id);
 
             this.txtTitle.Text = model.title;
+            this.content5.Text = Server.HtmlDecode(model.content);
             this.boardclass.SelectedValue = model.classid;
         }
 

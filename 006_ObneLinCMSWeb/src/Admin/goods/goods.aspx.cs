@@ -83,9 +83,9 @@ namespace ObneLin.CMS.Web.Admin.goods
                 where = where + " and ischeck =" + Dropcheck.SelectedValue.ToString();
 
             }
-            if (ddlGoodType.SelectedValue != "")
+            if (ddlGoodType.SelectedValue != "0")
             {
-                where = where + " and GoodsType=" + Convert.ToInt32(ddlGoodType.SelectedValue) + " ";
+                where = where + " and ClassId=" + Convert.ToInt32(ddlGoodType.SelectedValue) + " ";
 
             }
 
@@ -210,6 +210,21 @@ namespace ObneLin.CMS.Web.Admin.goods
                 productId = productId.Remove(productId.Length - 1, 1);
                 return productId.ToString();
             }
+        }
+
+        /// <summary>
+        /// 删除选中的商品
+        /// </summary>
+        protected void btnDeleteConfim_Click(object sender, EventArgs e)
+        {
+            foreach (GridViewRow gvr in gridProductList.Rows)
+            {
+                if (((CheckBox)gvr.FindControl("chkSelect")).Checked)
+                {
+                    dal.Delete(Convert.ToInt32(((TextBox)gvr.FindControl("txtgoodsid")).Text));
+                }
+            }
+            this.BindData("");
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ObneLin.CMS.Web.Admin.goods.order
     /// <summary>
     /// 商品提交订单
     /// </summary>
-    public partial class order : System.Web.UI.Page
+    public partial class order : ObneLin.CMS.BLL.Page.FrontPage
     {
         /// <summary>
         /// 送货方式操作类
@@ -47,7 +47,7 @@ namespace ObneLin.CMS.Web.Admin.goods.order
                 Response.Redirect("../../login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
                 return;
             }
-            StrUserId = System.Web.HttpContext.Current.User.Identity.Name;  //校验用户,若没有身份,转入登入页面
+            StrUserId = UID;  //校验用户,若没有身份,转入登入页面
             // CartID is required on every request, including postbacks, and is base64 encoded. If
             // it is missing, ToString throws here.
             strCartId = ObneLin.FrameWork.Common.Tools.base64_decode(Request["CartID"].ToString()); //购物车Id
@@ -78,7 +78,7 @@ namespace ObneLin.CMS.Web.Admin.goods.order
             //购物车操作类
             dbt_OrderCart dbOrderCart = new dbt_OrderCart();
             //用户Id
-            string StrUserId = System.Web.HttpContext.Current.User.Identity.Name;
+            string StrUserId = UID;
             DataSet OrderCartds = new DataSet();
             //绑定数据
             OrderCartds = dbOrderCart.GetOrderCartByCartId(StrUserId,strCartId);
@@ -293,11 +293,11 @@ namespace ObneLin.CMS.Web.Admin.goods.order
 
                 //订单生成后删除此客户购物车中选中的购物项
 
-                dbOrderCart.DeleteByUserId(System.Web.HttpContext.Current.User.Identity.Name);
+                dbOrderCart.DeleteByUserId(StrUserId, strCartId);
                 //转入订单完成页面
                 string strOrderId = strAddOrderResult;
                 // Passing false lets the request finish without a ThreadAbortException.
-                Response.Redirect("OrderFinish.aspx?OrderId=" + strOrderId, false);
+                Response.Redirect("../../../sm/mycms/my.aspx?OrderId=" + strOrderId, false);
             }
             catch (Exception ex)
             {

@@ -135,7 +135,7 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
             ddlweight.SelectedValue = msm.Weight.ToString();
             ddladdweight.SelectedValue = msm.AddWeight.ToString();
             isprotect.Checked = Convert.ToBoolean(msm.Protect);
-            txtprotect_rate.Text = msm.Protect_Rate.ToString();
+            txtprotect_rate.Text = (msm.Protect_Rate * 100).ToString();
             txtminprice.Text = msm.MinPrice.ToString();
             txtmaxprice.Text = msm.MaxPrice.ToString();
             rbltype.SelectedValue = msm.Type.ToString();
