@@ -29,7 +29,7 @@ namespace ObneLin.CMS.Web.Admin
                         ConfigurationManager.AppSettings["sitedir"].ToString();
 
 
-            string url = SysConfig.BasePath+ "/sites/" + sitedir + "/templates/index.html";
+            string url = SysConfig.BasePath+ "/Sites/" + sitedir + "/templates/index.html";
 
 
             string tempurlindex = Server.MapPath(url);                  //生成已创建首页模板的路径

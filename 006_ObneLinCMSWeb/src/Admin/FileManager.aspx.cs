@@ -55,17 +55,17 @@ namespace ObneLin.CMS.Web.Admin
 
             //当前目录分割
             string path = "";
-            foreach (string vPath in folderPath.Split('\\'))
+            foreach (string vPath in folderPath.Split(Path.DirectorySeparatorChar))
             {
                 path += vPath;
-                currPath.AppendFormat("<a href=\"template_list.aspx?path={1}\">{0}</a>", vPath + "\\", path);
-                path += "\\";
+                currPath.AppendFormat("<a href=\"FileManager.aspx?path={1}\">{0}</a>", vPath + Path.DirectorySeparatorChar, path);
+                path += Path.DirectorySeparatorChar;
             }
             DirectoryInfo vDir = new DirectoryInfo(folderPath);
             if (vDir.Root.ToString().Replace("\\", "") != folderPath.ToUpper())
             {
-                string parentDir = folderPath.Substring(0, folderPath.LastIndexOf("\\"));
-                backHtml = "<tr class=\"m-row2\"><td colspan=\"5\"><a href=\"template_list.aspx?path=" + Server.UrlEncode(parentDir) + "\"><img src=\"Images/IcoLeft.gif\" alt=\"返回上级\" align=\"absmiddle\"  border=0  /> 返回上级</a></td></tr>";
+                string parentDir = folderPath.Substring(0, folderPath.LastIndexOf(Path.DirectorySeparatorChar));
+                backHtml = "<tr class=\"m-row2\"><td colspan=\"5\"><a href=\"FileManager.aspx?path=" + Server.UrlEncode(parentDir) + "\"><img src=\"Images/IcoLeft.gif\" alt=\"返回上级\" align=\"absmiddle\"  border=0  /> 返回上级</a></td></tr>";
             }
             else
             {

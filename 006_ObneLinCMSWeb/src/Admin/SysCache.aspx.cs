@@ -66,9 +66,7 @@ namespace ObneLin.CMS.Web.Admin
 
         protected void btSel_Click(object sender, EventArgs e)
         {
-            // Index 0 counts as "nothing selected" here, unlike BuildHtml, which only rejects -1.
-            // The first class in the list can therefore never be built from this page.
-            if (lbClassID.SelectedIndex <=0)
+            if (lbClassID.SelectedIndex <= -1)
             {
                 FrameWork.Common.message.Show(this, "请选择一个栏目！");
                 return;

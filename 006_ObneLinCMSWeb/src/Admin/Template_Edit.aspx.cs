@@ -40,7 +40,7 @@ namespace ObneLin.CMS.Web.Admin
                 else//新建文件
                 {
                     lblNew.Text = "true";
-                    txtFilePath.Text = strFolderPath + "\\new.html";
+                    txtFilePath.Text = strFolderPath + Path.DirectorySeparatorChar + "new.html";
                     txtFilePath.ReadOnly = false;
                     txtFileContent.Text = "在此输入内容";
                 }

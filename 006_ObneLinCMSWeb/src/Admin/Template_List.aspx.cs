@@ -40,21 +40,21 @@ namespace ObneLin.CMS.Web.Admin
             }
             
             string tempPath = "";
-            string[] pathDiv = folderPath.Split('\\');
+            string[] pathDiv = folderPath.Split(Path.DirectorySeparatorChar);
             for (int i = 0; i < pathDiv.Length; i++)
             {
 
 
                 string str = pathDiv[i];
                 tempPath += str;
-                currPath.AppendFormat("<a href=\"template_list.aspx?path={1}\">{0}</a>", str + "\\", tempPath);
-                tempPath += "\\";
+                currPath.AppendFormat("<a href=\"Template_List.aspx?path={1}\">{0}</a>", str + Path.DirectorySeparatorChar, tempPath);
+                tempPath += Path.DirectorySeparatorChar;
             }
             if (new DirectoryInfo(folderPath).Root.ToString().Replace("\\", "") != folderPath.ToUpper())
             {
-                string parentPath = folderPath.Substring(0, folderPath.LastIndexOf("\\"));
+                string parentPath = folderPath.Substring(0, folderPath.LastIndexOf(Path.DirectorySeparatorChar));
 
-                backHtml = "<tr class=\"m-row2\"><td colspan=\"5\"><a href=\"template_list.aspx?path=" + Server.UrlEncode(parentPath) + "\"><img src=\"Images/IcoLeft.gif\" alt=\"返回上级\" align=\"absmiddle\"  border=0  /> 返回上级</a></td></tr>";
+                backHtml = "<tr class=\"m-row2\"><td colspan=\"5\"><a href=\"Template_List.aspx?path=" + Server.UrlEncode(parentPath) + "\"><img src=\"Images/IcoLeft.gif\" alt=\"返回上级\" align=\"absmiddle\"  border=0  /> 返回上级</a></td></tr>";
             }
             else
             {
@@ -96,10 +96,10 @@ namespace ObneLin.CMS.Web.Admin
         {
             try
             {
-                string full = Path.GetFullPath(path).TrimEnd('\\');
-                string root = Path.GetFullPath(baseFolder).TrimEnd('\\');
+                string full = Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar);
+                string root = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar);
                 return full.Equals(root, StringComparison.OrdinalIgnoreCase)
-                    || full.StartsWith(root + "\\", StringComparison.OrdinalIgnoreCase);
+                    || full.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
             {
@@ -109,7 +109,7 @@ namespace ObneLin.CMS.Web.Admin
 
         protected void rptList_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            if (e.Item.ItemIndex <= 0) return;
+            if (e.Item.ItemIndex < 0) return;
             FileFolderInfo file = (FileFolderInfo)e.Item.DataItem;
             if (file.Ext.ToString() == ".html" || file.Ext.ToString() == ".htm")
             {

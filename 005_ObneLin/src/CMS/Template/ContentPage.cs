@@ -90,10 +90,10 @@ namespace ObneLin.CMS.Template
                     url = SysConfig.BasePath + "/" + frows["filename"].ToString();
                     content = content.Replace("{front}", "<a href=" + url + ">" + frows["title"].ToString() + "</a>");
                 }
-                else
-                {
-                    content = content.Replace("{front}", "暂时没有了");
-                }
+            }
+            else
+            {
+                content = content.Replace("{front}", "暂时没有了");
             }
             DataSet next = article.GetNextOrFront(rows["id"].ToString(), rows["classid"].ToString(), "next");
             if (next.Tables[0].Rows.Count > 0)
@@ -105,10 +105,10 @@ namespace ObneLin.CMS.Template
                     url = SysConfig.BasePath + "/" + nrows["filename"].ToString();
                     content = content.Replace("{next}", "<a href=" + url + ">" + nrows["title"].ToString() + "</a>");
                 }
-                else
-                {
-                    content = content.Replace("{next}", "暂时没有了");
-                }
+            }
+            else
+            {
+                content = content.Replace("{next}", "暂时没有了");
             }
             return content;
         }

@@ -50,6 +50,9 @@ namespace ObneLin.CMS.Template
 			{
 				// Any exception stops the whole loop; pages already written stay, and the method
 				// still returns true if one was written before the failure.
+				// Two passes: the second writes the pages again once every article of the batch has
+				// its file name, so the previous/next links point at the new pages.
+				for(int pass=0;pass<2;pass++)
 				foreach(DataRow row in ds.Tables[0].Rows)
 				{
 					log.Info("classid "+row["classid"].ToString() );
@@ -73,7 +76,7 @@ namespace ObneLin.CMS.Template
 						contentpageformat = contentpageformat.Replace("{dd}",Convert.ToDateTime(row["addtime"].ToString()).Day.ToString()) ;
 						contentpageformat = contentpageformat.Replace("{ID}",row["id"].ToString()) ;
 						string filename="{id}.html" ;//定义新闻页生成文件名称
-						string htmlfile= sitedir + "/Article/"+ds_class.Tables[0].Rows[0]["classdir"].ToString() + "/" + contentpageformat +".html" ;
+						string htmlfile= sitedir + "/Article/"+ds_class.Tables[0].Rows[0]["classdir"].ToString() + "/" + contentpageformat +(contentpageformat.EndsWith(".html")?"":".html") ;
 						string htmlpath=htmlfile ;	//定义最后生成源文件名
 						string sitepath=SysConfig.BasePath+"/"+ sitedir + "/Article/";
 						// Everything before the last '/' is the directory part; with sitedir
@@ -566,7 +569,7 @@ namespace ObneLin.CMS.Template
 				drTmp=dsTmp.Tables[0].Rows[0] ;
 			
 				sb.Append("<a href='");
-				sb.Append(listdir+"list-{classid}-{page}.html".Replace("{classid}",drTmp["classid"].ToString()).Replace("{page}","1"));
+				sb.Append(SysConfig.BasePath+"/"+SysConfig.SitePath+"/Article/"+drTmp["classdir"].ToString()+"/"+"list-{classid}-{page}.html".Replace("{classid}",drTmp["classid"].ToString()).Replace("{page}","1"));
 				sb.Append("' title='");
 				sb.Append(drTmp["classname"].ToString());
 				sb.Append("'>");

@@ -288,8 +288,8 @@ namespace ObneLin.CMS.Template
                     }
 
 
-                    // The last page is always added, so when the page count is 1, page 1 appears
-                    // twice.
+                    // The last page is added after the others; with a single page it is page 1, already listed.
+                    if (amount > 1)
                     strPageTotal.Append(numtext.Replace("{field.url}", urltemp.Replace("{page}", amount.ToString()).ToString()).Replace("{field.count}", amount.ToString()));
 
                 }

@@ -151,14 +151,22 @@ namespace ObneLin.CMS.Web.Admin.SystemInfo
 
                 #region 内存信息调用
                 MEMORY_INFO meminfo = new MEMORY_INFO();
-                // Fills meminfo in place. Each uint field holds at most 4 GB.
-                GlobalMemoryStatus(ref meminfo);
-                LbdwMemoryLoad.Text = meminfo.dwMemoryLoad + " %";
-                LbdwTotalPhys.Text = FileIO.FileSize(meminfo.dwTotalPhys); //物理内存
-                LbdwAvailPhys.Text = FileIO.FileSize(meminfo.dwAvailPhys); //物理可用内存
-                LbdwTotalPageFile.Text = FileIO.FileSize(meminfo.dwTotalPageFile); //交换文件总计
-                LbdwAvailPageFile.Text = FileIO.FileSize(meminfo.dwAvailPageFile);//可用交换文件
-                LbdwTotalVirtual.Text = FileIO.FileSize(meminfo.dwTotalVirtual);//虚拟内存总计
+                try
+                {
+                    // Fills meminfo in place. Each uint field holds at most 4 GB.
+                    GlobalMemoryStatus(ref meminfo);
+                    LbdwMemoryLoad.Text = meminfo.dwMemoryLoad + " %";
+                    LbdwTotalPhys.Text = FileIO.FileSize(meminfo.dwTotalPhys); //物理内存
+                    LbdwAvailPhys.Text = FileIO.FileSize(meminfo.dwAvailPhys); //物理可用内存
+                    LbdwTotalPageFile.Text = FileIO.FileSize(meminfo.dwTotalPageFile); //交换文件总计
+                    LbdwAvailPageFile.Text = FileIO.FileSize(meminfo.dwAvailPageFile);//可用交换文件
+                    LbdwTotalVirtual.Text = FileIO.FileSize(meminfo.dwTotalVirtual);//虚拟内存总计
+                }
+                catch
+                {
+                    // kernel32 exists only on Windows.
+                    LbdwMemoryLoad.Text = "系统拒绝提供。";
+                }
                 #endregion
 
 
