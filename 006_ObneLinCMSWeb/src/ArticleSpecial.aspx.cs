@@ -17,7 +17,7 @@ namespace ObneLin.CMS.Web
         {
             basepath = ObneLin.CMS.Config.SysConfig.BasePath;
             string dir = System.Configuration.ConfigurationManager.AppSettings["sitedir"].ToString();
-            string tempfile = "~/sites/" + dir + "/ascx/ArticleSpecial.ascx";
+            string tempfile = "~/Sites/" + dir + "/ascx/ArticleSpecial.ascx";
             System.Web.UI.Control ctl = Page.LoadControl(tempfile);
             phtemplate.Controls.Add(ctl);
 

@@ -65,7 +65,7 @@ namespace ObneLin.CMS.Web.it.ascx
             st_article dal = new st_article();
 
 
-            string where = "flash=1 ";
+            string where = "flash=1 and ischeck=1 ";
             if (classid != "")
             {
                 where = where + " and classid= " + classid;

@@ -77,7 +77,7 @@ namespace ObneLin.CMS.Web.it.ascx
         private void BindData(string classid)
         {
             st_article dal = new st_article();
-            string strWhere = " where 1=1 ";
+            string strWhere = " where ischeck=1 ";
             if (Request["commend"] != null)
             {
                 commend = Request["commend"].ToString();
