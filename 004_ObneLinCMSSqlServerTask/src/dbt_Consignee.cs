@@ -167,6 +167,15 @@ namespace ObneLin.CMS.SqlServerTask
             return SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
         }
 
+        /// <summary>
+        /// 获得某客户的收货人列表
+        /// </summary>
+        public DataSet GetListByCustID(string CustID)
+        {
+            return SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text,
+                "select ID,Conty,City,District,Address,Name,Email,PostCode,Tel,Mobile,CustID FROM T_Consignee where CustID=@CustID", MakeParam("@CustID", CustID));
+        }
+
         public int GetConsigneeCity(int ConsigneeId)
         {
             StringBuilder strSql = new StringBuilder();

@@ -274,16 +274,17 @@ public class ShopAdminTests(Site site)
     public void OrderIsTakenFromTheCartWithConsigneeShippingFeeAndInvoice()
     {
         var b = site.Admin;
-        string sellerPays = Unique(), buyerPays = Unique();
-        string g1 = AddGoods(b, sellerPays, "0", false, "1500", "15.50"), g2 = AddGoods(b, buyerPays, "0", true, "800", "25");
-
-        // the cart rows as sm/mycms/OrderCart.aspx.cs AddToCart writes them: the goods' shop, the signed-in user's id
+        string sellerPays = Unique(), buyerPays = Unique(), left = Unique();
+        string g1 = AddGoods(b, sellerPays, "0", false, "1500", "15.50"), g2 = AddGoods(b, buyerPays, "0", true, "800", "25"), g3 = AddGoods(b, left, "0", false, "100", "1");
         string uid = Scalar("select id from t_admin where username = 'admin'").ToString();
-        string Cart(string goods, int number) => Scalar("insert into t_ordercart (ShopId, UserId, GoodsId, GoodsProperty, BuyNumber, CreateDate) " +
-            "select ShopId, $u, GoodsId, '', $n, datetime('now') from t_goods where GoodsId = $g; select last_insert_rowid()", ("$u", uid), ("$n", number), ("$g", goods)).ToString();
-        string c1 = Cart(g1, 2), c2 = Cart(g2, 1), other = Cart(g1, 1);
 
-        b.Get("Admin/goods/order/order.aspx?CartID=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(c1 + "," + c2)));
+        // the admin puts the goods in the cart and takes the order for the customer from it ("代客下单")
+        b.Get("sm/mycms/OrderCart.aspx");
+        if (b.Html.Contains("name=\"lbClearCart\"")) b.Submit(null, "lbClearCart");
+        foreach (var g in new[] { g1, g1, g2, g3 }) b.Get("sm/mycms/OrderCart.aspx?Goodsid=" + g);
+        string Tick(string goods) => Regex.Matches(b.Html[..b.Html.IndexOf(">" + goods + "<")], @"name=""([^""]+\$cbSelect)""").Last().Groups[1].Value;
+        b.Submit(new() { [Tick(sellerPays)] = "on", [Tick(buyerPays)] = "on" }, "LinkButton1");
+        Assert.EndsWith("/Admin/goods/order/order.aspx", b.Url.AbsolutePath);
         Assert.Contains(sellerPays, b.Html);
         Assert.Contains(buyerPays, b.Html);
         Assert.Contains("普通快递</td><td>请选择收货人地址</td>", Flat(b.Html));
@@ -311,6 +312,6 @@ public class ShopAdminTests(Site site)
                 "PayName || '|' || IsInvoice || '|' || InvoiceInfo || '|' || OrderPS from t_order where OrderId = $o", ("$o", orderId)));
         Assert.Equal(3L, Scalar("select sum(BuyNumber) from t_ordergoods where OrderId = $o and GoodsId in ($a, $b)", ("$o", orderId), ("$a", g1), ("$b", g2)));
         // the ordered cart rows are gone, the customer's other row stays
-        Assert.Equal(other, Scalar("select group_concat(ID) from t_ordercart where ID in ($a, $b, $c)", ("$a", c1), ("$b", c2), ("$c", other)).ToString());
+        Assert.Equal(g3, Scalar("select group_concat(GoodsId) from t_ordercart where UserId = $u", ("$u", uid)).ToString());
     }
 }

@@ -46,6 +46,8 @@ namespace ObneLin.CMS.BLL.Page
         // UserData is pipe-separated and needs at least six fields: index 1 is the user id, index
         // 4 the role id and index 5 the site id.
         string[] val = userData.Split('|');
+		// A member's ticket has five fields (no role, no site): an admin page sends it to the administrators' sign-in.
+		if (val.Length < 6) { FormsAuthentication.RedirectToLoginPage(); Response.End(); return; }
 		_roleid = val[4];
 		_siteid=Convert.ToInt32(val[5]);
 		_uid = Convert.ToInt32(val[1]);

@@ -47,7 +47,7 @@
 <a href="goods/attribute.aspx">商品属性</a><br />
 <a href="goods/board_list.aspx">商城公告</a><br />
 <a href="goods/ship/ShipModeList.aspx">配送方式</a><br />
-<a href="goods/order/order.aspx">代客下单</a></td>
+<a href="../sm/mycms/OrderCart.aspx">代客下单(购物车)</a></td>
 </tr></table>
 <p><a href="logout.aspx">退出</a></p>
 </body>

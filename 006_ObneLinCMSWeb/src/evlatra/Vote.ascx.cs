@@ -73,9 +73,9 @@ namespace evlatra
             {
                 for (num = 0; num < votes.Length; num++)
                 {
-                    // These form keys assume the control's client-side naming; if the naming
-                    // changes, no option matches and the counts are saved unchanged.
-                    if (Request.Form["Myvote1:radio1"] == votes[num])
+                    // The option lists post under their own names: this control's id, the
+                    // separator and the list id (e.g. "Myvote1$radio1", "Myvote1$check1$0").
+                    if (Request.Form[UniqueID + IdSeparator + "radio1"] == votes[num])
                     {
                         // A non-numeric count throws here, outside the try, so nothing is saved.
                         votenums[num] = Convert.ToString(Convert.ToInt32(votenums[num]) + 1);
@@ -89,7 +89,7 @@ namespace evlatra
             {
                 for (num = 0; num < votes.Length; num++)
                 {
-                    if (Request.Form["myvote1:check1:" + num] == "on")
+                    if (Request.Form[UniqueID + IdSeparator + "check1" + IdSeparator + num] == "on")
                     {
                         votenums[num] = Convert.ToString(Convert.ToInt32(votenums[num]) + 1);
                     }

@@ -23,8 +23,8 @@ namespace evlatra
             string[] c = vote.Split('|');
             string votenum = tvote.GetList("").Tables[0].Rows[0]["votenum"].ToString();
             string[] c2 = votenum.Split('|');
-            double[] y = new double[50];
-            string[] xValues = new string[50];
+            double[] y = new double[c.Length];
+            string[] xValues = new string[c.Length];
             for (int i = 0; i < c.Length; i++)
             {
                 y[i] = Convert.ToInt64(c2[i]);

@@ -9,7 +9,7 @@ namespace ObneLin.CMS.Web.sm
 {
 	public partial class _default : ObneLin.CMS.BLL.Page.FrontPage
 	{
-		ObneLin.CMS.Model.mt_User user=new Model.mt_User();
+		protected ObneLin.CMS.Model.mt_User user=new Model.mt_User();
 		dbt_User dal=new SqlServerTask.dbt_User();
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -20,7 +20,7 @@ namespace ObneLin.CMS.Web.sm
 				string username=HttpContext.Current.User.Identity.Name;
 			// The member record is loaded only on first load and only when the request carries a
 			// signed-in name.
-			user=dal.GetModelById(int.Parse(UID));
+			user=dal.GetModel(username);
 					
 
 				

@@ -12,7 +12,7 @@ namespace ObneLin.CMS.Web.sm
 			// The authentication cookie is cleared before redirecting, so the login page sees a
 			// signed-out visitor.
 			FormsAuthentication.SignOut();
-			ObneLin.FrameWork.Common.message.Redirect(this.Page,"../login.aspx");
+			ObneLin.FrameWork.Common.message.Redirect(this.Page,"login.aspx");
 		}
 
 	}

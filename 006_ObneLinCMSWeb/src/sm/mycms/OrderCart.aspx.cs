@@ -236,7 +236,7 @@ namespace ObneLin.CMS.Web.sm.mycms
 
 		protected void lbGoShopping_Click(object sender, System.EventArgs e)
 		{			
-			Response.Redirect("default.aspx");
+			Response.Redirect("../default.aspx");
 		}
 
 		protected void LBPayMent_Click(object sender, System.EventArgs e)
@@ -303,8 +303,8 @@ namespace ObneLin.CMS.Web.sm.mycms
 		}
 
 		/// <summary>
-		/// Same selection and encoding as LBPayMent_Click, but the order is sent to the second
-		/// checkout page.
+		/// Same selection and encoding as LBPayMent_Click; the order is taken on the admin's
+		/// checkout page for a customer.
 		/// </summary>
 		protected void LinkButton1_Click(object sender, System.EventArgs e)
 		{
@@ -338,7 +338,7 @@ namespace ObneLin.CMS.Web.sm.mycms
 					}
 				}
 				string CartIDstr=FrameWork.Common.Tools.base64_encode(CartID);
-				Response.Redirect("jforder.aspx?CartID="+CartIDstr);
+				Response.Redirect("../../Admin/goods/order/order.aspx?CartID="+CartIDstr);
 
 			}
 			else

@@ -143,7 +143,7 @@ namespace ObneLin.CMS.Web.sm.mycms
             {
                 string id = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();	//得到资料库中的ID记录值
                 but_order border = new but_order();
-                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.取消).ToString("D");	//取得订单状态
+                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.交易成功).ToString("D");	//取得订单状态
                 string strShipStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.ShipStatus.已签收).ToString("D");	//取得物流状态
                 string strPayStatus = ((Label)e.Item.FindControl("lblPayStatus")).Text;				//付款状态
                 border.UpdateOrderStatus(strOrderStatus, strShipStatus, strPayStatus, id, base.UserName, string.Empty, string.Empty);

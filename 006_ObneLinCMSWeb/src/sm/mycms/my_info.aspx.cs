@@ -150,7 +150,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                     buser.Update(muser);
                     buserExt.Update(muserExt);
                 }
-                message.ShowAndRedirect(this, "修改成功", "default.aspx");
+                message.ShowAndRedirect(this, "修改成功", "../default.aspx");
             }
             catch (Exception ex)
             {

@@ -37,11 +37,11 @@ namespace ObneLin.CMS.Web.sm.mycms
                 if (duser.IsLogin(UserName, Tools.md5(OldPass.Text.Trim()).ToLower()))
                 {
                     duser.Update3(Tools.md5(rePass.Text.Trim()).ToLower(), UserName);
-                    message.ShowAndRedirect(this, "您已经成功修改密码", "default.aspx");
+                    message.ShowAndRedirect(this, "您已经成功修改密码", "../default.aspx");
                 }
                 else
                 {
-                    message.ShowAndRedirect(this, "您输入的原密码不正确", "mypassword.aspx");
+                    message.ShowAndRedirect(this, "您输入的原密码不正确", "mypassword1.aspx");
                 }
             }
             catch

@@ -15,7 +15,7 @@ using ObneLin.FrameWork.Common;
 
 namespace ObneLin.CMS.Web.sm.mycms
 {
-    public partial class order : System.Web.UI.Page
+    public partial class order : ObneLin.CMS.BLL.Page.FrontPage
     {
         //引用
         dbt_Consignee dbConsignee = new dbt_Consignee();
@@ -26,7 +26,6 @@ namespace ObneLin.CMS.Web.sm.mycms
         /// 当前购物车ID
         /// </summary>
         private string strCartId;
-        protected string UID = "1";
 
 
         //首次加载页面
@@ -35,7 +34,7 @@ namespace ObneLin.CMS.Web.sm.mycms
             bool state = HttpContext.Current.User.Identity.IsAuthenticated;
             if (!state)
             {
-                Response.Redirect("member/login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
+                Response.Redirect("../login.aspx?ReturnUrl=" + Server.UrlEncode(Request.RawUrl));
             }
             else
             {
@@ -102,7 +101,9 @@ namespace ObneLin.CMS.Web.sm.mycms
         // 收货地址数据绑定
         protected void ConsigneeDataBind()
         {
-           DataSet _ds = new DataSet();
+           DataSet _ds = dbConsignee.GetListByCustID(UID);
+           Repeater1.DataSource = _ds;
+           Repeater1.DataBind();
         }
 
         // 配送方式数据绑定
@@ -416,7 +417,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                 dbOrderCart.DeleteByUserId(UID, strCartId);
 
                 //订单生成成功后跳转页面
-                Response.Redirect(ObneLin.CMS.Config.SysConfig.BasePath + "/my118114/myBuy.aspx");
+                Response.Redirect(ObneLin.CMS.Config.SysConfig.BasePath + "/sm/mycms/my.aspx");
             }
             catch (Exception ex)
             {

@@ -16,9 +16,9 @@ namespace ObneLin.CMS.Web.sm.soft
         private int RecordCount = 0;
         private int PageCount = 0;
         /// <summary>
-        /// Two items per page; the pager uses this value to split the list.
+        /// Five items per page, as the Soft list shows; the pager uses this value to split the list.
         /// </summary>
-        private int PageSize = 2;
+        private int PageSize = 5;
         public string classid = "";
         private string commend = "0";
         protected void Page_Load(object sender, EventArgs e)
