@@ -316,7 +316,7 @@ public class MemberShopTests(Site site)
     }
 
     [Fact]
-    public void MyOrdersAreListedByStatePagedAndReceiptIsConfirmed()
+    public void MyOrdersAreListedByStatePagedReceiptIsConfirmedAndAnOrderCancelled()
     {
         // eight orders of the member (CustomerId = its UId 1), whose ids sort before the shop's WEB... numbers: 6 cancelled, 7 shipped
         string prefix = "ZZ" + Unique();
@@ -344,6 +344,13 @@ public class MemberShopTests(Site site)
         Assert.Equal("543210", Listed());
         b.Submit(new() { ["ddlWhere"] = "3" }, "btnQuery");
         Assert.Equal("7", Listed());
+
+        // an unconfirmed order can be cancelled
+        b.Get("sm/mycms/my.aspx");
+        b.Submit(null, Regex.Match(b.Html[b.Html.IndexOf(">" + prefix + "5<")..], @"name=""(DataGrid1\$ctl\d+\$btcancel)""").Groups[1].Value);
+        Assert.Equal("43210", Listed());
+        b.Submit(new() { ["ddlWhere"] = "2" }, "btnQuery");
+        Assert.Equal("65", Listed());
     }
 
     [Fact]

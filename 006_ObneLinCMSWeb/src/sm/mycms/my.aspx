@@ -24,7 +24,9 @@
 <asp:Label ID="lblPayStatus" runat="server" Text='<%# Eval("PayStatus") %>' style="display:none" />
 <asp:Label ID="lblShipStatus" runat="server" Text='<%# Eval("ShippingStatus") %>' style="display:none" /></ItemTemplate></asp:TemplateColumn>
 <asp:TemplateColumn><ItemTemplate><asp:Button ID="btok" runat="server" CommandName="btok" Text="确认收货" Visible="false" />
-<asp:Button ID="btreturn" runat="server" CommandName="btreturn" Text="退货" Visible="false" /></ItemTemplate></asp:TemplateColumn>
+<asp:Button ID="btreturn" runat="server" CommandName="btreturn" Text="退货" Visible="false" />
+<asp:Button ID="btcancel" runat="server" CommandName="btcancel" Text="取消订单" OnClientClick="return confirm('你要取消该订单吗？')"
+ Visible='<%# Eval("OrderStatus").ToString() == ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.未确认).ToString() %>' /></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 <webdiyer:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" />

@@ -149,6 +149,15 @@ namespace ObneLin.CMS.Web.sm.mycms
                 border.UpdateOrderStatus(strOrderStatus, strShipStatus, strPayStatus, id, base.UserName, string.Empty, string.Empty);
                 BindData();
             }
+            // cancel an unconfirmed order
+            if (e.CommandName == "btcancel")
+            {
+                string strOrderStatus = ((int)ObneLin.CMS.Config.Enum.EnumGoods.OrderStatus.取消).ToString("D");
+                string strShipStatus = ((Label)e.Item.FindControl("lblShipStatus")).Text;
+                string strPayStatus = ((Label)e.Item.FindControl("lblPayStatus")).Text;
+                new but_order().UpdateOrderStatus(strOrderStatus, strShipStatus, strPayStatus, DataGrid1.DataKeys[e.Item.ItemIndex].ToString(), base.UserName, string.Empty, string.Empty);
+                BindData();
+            }
             // return
             if (e.CommandName == "btreturn")
             {
