@@ -1,16 +1,12 @@
 using System.Text.RegularExpressions;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
 [Collection("site")]
 public class AdsLinksFormsTests(Site site)
 {
-    static readonly byte[] Jpeg = Convert.FromBase64String(
-        "/9j/4AAQSkZJRgABAQEASABIAAD/2wBDAP//////////////////////////////////////////////////////////////////////////////////////wgALCAABAAEBAREA/8QAFBABAAAAAAAAAAAAAAAAAAAAAP/aAAgBAQABPxA=");
-
-    static string Name() => "T" + Guid.NewGuid().ToString("N")[..8];
-
     /// <summary>The list table of a page (its search box repeats the keyword).</summary>
     static string Listed(string html) => html[html.IndexOf("<table")..html.IndexOf("</table>")];
 

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
@@ -8,11 +9,6 @@ namespace ObneLinCMS.Tests;
 [Collection("site")]
 public class FrontSiteTests(Site site)
 {
-    static readonly byte[] Jpeg = Convert.FromBase64String(
-        "/9j/4AAQSkZJRgABAQEASABIAAD/2wBDAP//////////////////////////////////////////////////////////////////////////////////////wgALCAABAAEBAREA/8QAFBABAAAAAAAAAAAAAAAAAAAAAP/aAAgBAQABPxA=");
-
-    static string Name() => "T" + Guid.NewGuid().ToString("N")[..8];
-
     /// <summary>Adds an article on Airticle_Add (an image first when asked) and returns its id from Article_List.</summary>
     string AddArticle(string title, Dictionary<string, string> set = null, bool image = false)
     {

@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
-using Microsoft.Data.Sqlite;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
@@ -9,25 +9,12 @@ namespace ObneLinCMS.Tests;
 [Collection("site")]
 public class MemberShopTests(Site site)
 {
-    static readonly byte[] Jpg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQEASABIAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/yQALCAABAAEBAREA/8wABgAQEAX/2gAIAQEAAD8A0s8g/9k=");
     /// <summary>md5("member") as the schema seeds it.</summary>
     const string MemberHash = "AA08769CDCB26674C6706093503FF0A3";
 
-    static string Unique() => "T" + Guid.NewGuid().ToString("N")[..8];
-
-    static string Flat(string html) => Regex.Replace(html, @">\s+<", "><");
-
     static string Text(string html, string id) => Regex.Match(html, @"<span id=""" + id + @""">([^<]*)</span>").Groups[1].Value;
 
-    object Scalar(string sql, params (string name, object value)[] args)
-    {
-        using var db = new SqliteConnection($"Data Source={Path.Combine(site.Root, "App_Data", "test.db")};Pooling=False");
-        db.Open();
-        var cmd = db.CreateCommand();
-        cmd.CommandText = sql;
-        foreach (var a in args) cmd.Parameters.AddWithValue(a.name, a.value);
-        return cmd.ExecuteScalar();
-    }
+    object Scalar(string sql, params (string name, object value)[] args) => site.Scalar(sql, args);
 
     Browser Member(string password = "member")
     {
@@ -42,7 +29,7 @@ public class MemberShopTests(Site site)
         var b = site.Admin;
         b.Get("Admin/goods/goods_add.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpg));
+        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
         b.Submit(new()
         {
             ["txtGoodsName"] = name, ["txtPlace"] = "北京", ["txtWeight"] = weight, ["txtGoods_number"] = "10", ["TextNormal"] = "99",
@@ -132,7 +119,7 @@ public class MemberShopTests(Site site)
     public void MemberDetailsAreChangedAndSaved()
     {
         var b = Member();
-        string name = Unique();
+        string name = Name();
         b.Get("sm/mycms/my_info.aspx");
         b.PostBackEvent("ddl1", "", new() { ["ddl1"] = "440000" });
         b.PostBackEvent("ddl2", "", new() { ["ddl2"] = "440100" });
@@ -155,7 +142,7 @@ public class MemberShopTests(Site site)
         string before = Scalar("select TrueName || City from t_user where UserName = 'member'").ToString();
         b.Get("sm/mycms/my_info.aspx");
         b.PostBackEvent("ddl1", "", new() { ["ddl1"] = "310000" });
-        b.Submit(new() { ["txtTrueName1"] = Unique() }, "Button1");
+        b.Submit(new() { ["txtTrueName1"] = Name() }, "Button1");
         Assert.StartsWith("失败,请检查!", b.Alerts().Single());
         Assert.Equal(before, Scalar("select TrueName || City from t_user where UserName = 'member'").ToString());
     }
@@ -163,7 +150,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void PasswordIsChangedTheNewOneSignsInAndItIsChangedBack()
     {
-        string password = Unique();
+        string password = Name();
         try
         {
             var b = Member();
@@ -199,7 +186,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void CartTakesGoodsChangesNumbersRemovesAndClears()
     {
-        string a = Unique(), c = Unique();
+        string a = Name(), c = Name();
         string ga = AddGoods(a, "500", "20"), gc = AddGoods(c, "800", "30");
         var b = Member();
         FillCart(b, ga, ga, gc);
@@ -228,7 +215,7 @@ public class MemberShopTests(Site site)
     public void CheckoutWithoutGoodsTickedIsRefused()
     {
         var b = Member();
-        FillCart(b, AddGoods(Unique(), "100", "5"));
+        FillCart(b, AddGoods(Name(), "100", "5"));
         b.Submit(null, "LBPayMent");
         Assert.Contains("请至少选择一个产品！", b.Alerts());
     }
@@ -245,7 +232,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void OrderIsPlacedFromTheCartWithANewConsigneeShippingFeeAndInvoice()
     {
-        string a = Unique(), c = Unique(), consignee = "收货人" + Unique();
+        string a = Name(), c = Name(), consignee = "收货人" + Name();
         string ga = AddGoods(a, "500", "20"), gc = AddGoods(c, "800", "30");
         var b = Member();
         FillCart(b, ga, ga, gc);
@@ -283,7 +270,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void SavedConsigneeIsPickedForTheNextOrder()
     {
-        string consignee = "收货人" + Unique(), g = AddGoods(Unique(), "300", "12");
+        string consignee = "收货人" + Name(), g = AddGoods(Name(), "300", "12");
         Scalar("insert into t_consignee (Conty, City, District, Address, Name, Email, PostCode, Tel, Mobile, CustID) " +
             "values (440000, 440100, 440106, '天河路9号', $n, 'k@example.com', '510000', '020-1', '139', '1')", ("$n", consignee));
         var b = Member();
@@ -301,7 +288,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void OrderWithoutAConsigneeNameIsNotPlaced()
     {
-        string g = AddGoods(Unique(), "300", "12");
+        string g = AddGoods(Name(), "300", "12");
         var b = Member();
         FillCart(b, g);
         CheckOut(b);
@@ -319,7 +306,7 @@ public class MemberShopTests(Site site)
     public void MyOrdersAreListedByStatePagedReceiptIsConfirmedAndAnOrderCancelled()
     {
         // eight orders of the member (CustomerId = its UId 1), whose ids sort before the shop's WEB... numbers: 6 cancelled, 7 shipped
-        string prefix = "ZZ" + Unique();
+        string prefix = "ZZ" + Name();
         for (int i = 0; i < 8; i++)
             Scalar("insert into t_order (OrderId, CustomerId, OrderStatus, ShippingStatus, PayStatus, ShopId, OrderPrice, ShippingFee, CreateDate) " +
                 "values ($o, '1', $os, $ss, 1, '0', 10, 0, datetime('now'))", ("$o", prefix + i), ("$os", i == 6 ? 3 : 1), ("$ss", i == 7 ? 5 : 1));
@@ -357,7 +344,7 @@ public class MemberShopTests(Site site)
     public void DownloadsOfAClassArePagedAndOneIsShownWithItsHitCount()
     {
         var b = site.Admin;
-        string cls = Unique();
+        string cls = Name();
         b.Get("Admin/Class_Add.aspx?ChannelID=3&ParentID=0");
         b.Submit(new() { ["txtClassName"] = cls, ["txtClassDir"] = cls.ToLower() }, "Button1");
         b.Get("Admin/DownLoad/Soft_Add.aspx");
@@ -406,9 +393,9 @@ public class MemberShopTests(Site site)
     public void MemberHomeShowsThePictureNews()
     {
         var b = site.Admin;
-        string title = Unique();
+        string title = Name();
         b.Get("Admin/Airticle_Add.aspx");
-        b.Submit(new() { ["txtTitle"] = title }, "btUpoad", ("file1", "news.jpg", Jpg));
+        b.Submit(new() { ["txtTitle"] = title }, "btUpoad", ("file1", "news.jpg", Jpeg));
         b.Submit(new() { ["txtTitle"] = title, ["cbFlash"] = "on", ["ddlClassID"] = "1" }, "Button1");
         string id = Scalar("select id from t_article where title = $t", ("$t", title)).ToString();
         string picture = Scalar("select imgfile from t_article where id = $i", ("$i", id)).ToString();

@@ -1,16 +1,13 @@
 using System.Text.RegularExpressions;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
 [Collection("site")]
 public class PhotoSoftTests(Site site)
 {
-    static readonly byte[] Jpeg = Convert.FromBase64String(
-        "/9j/4AAQSkZJRgABAQEASABIAAD/2wBDAP//////////////////////////////////////////////////////////////////////////////////////wgALCAABAAEBAREA/8QAFBABAAAAAAAAAAAAAAAAAAAAAP/aAAgBAQABPxA=");
     static readonly byte[] Zip = System.Text.Encoding.ASCII.GetBytes("PK\u0003\u0004 a download");
-
-    static string Name() => "T" + Guid.NewGuid().ToString("N")[..8];
 
     bool Stored(string path) => File.Exists(Path.Combine(site.Root, path));
 

@@ -1,46 +1,25 @@
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Data.Sqlite;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
 [Collection("site")]
 public class ShopAdminTests(Site site)
 {
-    static readonly byte[] Jpg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQEASABIAAD/2wBDAAMCAgICAgMCAgIDAwMDBAYEBAQEBAgGBgUGCQgKCgkICQkKDA8MCgsOCwkJDRENDg8QEBEQCgwSExIQEw8QEBD/yQALCAABAAEBAREA/8wABgAQEAX/2gAIAQEAAD8A0s8g/9k=");
-
-    static string Unique() => "T" + Guid.NewGuid().ToString("N")[..8];
-
-    static string Flat(string html) => Regex.Replace(html, @">\s+<", "><");
-
     /// <summary>The postback target ending in `suffix` that follows `text` on the page (the row's link button).</summary>
     static string Target(string html, string text, string suffix) =>
         Regex.Match(html, Regex.Escape(text) + @"[\s\S]*?__doPostBack\((?:&#39;|')([^&']*\$" + suffix + ")").Groups[1].Value;
 
-    /// <summary>The database of this run, as the stand-in keeps it (SQLite).</summary>
-    SqliteConnection Db()
-    {
-        var db = new SqliteConnection($"Data Source={Path.Combine(site.Root, "App_Data", "test.db")};Pooling=False");
-        db.Open();
-        return db;
-    }
-
-    object Scalar(string sql, params (string name, object value)[] args)
-    {
-        using var db = Db();
-        var cmd = db.CreateCommand();
-        cmd.CommandText = sql;
-        foreach (var a in args) cmd.Parameters.AddWithValue(a.name, a.value);
-        return cmd.ExecuteScalar();
-    }
+    object Scalar(string sql, params (string name, object value)[] args) => site.Scalar(sql, args);
 
     /// <summary>A brand with a logo, in the shop class 4, added on brand.aspx; returns its id.</summary>
     string AddBrand(Browser b, string name)
     {
         b.Get("Admin/goods/brand.aspx");
         b.PostBackEvent("add");
-        b.Submit(null, "btUpoad", ("file1", "logo.jpg", Jpg));
+        b.Submit(null, "btUpoad", ("file1", "logo.jpg", Jpeg));
         b.Submit(new() { ["brand_name"] = name, ["brand_desc"] = "desc", ["sort_order"] = "2" }, "btnUP");
         b.Submit(new() { ["txtGoodsName"] = name }, "btnQuery");
         string id = Regex.Match(Flat(b.Html), @"<td>(\d+)</td><td>" + name + "</td>").Groups[1].Value;
@@ -54,7 +33,7 @@ public class ShopAdminTests(Site site)
     {
         b.Get("Admin/goods/goods_add.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpg));
+        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
         b.Submit(new()
         {
             ["txtGoodsName"] = name, ["ddlbrand"] = brandId, ["txtPlace"] = "北京", ["txtFormat"] = "500g", ["txtWeight"] = weight,
@@ -76,7 +55,7 @@ public class ShopAdminTests(Site site)
     public void BrandIsAddedWithLogoAndClassesEditedSearchedAndDeleted()
     {
         var b = site.Admin;
-        string name = Unique(), renamed = name + "X";
+        string name = Name(), renamed = name + "X";
         AddBrand(b, name);
 
         b.Submit(new() { ["txtGoodsName"] = name }, "btnQuery");
@@ -100,7 +79,7 @@ public class ShopAdminTests(Site site)
     public void GoodsAreAddedWithBrandPictureAndPinyinAndListedByClass()
     {
         var b = site.Admin;
-        string brand = Unique(), brandId = AddBrand(b, brand), name = Unique() + "测试商品";
+        string brand = Name(), brandId = AddBrand(b, brand), name = Name() + "测试商品";
         b.Get("Admin/goods/goods_add.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
         Assert.Contains($"<option value=\"{brandId}\">{brand}</option>", b.Html);
@@ -123,7 +102,7 @@ public class ShopAdminTests(Site site)
     public void GoodsFlagsAreSetAndClearedAndFilteredBySearchType()
     {
         var b = site.Admin;
-        string name = Unique();
+        string name = Name();
         AddGoods(b, name, "0", false, "100", "5", isCheck: "0");
         string Status()
         {
@@ -159,7 +138,7 @@ public class ShopAdminTests(Site site)
     public void GoodsAttributesAreSaved()
     {
         var b = site.Admin;
-        string id = AddGoods(b, Unique(), "0", false, "100", "5");
+        string id = AddGoods(b, Name(), "0", false, "100", "5");
         b.Get("Admin/goods/goods_ext_add.aspx?goodsid=" + id);
         Assert.Contains("材质", b.Html);
         b.Submit(new() { ["attr_values"] = "纯棉" }, "btSave");
@@ -179,7 +158,7 @@ public class ShopAdminTests(Site site)
     public void SpecialPriceWithoutDatesIsRefused()
     {
         var b = site.Admin;
-        string name = Unique();
+        string name = Name();
         b.Get("Admin/goods/goods_add.aspx");
         b.Submit(new()
         {
@@ -194,7 +173,7 @@ public class ShopAdminTests(Site site)
     public void AttributeIsAddedEditedListedPerTypeAndDeleted()
     {
         var b = site.Admin;
-        string name = Unique();
+        string name = Name();
         b.Get("Admin/goods/attribute.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
         Assert.Contains("<td>颜色</td><td>4</td>", Flat(b.Html));
@@ -217,7 +196,7 @@ public class ShopAdminTests(Site site)
     public void NoticeIsAddedEditedWithItsContentKeptListedAndDeleted()
     {
         var b = site.Admin;
-        string title = Unique(), renamed = title + "X";
+        string title = Name(), renamed = title + "X";
         b.Get("Admin/goods/board_add.aspx?action=0");
         b.Submit(new() { ["txtTitle"] = title, ["boardclass"] = "2", ["content5"] = "<b>正文</b>" }, "btCommit");
         Assert.EndsWith("/board_list.aspx", b.Url.AbsolutePath);
@@ -240,7 +219,7 @@ public class ShopAdminTests(Site site)
     public void ShipModeIsAddedWithAreaPricesEditedAndListed()
     {
         var b = site.Admin;
-        string name = Unique(), renamed = name + "X";
+        string name = Name(), renamed = name + "X";
         var fields = new Dictionary<string, string>
         {
             ["txtName"] = name, ["ddlweight"] = "1000", ["ddladdweight"] = "500", ["rbltype"] = "1", ["txtprice"] = "12", ["txtaddprice"] = "4",
@@ -274,7 +253,7 @@ public class ShopAdminTests(Site site)
     public void OrderIsTakenFromTheCartWithConsigneeShippingFeeAndInvoice()
     {
         var b = site.Admin;
-        string sellerPays = Unique(), buyerPays = Unique(), left = Unique();
+        string sellerPays = Name(), buyerPays = Name(), left = Name();
         string g1 = AddGoods(b, sellerPays, "0", false, "1500", "15.50"), g2 = AddGoods(b, buyerPays, "0", true, "800", "25"), g3 = AddGoods(b, left, "0", false, "100", "1");
         string uid = Scalar("select id from t_admin where username = 'admin'").ToString();
 

@@ -1,6 +1,8 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace ObneLinCMS.Tests;
@@ -42,6 +44,27 @@ public sealed class Site : IDisposable
     }
 
     public Browser NewBrowser() => new Browser(BaseUrl);
+
+    /// <summary>A unique name for the rows a test creates: all tests of a run share one database.</summary>
+    public static string Name() => "T" + Guid.NewGuid().ToString("N")[..8];
+
+    /// <summary>A 20x15 JPEG to upload.</summary>
+    public static readonly byte[] Jpeg = Convert.FromBase64String(
+        "/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAgGBgcGBQgHBwcJCQgKDBQNDAsLDBkSEw8UHRofHh0aHBwgJC4nICIsIxwcKDcpLDAxNDQ0Hyc5PTgyPC4zNDL/2wBDAQkJCQwLDBgNDRgyIRwhMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjL/wAARCAAPABQDASIAAhEBAxEB/8QAHwAAAQUBAQEBAQEAAAAAAAAAAAECAwQFBgcICQoL/8QAtRAAAgEDAwIEAwUFBAQAAAF9AQIDAAQRBRIhMUEGE1FhByJxFDKBkaEII0KxwRVS0fAkM2JyggkKFhcYGRolJicoKSo0NTY3ODk6Q0RFRkdISUpTVFVWV1hZWmNkZWZnaGlqc3R1dnd4eXqDhIWGh4iJipKTlJWWl5iZmqKjpKWmp6ipqrKztLW2t7i5usLDxMXGx8jJytLT1NXW19jZ2uHi4+Tl5ufo6erx8vP09fb3+Pn6/8QAHwEAAwEBAQEBAQEBAQAAAAAAAAECAwQFBgcICQoL/8QAtREAAgECBAQDBAcFBAQAAQJ3AAECAxEEBSExBhJBUQdhcRMiMoEIFEKRobHBCSMzUvAVYnLRChYkNOEl8RcYGRomJygpKjU2Nzg5OkNERUZHSElKU1RVVldYWVpjZGVmZ2hpanN0dXZ3eHl6goOEhYaHiImKkpOUlZaXmJmaoqOkpaanqKmqsrO0tba3uLm6wsPExcbHyMnK0tPU1dbX2Nna4uPk5ebn6Onq8vP09fb3+Pn6/9oADAMBAAIRAxEAPwDV03TbS4sIpZYtztnJ3Edz71V1mzgtPI8iPbu3Z5JzjHrWel1cRoESeVVHQK5Apsk0s2PNld8dNzE4pYfLMdTx7xE67dO8ny3drO9la9tLr7jnq43DTwnsY0kp2Wtl0tfz1GUUUV9AeSf/2Q==");
+
+    /// <summary>The page's HTML without the white space between tags.</summary>
+    public static string Flat(string html) => Regex.Replace(html, @">\s+<", "><");
+
+    /// <summary>Runs a query on the database of this run, as the stand-in keeps it (SQLite).</summary>
+    public object Scalar(string sql, params (string name, object value)[] args)
+    {
+        using var db = new SqliteConnection($"Data Source={Path.Combine(Root, "App_Data", "test.db")};Pooling=False");
+        db.Open();
+        var cmd = db.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (var a in args) cmd.Parameters.AddWithValue(a.name, a.value);
+        return cmd.ExecuteScalar();
+    }
 
     Browser admin;
     /// <summary>A browser signed in as the seeded administrator, shared by the admin tests.</summary>

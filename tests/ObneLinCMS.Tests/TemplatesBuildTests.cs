@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
@@ -10,8 +11,6 @@ namespace ObneLinCMS.Tests;
 [Collection("site")]
 public class TemplatesBuildTests(Site site)
 {
-    static string Name() => "T" + Guid.NewGuid().ToString("N")[..8];
-
     const string Nav = "<a href=\"{sm.installpath}/index.html\">首页</a> > {ParentPath}";
 
     /// <summary>The first href on the current page that matches pattern, HTML-decoded.</summary>

@@ -1,13 +1,12 @@
 using System.Text.RegularExpressions;
 using Xunit;
+using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
 [Collection("site")]
 public class UsersSitesTests(Site site)
 {
-    static string NewName() => "T" + Guid.NewGuid().ToString("N")[..8];
-
     /// <summary>The administrators list row of a user name: (id, row html), or null when not listed.</summary>
     static (string id, string row)? AdminRow(string html, string name)
     {
@@ -57,7 +56,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void AdministratorIsAddedSignsInIsEditedAndDeleted()
     {
-        string name = NewName();
+        string name = Name();
         string id = AddAdmin(name, "pw-" + name);
         Assert.NotNull(id);
         var user = site.NewBrowser();
@@ -79,7 +78,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void DuplicateUserNameIsRefused()
     {
-        string name = NewName();
+        string name = Name();
         AddAdmin(name, "a");
         var admin = site.Admin;
         admin.Get("Admin/User/UserAdd.aspx");
@@ -92,7 +91,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void RoleChangeOnUserupdateKeepsNameAndSite()
     {
-        string name = NewName();
+        string name = Name();
         string id = AddAdmin(name, "a", "1", "原名");
         var admin = site.Admin;
         admin.Get("Admin/User/userupdate.aspx?userid=" + id);
@@ -103,7 +102,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void EditingAnAdministratorKeepsItsSite()
     {
-        string siteName = NewName(), name = NewName();
+        string siteName = Name(), name = Name();
         string siteId = AddSite(siteName, siteName, "1");
         string id = AddAdmin(name, "a", siteId);
         var admin = site.Admin;
@@ -116,7 +115,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void OwnPasswordIsChanged()
     {
-        string name = NewName();
+        string name = Name();
         AddAdmin(name, "old-pw");
         var user = site.NewBrowser();
         user.SignIn("Admin/Login.aspx", name, "old-pw");
@@ -136,7 +135,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void EmptyNewPasswordIsRefused()
     {
-        string name = NewName();
+        string name = Name();
         AddAdmin(name, "pw");
         var user = site.NewBrowser();
         user.SignIn("Admin/Login.aspx", name, "pw");
@@ -152,7 +151,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void RoleIsAddedEditedAndDeleted()
     {
-        string name = NewName(), renamed = NewName();
+        string name = Name(), renamed = Name();
         var admin = site.Admin;
         admin.Get("Admin/User/RoleAdmin.aspx");
         admin.Submit(new() { ["TextBox1"] = name }, "BtnAdd");
@@ -176,7 +175,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void SiteAndChildSiteAreAddedEditedListedAndDeleted()
     {
-        string parent = NewName(), child = NewName(), logo = NewName() + ".gif";
+        string parent = Name(), child = Name(), logo = Name() + ".gif";
         byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
         string parentId = AddSite(parent, parent, "0");
         string childId = AddSite(child, child, parentId, new() { ["rblwater"] = "1", ["ddlplace"] = "5", ["ddlFontName"] = "Verdana" },
@@ -214,7 +213,7 @@ public class UsersSitesTests(Site site)
     [Fact]
     public void SiteWithAnExistingFolderIsRefused()
     {
-        string first = NewName(), second = NewName();
+        string first = Name(), second = Name();
         AddSite(first, first, "0");
         var admin = site.Admin;
         admin.Get("Admin/WebSite_Add.aspx");
