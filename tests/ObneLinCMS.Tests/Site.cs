@@ -86,7 +86,8 @@ public sealed class Site : IDisposable
 
     public void Dispose()
     {
-        try { process.Kill(true); process.WaitForExit(10000); } catch (Exception) { }
+        // start.sh stops its three servers on TERM
+        try { Process.Start("kill", $"-TERM {process.Id}").WaitForExit(); if (!process.WaitForExit(15000)) process.Kill(true); } catch (Exception) { }
         try { Directory.Delete(Root, true); } catch (Exception) { }
     }
 
