@@ -870,7 +870,7 @@ INSERT INTO t_class (ClassID, ChannelID, ClassName, ClassType, OpenType, ParentI
     (2, 2, N'相册', 1, 0, 0, N'0,2,', 0, 2, 0, N'', 1, 3, 0, N'', 0, N'', N'', N'photo', N'', 0, 0, 0, 1, 0, 1, 0, 20, 0, 0, 0, 0, 0, 0, 1, 0, 0,
         N'{sm.sitepath}/templates/list.html', N'{sm.sitepath}/templates/content.html', N'{ID}',
         N'<a href="{sm.installpath}/index.html">首页</a> > {ParentPath}', N'<a href="{sm.installpath}/index.html">首页</a> > {ParentPath}', 1),
-    (3, 3, N'软件', 1, 0, 0, N'0,3,', 0, 3, 0, N'', 2, 4, 0, N'', 0, N'', N'', N'soft', N'', 0, 0, 0, 1, 0, 1, 0, 20, 0, 0, 0, 0, 0, 0, 1, 0, 0,
+    (3, 3, N'软件', 1, 0, 0, N'0,3,', 0, 3, 0, N'', 2, 4, 0, N'', 0, N'~/sm/soft/softlist.aspx?classid=3', N'', N'soft', N'', 0, 0, 0, 1, 0, 1, 0, 20, 0, 0, 0, 0, 0, 0, 1, 0, 0,
         N'{sm.sitepath}/templates/list.html', N'{sm.sitepath}/templates/content.html', N'{ID}',
         N'<a href="{sm.installpath}/index.html">首页</a> > {ParentPath}', N'<a href="{sm.installpath}/index.html">首页</a> > {ParentPath}', 1),
     (4, 4, N'商品', 1, 0, 0, N'0,4,', 0, 4, 0, N'', 3, 0, 0, N'', 0, N'', N'', N'goods', N'', 0, 0, 0, 1, 0, 1, 0, 20, 0, 0, 0, 0, 0, 0, 1, 0, 0,

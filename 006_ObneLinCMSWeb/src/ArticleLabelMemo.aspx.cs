@@ -63,7 +63,7 @@ namespace ObneLin.CMS.Web
             sb.AppendLine("需要在aspx页面顶部引用");
             sb.AppendLine("<%@ Register Assembly=\"ObneLin.CMS.WebControls\" Namespace=\"ObneLin.CMS.Controls\" TagPrefix=\"IxviRen\" %>");
             sb.AppendLine("<br>");
-            sb.AppendLine(string.Concat(new object[] { "<LORVONIX:Article ID=\"Article1\" runat=\"server\"  SiteID=", this.ddlSite1.SelectedValue, "  ClassID=", this.ddlClassID.SelectedValue, " DisplayItemCount=", this.ddlCount.SelectedValue, " Flash=", Flash, " IsTop=", IsTop, " Commend=", Commend, " Head=", Head, " Orders=\"new\">" }));
+            sb.AppendLine(string.Concat(new object[] { "<LORVONIX:Article ID=\"Article1\" runat=\"server\"  SiteID=", this.ddlSite1.SelectedValue, "  ClassID=", this.ddlClassID.SelectedValue, " SpecialID=", this.ddlSpecial.SelectedValue, " DisplayItemCount=", this.ddlCount.SelectedValue, " Flash=", Flash, " IsTop=", IsTop, " Commend=", Commend, " Head=", Head, " Orders=\"", this.ddlOrders.SelectedValue, "\">" }));
             sb.AppendLine("<ItemTemplate>");
             sb.AppendLine("<a title=\"<%# Eval(\"title\") %>\" href=\"showarticle.aspx?id=<%# Eval(\"id\") %>\" target=\"_blank\">");
             sb.AppendLine("<%# Eval(\"title\") %></a>");

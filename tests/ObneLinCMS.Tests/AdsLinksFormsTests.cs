@@ -77,7 +77,14 @@ public class AdsLinksFormsTests(Site site)
         string place = Name();
         string placeId = NewPlace(b, place, place + ".js");
         b.Submit(null, "btUpoad", ("file1", "ad.swf", "FWS"u8.ToArray()));
-        b.Submit(new() { ["ddlAdPlace"] = placeId, ["adkind"] = "rbflash", ["txtTitle"] = Name(), ["txtWidth"] = "200", ["txtHeight"] = "80" }, "Button1");
+        string title = Name();
+        b.Submit(new() { ["ddlAdPlace"] = placeId, ["ddlType"] = "2", ["adkind"] = "rbflash", ["txtTitle"] = title, ["txtWidth"] = "200", ["txtHeight"] = "80" }, "Button1");
+
+        // an edit that changes only the title keeps the ad's type and its flash kind
+        b.Submit(new() { ["txtKeyWord"] = title }, "btnQuery");
+        b.Get("Admin/" + Regex.Match(b.Html, @"AdList_Add\.aspx\?id=\d+").Value);
+        Assert.Equal(("2", "rbflash"), (b.Fields()["ddlType"], b.Fields()["adkind"]));
+        b.Submit(new() { ["txtTitle"] = title + "E" }, "Button1");
 
         string script = site.NewBrowser().Get($"it/adjs/{place}.js");
         Assert.Contains("width='200' height='80'><param name='movie' value='it/upload/", script);

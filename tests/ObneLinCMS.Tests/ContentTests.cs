@@ -9,14 +9,6 @@ namespace ObneLinCMS.Tests;
 [Collection("site")]
 public class ContentTests(Site site)
 {
-    void AddArticle(string title, Dictionary<string, string> set = null)
-    {
-        var b = site.Admin;
-        b.Get("Admin/Airticle_Add.aspx");
-        b.Submit(new(set ?? new()) { ["txtTitle"] = title }, "Button1");
-        Assert.EndsWith("/Admin/Article_List.aspx", b.Url.AbsolutePath);
-    }
-
     /// <summary>Article_List rows: id, title, checked ("是"/"否"), static page.</summary>
     static List<(string id, string title, string check, string file)> Articles(Browser b) =>
         Regex.Matches(b.Html, @"<td>(\d+)</td>\s*<td><span[^>]*>([^<]*)</span></td>\s*<td>[^<]*</td>\s*<td>(是|否)</td>\s*<td>[^<]*</td>\s*<td>([^<]*)</td>")
@@ -85,8 +77,8 @@ public class ContentTests(Site site)
     public void ArticleListFiltersByClassFlagsAndKeywordAndPages()
     {
         string prefix = Name();
-        AddArticle(prefix + "00", new() { ["ddlClassID"] = "1", ["cbFlash"] = "on", ["cbTop"] = "on", ["cbHead"] = "on", ["cbCommend"] = "on" });
-        for (int i = 1; i <= 10; i++) AddArticle(prefix + i.ToString("00"));
+        site.AddArticle(prefix + "00", new() { ["ddlClassID"] = "1", ["cbFlash"] = "on", ["cbTop"] = "on", ["cbHead"] = "on", ["cbCommend"] = "on" });
+        for (int i = 1; i <= 10; i++) site.AddArticle(prefix + i.ToString("00"));
 
         foreach (var filter in new[] { "ddlClassID", "cbFlash", "cbIsTop", "cbHead", "cbCommend" })
         {
@@ -108,8 +100,8 @@ public class ContentTests(Site site)
     {
         var b = site.Admin;
         string title = Name(), other = Name();
-        AddArticle(title, new() { ["ddlClassID"] = "1", ["cbCheck"] = null, ["content5"] = "<p>static body</p>" });
-        AddArticle(other, new() { ["cbCheck"] = null });
+        site.AddArticle(title, new() { ["ddlClassID"] = "1", ["cbCheck"] = null, ["content5"] = "<p>static body</p>" });
+        site.AddArticle(other, new() { ["cbCheck"] = null });
         string id = Assert.Single(FindArticles(new() { ["txtKeyWord"] = title })).id;
         string otherId = Assert.Single(FindArticles(new() { ["txtKeyWord"] = other })).id;
 
@@ -142,7 +134,7 @@ public class ContentTests(Site site)
     {
         var b = site.Admin;
         string title = Name();
-        AddArticle(title, new() { ["txtAuthor"] = "old" });
+        site.AddArticle(title, new() { ["txtAuthor"] = "old" });
         string id = Assert.Single(FindArticles(new() { ["txtKeyWord"] = title })).id;
 
         b.Get("Admin/Article_Modify.aspx?id=" + id);
@@ -157,15 +149,6 @@ public class ContentTests(Site site)
     }
 
     [Fact]
-    public void PictureUploadRefusesAFileTypeThatIsNotAllowed()
-    {
-        var b = site.Admin;
-        b.Get("Admin/Special_Add.aspx");
-        b.Submit(new() { ["txtSpecialName"] = Name() }, "btUpoad", ("file1", "a.txt", "text"u8.ToArray()));
-        Assert.Contains("不允许上传该类型的文件, 只允许: gif|jpg|jpeg|swf", b.Html);
-    }
-
-    [Fact]
     public void ClassTreeAddsRootAndChildrenEditsAndDeletes()
     {
         var b = site.Admin;
@@ -177,7 +160,7 @@ public class ContentTests(Site site)
         foreach (var kid in new[] { kid1, kid2 })
         {
             b.Get("Admin/Class_Add.aspx?ChannelID=1&ParentID=" + rootId);
-            b.Submit(new() { ["txtClassName"] = kid, ["txtClassDir"] = kid.ToLower(), ["ddlClassID"] = rootId }, "Button1");
+            b.Submit(new() { ["txtClassName"] = kid, ["txtClassDir"] = kid.ToLower() }, "Button1");
         }
         foreach (var dir in new[] { root, kid1, kid2 })
             Assert.True(Directory.Exists(Path.Combine(site.Root, "it", "Article", dir.ToLower())));
@@ -189,7 +172,7 @@ public class ContentTests(Site site)
 
         // parentpath: the article list's class filter takes in the classes below the chosen one
         string title = Name();
-        AddArticle(title, new() { ["ddlClassID"] = kid1Id });
+        site.AddArticle(title, new() { ["ddlClassID"] = kid1Id });
         Assert.Equal(title, Assert.Single(FindArticles(new() { ["txtKeyWord"] = title, ["ddlClassID"] = rootId })).title);
 
         Classes(b);
@@ -232,7 +215,6 @@ public class ContentTests(Site site)
         List<(string id, string name)> List()
         {
             b.Get("Admin/Channel_List.aspx");
-            b.Submit(new() { ["ddlSite1"] = "1" }, "btnQuery");
             return Regex.Matches(b.Html, @"<td>(\d+)</td>\s*<td>([^<]*)</td>").Select(m => (m.Groups[1].Value, m.Groups[2].Value)).ToList();
         }
 

@@ -9,29 +9,6 @@ namespace ObneLinCMS.Tests;
 [Collection("site")]
 public class FrontSiteTests(Site site)
 {
-    /// <summary>Adds an article on Airticle_Add (an image first when asked) and returns its id from Article_List.</summary>
-    string AddArticle(string title, Dictionary<string, string> set = null, bool image = false)
-    {
-        var b = site.Admin;
-        b.Get("Admin/Airticle_Add.aspx");
-        if (image) b.Submit(new() { ["txtTitle"] = title }, "btUpoad", ("file1", "a.jpg", Jpeg));
-        b.Submit(new(set ?? new()) { ["txtTitle"] = title }, "Button1");
-        b.Get("Admin/Article_List.aspx");
-        b.Submit(new() { ["txtKeyWord"] = title }, "btnQuery");
-        return Regex.Match(b.Html, @"<td>(\d+)</td>\s*<td><span[^>]*>" + title + "<").Groups[1].Value;
-    }
-
-    /// <summary>Adds an article class of channel 1 under parent and returns its id from class_list.</summary>
-    string AddClass(string name, string parent = "0")
-    {
-        var b = site.Admin;
-        b.Get("Admin/Class_Add.aspx?ChannelID=1&ParentID=" + parent);
-        b.Submit(new() { ["txtClassName"] = name, ["txtClassDir"] = name.ToLower(), ["ddlClassID"] = parent }, "Button1");
-        b.Get("Admin/class_list.aspx?ChannelID=1");
-        b.Submit(new() { ["ddlChannel1"] = "1" });
-        return Regex.Match(b.Html, @"ClassID_\d+"">(\d+)</span> \| <span[^>]*>[^<]*" + name + "<").Groups[1].Value;
-    }
-
     /// <summary>The titles the page links to with ShowArticle.aspx.</summary>
     static List<string> Linked(string html) =>
         Regex.Matches(html, @"ShowArticle\.aspx\?id=\d+'[^>]*>([^<]*)<").Select(m => m.Groups[1].Value).ToList();
@@ -40,8 +17,8 @@ public class FrontSiteTests(Site site)
     public void HomeShowsLatestCheckedArticlesPictureNewsAndFriendLinks()
     {
         string shown = Name(), hidden = Name(), link = Name();
-        string id = AddArticle(shown, new() { ["ddlClassID"] = "1", ["cbFlash"] = "on" }, image: true);
-        AddArticle(hidden, new() { ["ddlClassID"] = "1", ["cbFlash"] = "on", ["cbCheck"] = null }, image: true);
+        string id = site.AddArticle(shown, new() { ["ddlClassID"] = "1", ["cbFlash"] = "on" }, image: true);
+        site.AddArticle(hidden, new() { ["ddlClassID"] = "1", ["cbFlash"] = "on", ["cbCheck"] = null }, image: true);
         site.Admin.Get("Admin/FriendLink_Add.aspx");
         site.Admin.Submit(new() { ["txtTitle"] = link, ["txtUrl"] = $"http://{link}.example/", ["txtOrderID"] = "1" }, "Button1");
 
@@ -52,16 +29,20 @@ public class FrontSiteTests(Site site)
         Assert.Matches(@"<a href=""showarticle\.aspx\?id=" + id + @"""><img src=""/it/upload/\d+/\d+/\d+\.jpg""[^>]*><br />" + shown + "</a>", flash);
         Assert.DoesNotContain(hidden, v.Html);
         Assert.Contains($"<a href='http://{link}.example/' target=\"_blank\">{link}</a>", v.Html);
+        // the member home's picture news takes approved articles only, too
+        v.Get("sm/default.aspx");
+        Assert.Contains(shown, v.Html);
+        Assert.DoesNotContain(hidden, v.Html);
     }
 
     [Fact]
     public void ClassListShowsCheckedArticlesOfTheClassAndItsChildrenPagedWithTheBreadcrumb()
     {
         string root = Name(), kid = Name();
-        string rootId = AddClass(root), kidId = AddClass(kid, rootId);
+        string rootId = site.AddClass(root), kidId = site.AddClass(kid, rootId);
         var titles = Enumerable.Range(0, 21).Select(i => root + i.ToString("00")).ToList();
-        for (int i = 0; i < titles.Count; i++) AddArticle(titles[i], new() { ["ddlClassID"] = i % 2 == 0 ? rootId : kidId });
-        AddArticle(root + "99", new() { ["ddlClassID"] = rootId, ["cbCheck"] = null });
+        for (int i = 0; i < titles.Count; i++) site.AddArticle(titles[i], new() { ["ddlClassID"] = i % 2 == 0 ? rootId : kidId });
+        site.AddArticle(root + "99", new() { ["ddlClassID"] = rootId, ["cbCheck"] = null });
 
         var v = site.NewBrowser();
         v.Get("List.aspx?classid=" + rootId);
@@ -81,7 +62,7 @@ public class FrontSiteTests(Site site)
     public void ArticleShowsItsFieldsAndDecodedContentAndCountsTheViews()
     {
         string title = Name();
-        string id = AddArticle(title, new() { ["ddlClassID"] = "1", ["txtSource"] = "src" + title, ["txtAuthor"] = "au", ["content5"] = "<p>body & <b>more</b></p>" });
+        string id = site.AddArticle(title, new() { ["ddlClassID"] = "1", ["txtSource"] = "src" + title, ["txtAuthor"] = "au", ["content5"] = "<p>body & <b>more</b></p>" });
 
         var v = site.NewBrowser();
         v.Get("ShowArticle.aspx?id=" + id);
@@ -97,8 +78,8 @@ public class FrontSiteTests(Site site)
     public void SearchFindsCheckedArticlesWhoseTitleHasTheWords()
     {
         string word = Name();
-        AddArticle("about " + word + " today");
-        AddArticle(word + " hidden", new() { ["cbCheck"] = null });
+        site.AddArticle("about " + word + " today");
+        site.AddArticle(word + " hidden", new() { ["cbCheck"] = null });
 
         var v = site.NewBrowser();
         v.Get("search.aspx");
@@ -120,8 +101,8 @@ public class FrontSiteTests(Site site)
         b.Submit(new() { ["txtSpecialName"] = special, ["txtSpecialDir"] = special.ToLower() }, "Button1");
         b.Get("Admin/Airticle_Add.aspx");
         string specialId = Regex.Match(b.Html, @"<option value=""(\d+)"">" + special + "<").Groups[1].Value;
-        AddArticle(title, new() { ["ddlSpecial"] = specialId });
-        AddArticle(other);
+        site.AddArticle(title, new() { ["ddlSpecial"] = specialId });
+        site.AddArticle(other);
 
         var v = site.NewBrowser();
         string link = $"<a href='ArticleSpecial.aspx?specialid={specialId}'>";
@@ -184,7 +165,7 @@ public class FrontSiteTests(Site site)
     public void VisitorCommentsThroughTheHandlerAndSeesTheCommentsPaged()
     {
         string title = Name();
-        string id = AddArticle(title);
+        string id = site.AddArticle(title);
         var v = site.NewBrowser();
         for (int i = 1; i <= 6; i++)
             Assert.Equal("你的评论已经成功提交！", v.Get($"Component/comment.ashx?act=addcomment&id={id}&content=" + WebUtility.UrlEncode($"note {i} <b>")));
@@ -212,20 +193,24 @@ public class FrontSiteTests(Site site)
     [Fact]
     public void LabelCodeGivesControlAndTemplateLabelsWithTheirPreviews()
     {
-        string cls = AddClass(Name()), commended = Name(), plain = Name();
-        AddArticle(commended, new() { ["ddlClassID"] = cls, ["cbCommend"] = "on" });
-        AddArticle(plain, new() { ["ddlClassID"] = cls });
+        string cls = site.AddClass(Name()), commended = Name(), plain = Name(), special = Name();
+        site.Admin.Get("Admin/Special_Add.aspx");
+        site.Admin.Submit(new() { ["txtSpecialName"] = special, ["txtSpecialDir"] = special.ToLower() }, "Button1");
+        site.Admin.Get("Admin/Airticle_Add.aspx");
+        string specialId = Regex.Match(site.Admin.Html, @"<option value=""(\d+)"">" + special + "<").Groups[1].Value;
+        site.AddArticle(commended, new() { ["ddlClassID"] = cls, ["cbCommend"] = "on", ["ddlSpecial"] = specialId });
+        site.AddArticle(plain, new() { ["ddlClassID"] = cls, ["ddlSpecial"] = specialId });
 
         var v = site.NewBrowser();
         v.Get("ArticleLabelMemo.aspx");
-        var choice = new Dictionary<string, string> { ["ddlSite1"] = "1", ["ddlClassID"] = cls, ["ddlCount"] = "5", ["ddlOrders"] = "hot", ["cbCommend"] = "on" };
+        var choice = new Dictionary<string, string> { ["ddlSite1"] = "1", ["ddlClassID"] = cls, ["ddlSpecial"] = specialId, ["ddlCount"] = "5", ["ddlOrders"] = "hot", ["cbCommend"] = "on" };
         v.Submit(choice, "btLabel");
-        Assert.Contains($"SiteID=1  ClassID={cls} DisplayItemCount=5 Flash=0 IsTop=0 Commend=1 Head=0", v.Fields()["txtContents"]);
+        Assert.Contains($"SiteID=1  ClassID={cls} SpecialID={specialId} DisplayItemCount=5 Flash=0 IsTop=0 Commend=1 Head=0 Orders=\"hot\">", v.Fields()["txtContents"]);
         v.Submit(choice, "btpriview");
         Assert.Equal(new[] { commended }, Linked(v.Html));
 
         v.Submit(choice, "btstaticlabel");
-        Assert.StartsWith($"{{sm:loop channelid=\"article\"  SiteID=1 ClassID={cls} SpecialID=0 Count=5 Commend=1 Orders=hot}}", v.Fields()["txtContents0"]);
+        Assert.StartsWith($"{{sm:loop channelid=\"article\"  SiteID=1 ClassID={cls} SpecialID={specialId} Count=5 Commend=1 Orders=hot}}", v.Fields()["txtContents0"]);
         v.Submit(choice, "btstaticpriview");
         var preview = v.Html[v.Html.IndexOf("</textarea>", v.Html.IndexOf("txtContents0"))..];
         Assert.Contains($"<a title=\"{commended}\" href=\"/showarticle.aspx?id=", preview);

@@ -23,21 +23,6 @@ public class MemberShopTests(Site site)
         return b;
     }
 
-    /// <summary>Goods of the shop class on the admin's goods_add.aspx, the buyer paying the shipping; returns its id.</summary>
-    string AddGoods(string name, string weight, string price)
-    {
-        var b = site.Admin;
-        b.Get("Admin/goods/goods_add.aspx");
-        b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
-        b.Submit(new()
-        {
-            ["txtGoodsName"] = name, ["txtPlace"] = "北京", ["txtWeight"] = weight, ["txtGoods_number"] = "10", ["TextNormal"] = "99",
-            ["txtVip"] = price, ["txtclear"] = "0", ["content5"] = "<p>好货</p>", ["assume"] = "rbbuy",
-        }, "btnAdd");
-        return Scalar("select GoodsId from t_goods where GoodsName = $n", ("$n", name)).ToString();
-    }
-
     /// <summary>The cart row (ShopRepeater$ctlNN$cartRepeater$ctlNN) that shows the goods.</summary>
     static string CartRow(string html, string goods)
     {
@@ -187,7 +172,7 @@ public class MemberShopTests(Site site)
     public void CartTakesGoodsChangesNumbersRemovesAndClears()
     {
         string a = Name(), c = Name();
-        string ga = AddGoods(a, "500", "20"), gc = AddGoods(c, "800", "30");
+        string ga = site.AddGoods(a, "500", "20"), gc = site.AddGoods(c, "800", "30");
         var b = Member();
         FillCart(b, ga, ga, gc);
         Assert.Contains("店铺：ObneLin 商城", b.Html);
@@ -215,7 +200,7 @@ public class MemberShopTests(Site site)
     public void CheckoutWithoutGoodsTickedIsRefused()
     {
         var b = Member();
-        FillCart(b, AddGoods(Name(), "100", "5"));
+        FillCart(b, site.AddGoods(Name(), "100", "5"));
         b.Submit(null, "LBPayMent");
         Assert.Contains("请至少选择一个产品！", b.Alerts());
     }
@@ -233,7 +218,7 @@ public class MemberShopTests(Site site)
     public void OrderIsPlacedFromTheCartWithANewConsigneeShippingFeeAndInvoice()
     {
         string a = Name(), c = Name(), consignee = "收货人" + Name();
-        string ga = AddGoods(a, "500", "20"), gc = AddGoods(c, "800", "30");
+        string ga = site.AddGoods(a, "500", "20"), gc = site.AddGoods(c, "800", "30");
         var b = Member();
         FillCart(b, ga, ga, gc);
         CheckOut(b);
@@ -270,7 +255,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void SavedConsigneeIsPickedForTheNextOrder()
     {
-        string consignee = "收货人" + Name(), g = AddGoods(Name(), "300", "12");
+        string consignee = "收货人" + Name(), g = site.AddGoods(Name(), "300", "12");
         Scalar("insert into t_consignee (Conty, City, District, Address, Name, Email, PostCode, Tel, Mobile, CustID) " +
             "values (440000, 440100, 440106, '天河路9号', $n, 'k@example.com', '510000', '020-1', '139', '1')", ("$n", consignee));
         var b = Member();
@@ -288,7 +273,7 @@ public class MemberShopTests(Site site)
     [Fact]
     public void OrderWithoutAConsigneeNameIsNotPlaced()
     {
-        string g = AddGoods(Name(), "300", "12");
+        string g = site.AddGoods(Name(), "300", "12");
         var b = Member();
         FillCart(b, g);
         CheckOut(b);

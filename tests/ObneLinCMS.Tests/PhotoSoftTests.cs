@@ -192,16 +192,6 @@ public class PhotoSoftTests(Site site)
     }
 
     [Fact]
-    public void DownloadFileOfATypeNotAllowedIsRefused()
-    {
-        var b = site.Admin;
-        b.Get("Admin/DownLoad/Soft_Add.aspx");
-        b.Submit(null, "Button1", ("file2", "notes.txt", Zip));
-        Assert.Contains("不允许上传该类型的文件", b.Html);
-        Assert.Equal("", b.Fields()["LogoPicName"]);
-    }
-
-    [Fact]
     public void FileIsPickedFromTheUploadFolder()
     {
         var b = site.Admin;

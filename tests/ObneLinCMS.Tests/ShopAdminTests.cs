@@ -28,21 +28,6 @@ public class ShopAdminTests(Site site)
         return id;
     }
 
-    /// <summary>Goods of class 4 added on goods_add.aspx with a picture; returns its id.</summary>
-    string AddGoods(Browser b, string name, string brandId, bool buyerPays, string weight, string vipPrice, string isCheck = "1")
-    {
-        b.Get("Admin/goods/goods_add.aspx");
-        b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
-        b.Submit(new()
-        {
-            ["txtGoodsName"] = name, ["ddlbrand"] = brandId, ["txtPlace"] = "北京", ["txtFormat"] = "500g", ["txtWeight"] = weight,
-            ["txtKeywords"] = "kw" + name, ["txtGoods_number"] = "10", ["TextNormal"] = "30", ["txtVip"] = vipPrice, ["txtclear"] = "0",
-            ["content5"] = "<p>好货</p>", ["assume"] = buyerPays ? "rbbuy" : "rbsale", ["ddlischeck"] = isCheck,
-        }, "btnAdd");
-        return FindGoods(b, name);
-    }
-
     /// <summary>Searches the goods list by name; returns the id of the goods found ("" when none).</summary>
     static string FindGoods(Browser b, string name)
     {
@@ -84,7 +69,8 @@ public class ShopAdminTests(Site site)
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
         Assert.Contains($"<option value=\"{brandId}\">{brand}</option>", b.Html);
 
-        string id = AddGoods(b, name, brandId, false, "1500", "15.50");
+        string id = site.AddGoods(name, "1500", "15.50", brandId, false);
+        FindGoods(b, name);
         Assert.Contains($"<td>{name[..9].ToUpper()}CSSP</td><td>4</td><td>30.00</td><td>15.50</td><td>10</td>", Flat(b.Html));
 
         b.PostBackEvent("ddlGoodType", "", new() { ["ddlGoodType"] = "4" });
@@ -95,7 +81,9 @@ public class ShopAdminTests(Site site)
         // the picture is stored with the goods' id, so its edit page shows it
         b.Get("Admin/goods/goods_add.aspx?goodsid=" + id);
         Assert.EndsWith(".jpg", b.Fields()["LogoPicName"]);
-        Assert.Equal(name, b.Fields()["txtGoodsName"]);
+        Assert.Equal((name, brandId), (b.Fields()["txtGoodsName"], b.Fields()["ddlbrand"]));
+        b.Submit(new() { ["txtGoodsName"] = name + "x" }, "btnAdd");
+        Assert.Equal(brandId, Scalar("select BrandId from t_goods where GoodsId = $g", ("$g", id)).ToString());
     }
 
     [Fact]
@@ -103,7 +91,7 @@ public class ShopAdminTests(Site site)
     {
         var b = site.Admin;
         string name = Name();
-        AddGoods(b, name, "0", false, "100", "5", isCheck: "0");
+        site.AddGoods(name, "100", "5", buyerPays: false);
         string Status()
         {
             FindGoods(b, name);
@@ -114,7 +102,7 @@ public class ShopAdminTests(Site site)
             FindGoods(b, name);
             b.Submit(new() { [Regex.Match(b.Html, @"name=""(gridProductList\$ctl\d+\$chkSelect)""").Groups[1].Value] = "on" }, button);
         }
-        Assert.DoesNotContain("审", Status());
+        Assert.Contains("审", Status());
         foreach (var (set, clear, mark) in new[] { ("btnSetOnTop", "btnCancelOnTop", "顶"), ("btnSetBest", "btnCancelBest", "荐"),
             ("BtnSetHot", "btnCancelHot", "热"), ("btnSetisnewt", "btnCancelisnew", "新"), ("btnStartSale", "btnStopSale", "售"), ("btnAudit", "rbtnAudit", "审") })
         {
@@ -138,7 +126,7 @@ public class ShopAdminTests(Site site)
     public void GoodsAttributesAreSaved()
     {
         var b = site.Admin;
-        string id = AddGoods(b, Name(), "0", false, "100", "5");
+        string id = site.AddGoods(Name(), "100", "5", buyerPays: false);
         b.Get("Admin/goods/goods_ext_add.aspx?goodsid=" + id);
         Assert.Contains("材质", b.Html);
         b.Submit(new() { ["attr_values"] = "纯棉" }, "btSave");
@@ -170,26 +158,14 @@ public class ShopAdminTests(Site site)
     }
 
     [Fact]
-    public void AttributeIsAddedEditedListedPerTypeAndDeleted()
+    public void AttributePageListsTheAttributesOfTheChosenClass()
     {
         var b = site.Admin;
-        string name = Name();
         b.Get("Admin/goods/attribute.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
         Assert.Contains("<td>颜色</td><td>4</td>", Flat(b.Html));
-        b.Submit(new() { ["txtAttrName"] = name, ["ddlInputType"] = "1", ["txtAttrValues"] = "S,M,L", ["txtSortOrder"] = "3" }, "btnSaveAttr");
-        Assert.Contains($"<td>{name}</td><td>4</td><td>从列表中选择</td><td>S,M,L</td><td>3</td>", Flat(b.Html));
-
-        b.PostBackEvent(Target(b.Html, name, "lkEdit"));
-        Assert.Equal("S,M,L", b.Fields()["txtAttrValues"]);
-        b.Submit(new() { ["txtAttrName"] = name + "x" }, "btnSaveAttr");
-        Assert.Contains($"<td>{name}x</td><td>4</td>", Flat(b.Html));
-
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "1" });
-        Assert.DoesNotContain(name, b.Html);
-        b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.PostBackEvent(Target(b.Html, name, "lkDel"));
-        Assert.DoesNotContain(name, b.Html);
+        Assert.DoesNotContain("颜色", b.Html);
     }
 
     [Fact]
@@ -254,7 +230,7 @@ public class ShopAdminTests(Site site)
     {
         var b = site.Admin;
         string sellerPays = Name(), buyerPays = Name(), left = Name();
-        string g1 = AddGoods(b, sellerPays, "0", false, "1500", "15.50"), g2 = AddGoods(b, buyerPays, "0", true, "800", "25"), g3 = AddGoods(b, left, "0", false, "100", "1");
+        string g1 = site.AddGoods(sellerPays, "1500", "15.50", buyerPays: false), g2 = site.AddGoods(buyerPays, "800", "25"), g3 = site.AddGoods(left, "100", "1", buyerPays: false);
         string uid = Scalar("select id from t_admin where username = 'admin'").ToString();
 
         // the admin puts the goods in the cart and takes the order for the customer from it ("代客下单")

@@ -84,6 +84,45 @@ public sealed class Site : IDisposable
         }
     }
 
+    /// <summary>Adds an article on Airticle_Add as the admin (a picture first when asked) and returns its id from Article_List.</summary>
+    public string AddArticle(string title, Dictionary<string, string> set = null, bool image = false)
+    {
+        var b = Admin;
+        b.Get("Admin/Airticle_Add.aspx");
+        if (image) b.Submit(new() { ["txtTitle"] = title }, "btUpoad", ("file1", "a.jpg", Jpeg));
+        b.Submit(new(set ?? new()) { ["txtTitle"] = title }, "Button1");
+        Assert.EndsWith("/Admin/Article_List.aspx", b.Url.AbsolutePath);
+        b.Submit(new() { ["txtKeyWord"] = title }, "btnQuery");
+        return Regex.Match(b.Html, @"<td>(\d+)</td>\s*<td><span[^>]*>" + title + "<").Groups[1].Value;
+    }
+
+    /// <summary>Adds an article class of channel 1 on Class_Add, from the row of its parent, and returns its id from class_list.</summary>
+    public string AddClass(string name, string parent = "0", Dictionary<string, string> set = null)
+    {
+        var b = Admin;
+        b.Get("Admin/Class_Add.aspx?ChannelID=1&ParentID=" + parent);
+        b.Submit(new(set ?? new()) { ["txtClassName"] = name, ["txtClassDir"] = name.ToLower() }, "Button1");
+        b.Get("Admin/class_list.aspx?ChannelID=1");
+        b.Submit(new() { ["ddlChannel1"] = "1" });
+        return Regex.Match(b.Html, @"ClassID_\d+"">(\d+)</span> \| <span[^>]*>[^<]*" + name + "<").Groups[1].Value;
+    }
+
+    /// <summary>Goods of the shop class 4 added on goods_add.aspx with a picture; returns its id.</summary>
+    public string AddGoods(string name, string weight, string vipPrice, string brandId = "0", bool buyerPays = true)
+    {
+        var b = Admin;
+        b.Get("Admin/goods/goods_add.aspx");
+        b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
+        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
+        b.Submit(new()
+        {
+            ["txtGoodsName"] = name, ["ddlbrand"] = brandId, ["txtPlace"] = "北京", ["txtFormat"] = "500g", ["txtWeight"] = weight,
+            ["txtKeywords"] = "kw" + name, ["txtGoods_number"] = "10", ["TextNormal"] = "30", ["txtVip"] = vipPrice, ["txtclear"] = "0",
+            ["content5"] = "<p>好货</p>", ["assume"] = buyerPays ? "rbbuy" : "rbsale",
+        }, "btnAdd");
+        return Scalar("select GoodsId from t_goods where GoodsName = $n", ("$n", name)).ToString();
+    }
+
     public void Dispose()
     {
         // start.sh stops its three servers on TERM

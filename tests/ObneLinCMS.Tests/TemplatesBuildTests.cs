@@ -17,28 +17,6 @@ public class TemplatesBuildTests(Site site)
     static string Link(Browser b, string pattern) =>
         WebUtility.HtmlDecode(Regex.Match(b.Html, @"href=""(" + pattern + @")""").Groups[1].Value);
 
-    void AddArticle(string title, string classId)
-    {
-        var b = site.Admin;
-        b.Get("Admin/Airticle_Add.aspx");
-        b.Submit(new() { ["txtTitle"] = title, ["ddlClassID"] = classId, ["content5"] = "<p>body " + title + "</p>" }, "Button1");
-        Assert.EndsWith("/Admin/Article_List.aspx", b.Url.AbsolutePath);
-    }
-
-    /// <summary>Adds a class below class 1 (新闻) with the content page format {ID}.html; returns its id.</summary>
-    string AddClass(string name)
-    {
-        var b = site.Admin;
-        b.Get("Admin/Class_Add.aspx?ChannelID=1&ParentID=1");
-        b.Submit(new()
-        {
-            ["ddlClassID"] = "1", ["txtClassName"] = name, ["txtClassDir"] = name.ToLower(), ["ddlContentPageFormat"] = "{ID}.html",
-            ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav,
-        }, "Button1");
-        b.Get("Admin/BuildHtml.aspx");
-        return Regex.Match(b.Html, @"<option value=""(\d+)"">[^<]*" + name + "<").Groups[1].Value;
-    }
-
     static void OpenTemplateFolder(Browser b)
     {
         b.Get("Admin/Template_List.aspx");
@@ -109,10 +87,10 @@ public class TemplatesBuildTests(Site site)
     {
         var b = site.Admin;
         string title = Name(), link = Name(), column = Name(), later = Name();
-        AddArticle(title, "1");
+        site.AddArticle(title, new() { ["ddlClassID"] = "1" });
         b.Get("Admin/FriendLink_Add.aspx");
         b.Submit(new() { ["txtTitle"] = link, ["txtUrl"] = $"http://{link}.example/", ["txtOrderID"] = "0" }, "Button1");
-        string columnId = AddClass(column);
+        string columnId = site.AddClass(column, "1", new() { ["ddlContentPageFormat"] = "{ID}.html", ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav });
 
         b.Get("Admin/BuildHtml.aspx");
         b.Submit(null, "Button1");
@@ -125,7 +103,7 @@ public class TemplatesBuildTests(Site site)
         Assert.Contains($"<a href=\"/list.aspx?classid={columnId}\">{column}</a>", home.Html);
         Assert.Contains($"<a href=\"http://{link}.example/\">{link}</a>", home.Html);
 
-        AddArticle(later, "1");
+        site.AddArticle(later, new() { ["ddlClassID"] = "1" });
         b.Get("Admin/BuildIndex.aspx");
         b.Submit(null, "Button1");
         Assert.Contains($">{later}</a>", home.Get("index.html"));
@@ -136,8 +114,8 @@ public class TemplatesBuildTests(Site site)
     {
         var b = site.Admin;
         string column = Name(), dir = column.ToLower(), prefix = Name();
-        string columnId = AddClass(column);
-        for (int i = 0; i <= 10; i++) AddArticle(prefix + i.ToString("00"), columnId);
+        string columnId = site.AddClass(column, "1", new() { ["ddlContentPageFormat"] = "{ID}.html", ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav });
+        for (int i = 0; i <= 10; i++) site.AddArticle(prefix + i.ToString("00"), new() { ["ddlClassID"] = columnId, ["content5"] = "<p>body " + prefix + i.ToString("00") + "</p>" });
 
         b.Get("Admin/BuildHtml.aspx");
         b.Submit(null, "btbuildDate");
@@ -178,7 +156,7 @@ public class TemplatesBuildTests(Site site)
     {
         var b = site.Admin;
         string title = Name();
-        AddArticle(title, "1");
+        site.AddArticle(title, new() { ["ddlClassID"] = "1" });
         b.Get("Admin/SysCache.aspx");
         b.Submit(new() { ["lbClassID"] = null }, "btSel");
         Assert.Contains("请选择一个栏目！", b.Alerts());
@@ -212,7 +190,7 @@ public class TemplatesBuildTests(Site site)
     {
         var b = site.Admin;
         string title = Name();
-        AddArticle(title, "1");
+        site.AddArticle(title, new() { ["ddlClassID"] = "1" });
         b.Get("Admin/db.aspx");
         b.Submit(new() { ["ddlTable"] = "t_article", ["__EVENTTARGET"] = "ddlTable" });
         b.Submit(new() { ["ddlField"] = "Title", ["txtbefore"] = title, ["txtafter"] = title + "R" }, "btok");

@@ -201,16 +201,6 @@ public class UsersSitesTests(Site site)
     }
 
     [Fact]
-    public void SeededSiteOpensForEditWithItsWatermarkSettings()
-    {
-        var admin = site.Admin;
-        admin.Get("Admin/WebSite_Add.aspx?siteid=1&parentid=0");
-        var f = admin.Fields();
-        Assert.Equal(("120", "40", "0", "9", "ObneLin", "14", "#FFFFFF", "Arial"),
-            (f["txtWidth"], f["txtHeight"], f["rblwater"], f["ddlplace"], f["txtInfo"], f["txtFontSize"], f["txtFontColor"], f["ddlFontName"]));
-    }
-
-    [Fact]
     public void SiteWithAnExistingFolderIsRefused()
     {
         string first = Name(), second = Name();

@@ -48,6 +48,9 @@ public partial class AdList_Add : BasePage
     {
         model = dal.GetModel(id);
         ddlAdPlace.SelectedValue = model.boardid.ToString();
+        ddlType.SelectedValue = model.Type.ToString();
+        rbflash.Checked = model.isFlash == 1;
+        rbpic.Checked = !rbflash.Checked;
         txtTitle.Text = model.title;
         txturl.Text = model.url;
         Image1.ImageUrl=SysConfig.BasePath+"/"+model.picurl;

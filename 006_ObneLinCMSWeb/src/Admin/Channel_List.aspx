@@ -14,7 +14,8 @@
 <td><%# Eval("ChannelID") %></td>
 <td><%# Server.HtmlEncode(Eval("ChannelName").ToString()) %></td>
 <td><%# Eval("ChannelDir") %></td>
-<td><a href='Channel_Add.aspx?channelid=<%# Eval("ChannelID") %>'>修改</a>
+<td><a href='class_list.aspx?ChannelID=<%# Eval("ChannelID") %>'>分类</a>
+<a href='Channel_Add.aspx?channelid=<%# Eval("ChannelID") %>'>修改</a>
 <asp:LinkButton ID="lkDel" runat="server" CommandName="delete" CommandArgument='<%# Eval("ChannelID") %>' Text="删除" /></td>
 </tr></ItemTemplate>
 </asp:Repeater>

@@ -144,7 +144,10 @@ namespace ObneLin.CMS.Web.Admin
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(" where 1=1");
-            sb.Append(" and siteid = '" + ddlSite1.SelectedValue.Replace("'", "''") + "'");
+            if (ddlSite1.SelectedValue != "0")
+            {
+                sb.Append(" and siteid = '" + ddlSite1.SelectedValue.Replace("'", "''") + "'");
+            }
             return sb.ToString();
         }
     }

@@ -48,6 +48,7 @@ namespace ObneLin.CMS.Web.Admin
             ddlClassID.ChannelID = ChannelID;
             ddlClassID.Items.Add(new ListItem("设置为一级分类", "0"));           
             ddlClassID.Bind();
+            ddlClassID.SelectedValue = ParentID.ToString();
         }
         protected void Button1_Click(object sender, EventArgs e)
         {

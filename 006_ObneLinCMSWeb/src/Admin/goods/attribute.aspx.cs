@@ -67,58 +67,6 @@ namespace ObneLin.CMS.Web.Admin.goods
         {
         }
 
-        protected TextBox txtAttrName, txtAttrValues, txtSortOrder;
-        protected DropDownList ddlInputType;
-        protected HiddenField hfAttrId;
-
-        //保存属性: 新增, 或修改所编辑的属性
-        protected void btnSaveAttr_Click(object sender, EventArgs e)
-        {
-            ObneLin.CMS.Model.mt_attribute model = new ObneLin.CMS.Model.mt_attribute();
-            model.attr_name = txtAttrName.Text.Trim();
-            model.attr_input_type = Convert.ToInt32(ddlInputType.SelectedValue);
-            model.attr_type = Convert.ToInt32(ddlgoodsclass.SelectedValue);
-            model.attr_values = txtAttrValues.Text.Trim();
-            model.sort_order = Convert.ToInt32(txtSortOrder.Text);
-            dbt_attribute dal = new dbt_attribute();
-            if (hfAttrId.Value == "")
-            {
-                dal.Add(model);
-            }
-            else
-            {
-                model.attr_id = Convert.ToInt32(hfAttrId.Value);
-                dal.Update(model);
-            }
-            hfAttrId.Value = txtAttrName.Text = txtAttrValues.Text = "";
-            BindData(ddlgoodsclass.SelectedValue);
-        }
-
-        //编辑 / 删除属性
-        protected void repattribute_ItemCommand(object source, RepeaterCommandEventArgs e)
-        {
-            dbt_attribute dal = new dbt_attribute();
-            int id = Convert.ToInt32(e.CommandArgument);
-            if (e.CommandName == "edit")
-            {
-                ObneLin.CMS.Model.mt_attribute model = dal.GetModel(id);
-                hfAttrId.Value = id.ToString();
-                txtAttrName.Text = model.attr_name;
-                ddlInputType.SelectedValue = model.attr_input_type.ToString();
-                txtAttrValues.Text = model.attr_values;
-                txtSortOrder.Text = model.sort_order.ToString();
-                if (ddlgoodsclass.Items.FindByValue(model.attr_type.ToString()) != null)
-                {
-                    ddlgoodsclass.SelectedValue = model.attr_type.ToString();
-                }
-            }
-            else if (e.CommandName == "delete")
-            {
-                dal.Delete(id);
-                BindData(ddlgoodsclass.SelectedValue);
-            }
-        }
-
         protected void ddlgoodsclass_SelectedIndexChanged(object sender, EventArgs e)
         {
             BindData(ddlgoodsclass.SelectedValue);

@@ -68,6 +68,7 @@
     <asp:TemplateField HeaderText="操作"><ItemTemplate>
         <a href='goods_add.aspx?goodsid=<%# Eval("GoodsId") %>'>修改</a>
         <a href='goods_ext_add.aspx?goodsid=<%# Eval("GoodsId") %>'>属性</a>
+        <a href='../../sm/mycms/OrderCart.aspx?Goodsid=<%# Eval("GoodsId") %>'>代客下单</a>
     </ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>

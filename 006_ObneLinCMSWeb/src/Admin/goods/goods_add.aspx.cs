@@ -61,12 +61,13 @@ namespace ObneLin.CMS.Web.Admin.goods
             string c = Server.HtmlDecode(model.GoodsInfo);
             content5.Text = c;
 
+            ddlgoodsclass.SelectedValue = model.ClassId.ToString();
+            BindBrand();
             ddlbrand.SelectedValue = model.BrandId.ToString();
 
             TextNormal.Text = model.NormalPrice.ToString();
             txtVip.Text = model.VipPrice.ToString();
            
-            ddlgoodsclass.SelectedValue = model.ClassId.ToString();
 
             if (m_pic == null)
             {
@@ -167,6 +168,7 @@ namespace ObneLin.CMS.Web.Admin.goods
             model.NormalPrice = decimal.Parse(TextNormal.Text.Trim());
            
             model.CreateDate = DateTime.Now;
+            model.IsCheck =1;
             model.IsTop = chkIsTop.Checked?1:0;
             model.IsBest = chkIsBest.Checked ? 1 : 0;
             model.IsNew = chkIsNew.Checked ? 1 : 0;

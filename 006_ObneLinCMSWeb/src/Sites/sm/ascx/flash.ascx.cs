@@ -96,7 +96,7 @@ namespace ObneLin.CMS.Web.Sites.sm.ascx
             basepath = SysConfig.BasePath;
             st_article dal = new st_article();
 
-            string strWhere = "flash=1 ";
+            string strWhere = "flash=1 and ischeck=1 ";
             if (classid != "")
             {
                 strWhere += " and classid= " + Convert.ToInt32(classid);
