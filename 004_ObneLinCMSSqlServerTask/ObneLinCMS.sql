@@ -934,3 +934,88 @@ INSERT INTO t_attribute (attr_name, attr_input_type, attr_type, attr_values, sor
     (N'颜色', 1, 4, N'红色,蓝色,黑色', 1),
     (N'材质', 0, 4, N'', 2);
 GO
+
+-- ---------------------------------------------------------------- stored procedures (sCommon.cs)
+-- paging of sCommon.GetListPage(tblName, ...): [0] one page of the rows, [1] when @IsCount = 1 the number of rows
+CREATE PROCEDURE GetRecordFromPage
+    @tblName VARCHAR(255),
+    @fldName VARCHAR(255),
+    @OrderfldName VARCHAR(255),
+    @StatfldName VARCHAR(255),
+    @PageSize INT,
+    @PageIndex INT,
+    @IsCount BIT,
+    @OrderType BIT,
+    @strWhere VARCHAR(1000)
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @from NVARCHAR(MAX) = @tblName + CASE WHEN LTRIM(@strWhere) <> '' THEN ' WHERE ' + @strWhere ELSE '' END;
+    DECLARE @sql NVARCHAR(MAX) = 'SELECT ' + CASE WHEN LTRIM(@fldName) <> '' THEN @fldName ELSE '*' END + ' FROM ' + @from
+        + ' ORDER BY ' + CASE WHEN LTRIM(@OrderfldName) <> '' THEN @OrderfldName + CASE WHEN @OrderType = 1 THEN ' DESC' ELSE ' ASC' END ELSE '(SELECT NULL)' END
+        + ' OFFSET ' + CAST((@PageIndex - 1) * @PageSize AS VARCHAR(20)) + ' ROWS FETCH NEXT ' + CAST(@PageSize AS VARCHAR(20)) + ' ROWS ONLY';
+    EXEC (@sql);
+    IF @IsCount = 1
+        EXEC ('SELECT COUNT(*) FROM ' + @from);
+END
+GO
+-- paging of sCommon.GetListPage(IndexField, ...): @TablesAndWhere is "table where ...", @OrderFields "order by ..."
+CREATE PROCEDURE P_page
+    @IndexField VARCHAR(255),
+    @AllFields VARCHAR(1000),
+    @TablesAndWhere VARCHAR(1000),
+    @OrderFields VARCHAR(255),
+    @PageSize INT,
+    @PageIndex INT,
+    @RecordCount INT OUTPUT,
+    @PageCount INT OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @sql NVARCHAR(MAX) = N'SELECT @n = COUNT(*) FROM ' + @TablesAndWhere;
+    EXEC sp_executesql @sql, N'@n INT OUTPUT', @n = @RecordCount OUTPUT;
+    SET @PageCount = (@RecordCount + @PageSize - 1) / @PageSize;
+    SET @sql = 'SELECT ' + @AllFields + ' FROM ' + @TablesAndWhere + ' ' + @OrderFields
+        + ' OFFSET ' + CAST((@PageIndex - 1) * @PageSize AS VARCHAR(20)) + ' ROWS FETCH NEXT ' + CAST(@PageSize AS VARCHAR(20)) + ' ROWS ONLY';
+    EXEC (@sql);
+END
+GO
+-- paging of a whole select (its own order by included); @nPageCount is the page index.
+-- A static read-only cursor: sp_cursoropen gives [0] an empty result set and the row count, sp_cursorfetch [1] the page.
+CREATE PROCEDURE up_DivPageBySql
+    @strSql VARCHAR(8000),
+    @nPageSize INT,
+    @nPageCount INT,
+    @RecordCount INT OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @cursor INT, @first INT = (@nPageCount - 1) * @nPageSize + 1;
+    EXEC sp_cursoropen @cursor OUTPUT, @strSql, 8, 1, @RecordCount OUTPUT;
+    EXEC sp_cursorfetch @cursor, 16, @first, @nPageSize;
+    EXEC sp_cursorclose @cursor;
+END
+GO
+-- the next order number: @Name + yyyyMMdd of @date + a 4-digit sequence of that day, after the orders in T_Order
+CREATE PROCEDURE p_NextBH_Order
+    @Name VARCHAR(10),
+    @date DATETIME,
+    @bh VARCHAR(20) OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @prefix VARCHAR(20) = LTRIM(RTRIM(@Name)) + CONVERT(CHAR(8), @date, 112), @last VARCHAR(20);
+    SELECT @last = MAX(OrderId) FROM T_Order WHERE OrderId LIKE @prefix + '%';
+    SET @bh = @prefix + FORMAT(ISNULL(CAST(SUBSTRING(@last, LEN(@prefix) + 1, 20) AS INT), 0) + 1, '0000');
+    SELECT @bh;
+END
+GO
+-- the same number for sCommon.GetBH(Name, m, date, bh)
+CREATE PROCEDURE p_NextBH
+    @Name VARCHAR(10),
+    @m VARCHAR(10),
+    @date DATETIME,
+    @bh VARCHAR(20) OUTPUT
+AS
+    EXEC p_NextBH_Order @Name, @date, @bh OUTPUT;
+GO

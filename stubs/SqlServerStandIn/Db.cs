@@ -83,7 +83,9 @@ namespace SqlServerStandIn
             {
                 bool fmt = false;
                 foreach (var batch in Regex.Split(script, @"^\s*GO\s*;?\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
-                    ExecTsql(batch, new Dictionary<string, Param>(), (r, last) => { }, ref fmt);
+                    // procedure bodies are not run: Procs answers their calls
+                    if (!Regex.IsMatch(batch, @"^(\s|--[^\n]*\n)*CREATE\s+PROC", RegexOptions.IgnoreCase))
+                        ExecTsql(batch, new Dictionary<string, Param>(), (r, last) => { }, ref fmt);
                 Exec("COMMIT");
             }
             catch { Exec("ROLLBACK"); throw; }

@@ -1,4 +1,5 @@
 // Plain stand-in for SQL Server, for running the CMS on this machine: the CMS's stored procedures, written in C#.
+// ObneLinCMS.sql defines them in T-SQL for a real SQL Server; the stand-in skips those batches and answers the calls here.
 // Called under Db.Lock. Every SQL fragment passed in (where clauses, order clauses, whole selects) goes through the T-SQL rewriting.
 using System;
 using System.Collections.Generic;
