@@ -951,8 +951,8 @@ AS
 BEGIN
     SET NOCOUNT ON;
     DECLARE @from NVARCHAR(MAX) = @tblName + CASE WHEN LTRIM(@strWhere) <> '' THEN ' WHERE ' + @strWhere ELSE '' END;
-    DECLARE @sql NVARCHAR(MAX) = 'SELECT ' + CASE WHEN LTRIM(@fldName) <> '' THEN @fldName ELSE '*' END + ' FROM ' + @from
-        + ' ORDER BY ' + CASE WHEN LTRIM(@OrderfldName) <> '' THEN @OrderfldName + CASE WHEN @OrderType = 1 THEN ' DESC' ELSE ' ASC' END ELSE '(SELECT NULL)' END
+    DECLARE @sql NVARCHAR(MAX) = 'SELECT ' + @fldName + ' FROM ' + @from
+        + ' ORDER BY ' + @OrderfldName + CASE WHEN @OrderType = 1 THEN ' DESC' ELSE ' ASC' END
         + ' OFFSET ' + CAST((@PageIndex - 1) * @PageSize AS VARCHAR(20)) + ' ROWS FETCH NEXT ' + CAST(@PageSize AS VARCHAR(20)) + ' ROWS ONLY';
     EXEC (@sql);
     IF @IsCount = 1
