@@ -13,6 +13,16 @@ public class FrontSiteTests(Site site)
     static List<string> Linked(string html) =>
         Regex.Matches(html, @"ShowArticle\.aspx\?id=\d+'[^>]*>([^<]*)<").Select(m => m.Groups[1].Value).ToList();
 
+    /// <summary>Adds a special on Special_Add and returns its id as Airticle_Add offers it.</summary>
+    string AddSpecial(string name)
+    {
+        var b = site.Admin;
+        b.Get("Admin/Special_Add.aspx");
+        b.Submit(new() { ["txtSpecialName"] = name, ["txtSpecialDir"] = name.ToLower() }, "Button1");
+        b.Get("Admin/Airticle_Add.aspx");
+        return Regex.Match(b.Html, @"<option value=""(\d+)"">" + name + "<").Groups[1].Value;
+    }
+
     [Fact]
     public void HomeShowsLatestCheckedArticlesPictureNewsAndFriendLinks()
     {
@@ -95,12 +105,7 @@ public class FrontSiteTests(Site site)
     [Fact]
     public void SpecialsAreListedAndShowTheirArticles()
     {
-        var b = site.Admin;
-        string special = Name(), title = Name(), other = Name();
-        b.Get("Admin/Special_Add.aspx");
-        b.Submit(new() { ["txtSpecialName"] = special, ["txtSpecialDir"] = special.ToLower() }, "Button1");
-        b.Get("Admin/Airticle_Add.aspx");
-        string specialId = Regex.Match(b.Html, @"<option value=""(\d+)"">" + special + "<").Groups[1].Value;
+        string special = Name(), title = Name(), other = Name(), specialId = AddSpecial(special);
         site.AddArticle(title, new() { ["ddlSpecial"] = specialId });
         site.AddArticle(other);
 
@@ -193,11 +198,7 @@ public class FrontSiteTests(Site site)
     [Fact]
     public void LabelCodeGivesControlAndTemplateLabelsWithTheirPreviews()
     {
-        string cls = site.AddClass(Name()), commended = Name(), plain = Name(), special = Name();
-        site.Admin.Get("Admin/Special_Add.aspx");
-        site.Admin.Submit(new() { ["txtSpecialName"] = special, ["txtSpecialDir"] = special.ToLower() }, "Button1");
-        site.Admin.Get("Admin/Airticle_Add.aspx");
-        string specialId = Regex.Match(site.Admin.Html, @"<option value=""(\d+)"">" + special + "<").Groups[1].Value;
+        string cls = site.AddClass(Name()), commended = Name(), plain = Name(), specialId = AddSpecial(Name());
         site.AddArticle(commended, new() { ["ddlClassID"] = cls, ["cbCommend"] = "on", ["ddlSpecial"] = specialId });
         site.AddArticle(plain, new() { ["ddlClassID"] = cls, ["ddlSpecial"] = specialId });
 

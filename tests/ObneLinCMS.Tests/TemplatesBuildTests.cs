@@ -13,6 +13,9 @@ public class TemplatesBuildTests(Site site)
 {
     const string Nav = "<a href=\"{sm.installpath}/index.html\">首页</a> > {ParentPath}";
 
+    /// <summary>The settings of the classes these tests add below class 1 (新闻): content pages {ID}.html, both navigations.</summary>
+    static readonly Dictionary<string, string> Column = new() { ["ddlContentPageFormat"] = "{ID}.html", ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav };
+
     /// <summary>The first href on the current page that matches pattern, HTML-decoded.</summary>
     static string Link(Browser b, string pattern) =>
         WebUtility.HtmlDecode(Regex.Match(b.Html, @"href=""(" + pattern + @")""").Groups[1].Value);
@@ -90,7 +93,7 @@ public class TemplatesBuildTests(Site site)
         site.AddArticle(title, new() { ["ddlClassID"] = "1" });
         b.Get("Admin/FriendLink_Add.aspx");
         b.Submit(new() { ["txtTitle"] = link, ["txtUrl"] = $"http://{link}.example/", ["txtOrderID"] = "0" }, "Button1");
-        string columnId = site.AddClass(column, "1", new() { ["ddlContentPageFormat"] = "{ID}.html", ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav });
+        string columnId = site.AddClass(column, "1", Column);
 
         b.Get("Admin/BuildHtml.aspx");
         b.Submit(null, "Button1");
@@ -114,7 +117,7 @@ public class TemplatesBuildTests(Site site)
     {
         var b = site.Admin;
         string column = Name(), dir = column.ToLower(), prefix = Name();
-        string columnId = site.AddClass(column, "1", new() { ["ddlContentPageFormat"] = "{ID}.html", ["txtListNavigation"] = Nav, ["txtContentNavigation"] = Nav });
+        string columnId = site.AddClass(column, "1", Column);
         for (int i = 0; i <= 10; i++) site.AddArticle(prefix + i.ToString("00"), new() { ["ddlClassID"] = columnId, ["content5"] = "<p>body " + prefix + i.ToString("00") + "</p>" });
 
         b.Get("Admin/BuildHtml.aspx");
