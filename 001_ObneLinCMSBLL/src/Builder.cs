@@ -49,7 +49,7 @@ namespace ObneLin.CMS.BLL
                     Sql1 = "select top " + ToNumber(count) + " * from t_class where parentid=" + ToNumber(classid) + " order by orderid desc ";
                 }
             }
-            return sscom.GetSql(Sql1);
+            return Sql1 == "" ? ds : sscom.GetSql(Sql1);
         }
         public System.Data.DataSet ShowPhoto(string classid, string type, string count)
         {
