@@ -62,7 +62,7 @@ namespace ObneLin.CMS.User
             cookie["truename"] = HttpContext.Current.Server.UrlEncode(model.username);
             cookie["roleid"] = model.roleid.ToString();
             string x;
-            x = "1|" + username + "|" + Password + "|" + model.roleid.ToString() + "|" + DateTime.Now.ToString();
+            x = "1|" + username + "||" + model.roleid.ToString() + "|" + DateTime.Now.ToString();
             cookie["token"] =ObneLin.FrameWork.Common.Tools.Encrypt(x, ObneLin.CMS.Config.SysConfig.UserKey, ObneLin.CMS.Config.SysConfig.UserIV);
             cookie["strSubMenuUrl"] = "";
             cookie.Domain = "";
