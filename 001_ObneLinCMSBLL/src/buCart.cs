@@ -28,7 +28,7 @@ namespace ObneLin.CMS.BLL
                 return 0;
             }
 
-            if (model.BuyNumber == 0)
+            if (model.BuyNumber <= 0)
             {
                 msg = "<li>购买数量不能为０</li>";
                 return 0;
