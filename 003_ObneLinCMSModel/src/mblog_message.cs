@@ -67,7 +67,7 @@ namespace ObneLin.CMS.Model
             }
             get
             {
-                return DateTime.Now;
+                return _addtime;
             }
         }
         /// <summary>
