@@ -82,7 +82,7 @@ namespace ObneLin.CMS.Model
                 return _userid;
             }
         }
-        private DateTime _postdate;
+        private DateTime _postdate = DateTime.Now;
         public DateTime PostDate
         {
             set
@@ -91,7 +91,7 @@ namespace ObneLin.CMS.Model
             }
             get
             {
-                return DateTime.Now;
+                return _postdate;
             }
         }
         private int _classid;
