@@ -44,14 +44,14 @@ namespace ObneLin.CMS.Model
             set { _userid = value; }
         }
         /// <summary>
-        /// The getter always returns DateTime.Now.ToString(), formatted by the current thread
-        /// culture. The text therefore changes with the server locale and on every read. Whatever
-        /// the setter receives goes to _postdate and is never returned.
+        /// The getter returns the value stored in _postdate. When none was set it returns
+        /// DateTime.Now.ToString(), formatted by the current thread culture, so that text changes
+        /// with the server locale and on every read.
         /// </summary>
         private string _postdate;
         public string PostDate
         {
-            get { return DateTime.Now.ToString(); }
+            get { return _postdate ?? DateTime.Now.ToString(); }
             set { _postdate = value; }
         }
 
