@@ -46,13 +46,13 @@ namespace ObneLin.CMS.Model
             set { _userid = value; }
         }
         /// <summary>
-        /// As in mt_file, the getter returns DateTime.Now.ToString() in the current culture on
-        /// every read and ignores the stored _postdate.
+        /// The getter returns the stored _postdate, or DateTime.Now.ToString() in the current
+        /// culture when none was set.
         /// </summary>
         private string _postdate;
         public string PostDate
         {
-            get { return DateTime.Now.ToString(); }
+            get { return _postdate ?? DateTime.Now.ToString(); }
             set { _postdate = value; }
         }
 
