@@ -76,9 +76,8 @@ namespace ObneLin.CMS.Model
 		public string PostDate
 		{
 			set{ _postdate=value;}
-			// The getter returns the current time each time it is read, not the stored _postdate,
-			// so a value set earlier cannot be read back.
-			get{return System.DateTime.Now.ToString();}
+			// The getter returns the stored _postdate, so a value set earlier can be read back.
+			get{return _postdate;}
 		}
 		public int ClassID
 		{
