@@ -20,10 +20,10 @@ namespace ObneLin.CMS.Model
         private string _author;
         private int _userid;
         /// <summary>
-        /// _postdate is assigned by the setter; the PostDate getter below returns
-        /// System.DateTime.Now.
+        /// _postdate is assigned by the setter and returned by the PostDate getter below;
+        /// it starts as System.DateTime.Now when the record is created.
         /// </summary>
-        private DateTime _postdate;
+        private DateTime _postdate = System.DateTime.Now;
         private int _classid;
         private string _ipaddress;
         private int _ishide;
@@ -116,7 +116,7 @@ namespace ObneLin.CMS.Model
         public DateTime PostDate
         {
             set{ _postdate=value;}
-            get{return  System.DateTime.Now;}
+            get{return _postdate;}
         }
         public int ClassID
         {
