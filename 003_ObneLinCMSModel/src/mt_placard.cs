@@ -26,13 +26,13 @@ namespace ObneLin.CMS.Model
         }
 
         /// <summary>
-        /// The getter ignores _addtime and returns the current local time as "yyyy-MM-dd HH:mm:ss",
-        /// a 19-character, 24-hour string. Setting this property has no visible effect.
+        /// The getter returns _addtime, or when it is not set the current local time as "yyyy-MM-dd HH:mm:ss",
+        /// a 19-character, 24-hour string.
         /// </summary>
         private string _addtime;
         public string AddTime
         {
-            get { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
+            get { return _addtime ?? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
             set { _addtime = value; }
         }
         private string _siteid = "";
