@@ -89,7 +89,7 @@ namespace ObneLin.CMS.Model
         public DateTime LastUpdate
         {
             set { _lastupdate = value; }
-            get { return DateTime.Now; }
+            get { return _lastupdate; }
         }
     }
 }
