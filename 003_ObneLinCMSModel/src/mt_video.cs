@@ -109,7 +109,7 @@ namespace ObneLin.CMS.Model
         public string PostDate
         {
             set{ _postdate=value;}
-            get{return System.DateTime.Now.ToString();}
+            get{return _postdate ?? System.DateTime.Now.ToString();}
         }
         /// <summary>
         /// 频道ID
