@@ -166,6 +166,7 @@ namespace ObneLin.CMS.SqlServerTask
             strSql.Append("'" + DateTime.Now + "',");
             strSql.Append("'" + EscapeSql(strRecordType) + "'");
             strSql.Append(")");
+            strSql.Append(";select @@IDENTITY");
             object obj = SqlHelper.ExecuteScalar(sqlConnectionString, CommandType.Text, strSql.ToString());
             if (obj == null)
             {
