@@ -30,7 +30,7 @@ namespace ObneLin.CMS.SqlServerTask
         {
             string strSql = "select max(ID)+1 from T_ShipArea";
             object obj = SqlHelper.ExecuteScalar(sqlConnectionString, System.Data.CommandType.Text, strSql.ToString());
-            if (obj == null)
+            if (obj == null || obj == System.DBNull.Value)
             {
                 return 1;
             }
