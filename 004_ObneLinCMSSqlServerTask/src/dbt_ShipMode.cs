@@ -323,7 +323,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 System.Text.StringBuilder strSql2 = new System.Text.StringBuilder();
                 strSql2.Append(" select top 1 a.ModeID,a.Name,a.Weight,a.AddWeight ,a.Disabled,a.Gateway,a.Rate,a.Type,a.Protect,a.Protect_Rate,a.MinPrice, ");
-                strSql2.Append(" a.MaxPrice,a.SearchLevel,a.Status,a.UserID,a.Description,a.ShipType,b.Price ,b.AddPrice,b.Start_Areas,b.End_Areas,b.Id from t_ShipMode as a left join t_ShipArea as b ");
+                strSql2.Append(" a.MaxPrice,a.SearchLevel,a.Status,a.UserID,a.Description,a.ShipType,a.Price ,a.AddPrice,b.Start_Areas,b.End_Areas,b.Id from t_ShipMode as a left join t_ShipArea as b ");
                 strSql2.Append(" on a.ModeID=b.ModeID ");
                 strSql2.Append(" where a.ModeID=" + ModeID + " and (a.Type=0 or (a.Type=1 and a.Disabled=1))");
                 ds = SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql2.ToString());
