@@ -48,7 +48,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
- 
+                throw;
             }
         }
         /// <summary>
@@ -72,7 +72,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
- 
+                throw;
             }
         }
 
@@ -91,7 +91,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
- 
+                throw;
             }
         }
 
