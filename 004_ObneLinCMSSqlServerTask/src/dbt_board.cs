@@ -171,7 +171,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 strSql.Append(" where " + strWhere);
             }
-            strSql.Append(" order by addtime desc ");
+            strSql.Append(" order by addtime asc ");
             return SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
         }
         #endregion  BasicMethod
