@@ -135,15 +135,10 @@ namespace ObneLin.CMS.SqlServerTask
         /// </summary>
         public  void  Updategoodsnum(string  goodsid ){
 
-            dbt_Goods1 bll = new dbt_Goods1();
-            mt_Goods1 model = bll.GetModel(goodsid);
             StringBuilder strSql = new StringBuilder();
 
-            int gsnum = model.GoodsNumber - 1;
-             if (gsnum < 0) { gsnum = 0; }
-
             strSql.Append("update T_Goods set ");
-            strSql.Append("GoodsNumber=" + gsnum);
+            strSql.Append("GoodsNumber=CASE WHEN GoodsNumber>0 THEN GoodsNumber-1 ELSE 0 END");
 
             strSql.Append(" where GoodsId=" + IdValue(goodsid) + " ");
 
@@ -157,12 +152,9 @@ namespace ObneLin.CMS.SqlServerTask
         public void Updategoodsnum2(string goodsid)
         {
 
-            dbt_Goods1 bll = new dbt_Goods1();
-            mt_Goods1 model = bll.GetModel(goodsid);
             StringBuilder strSql = new StringBuilder();
-            int gsnum = model.GoodsNumber + 1;
             strSql.Append("update T_Goods set ");
-            strSql.Append("GoodsNumber=" + gsnum);
+            strSql.Append("GoodsNumber=GoodsNumber+1");
 
             strSql.Append(" where GoodsId=" + IdValue(goodsid) + " ");
 
@@ -406,9 +398,10 @@ namespace ObneLin.CMS.SqlServerTask
 
             strSql.Append("select b.TrueName,a.GoodsId,a.GoodsName,a.GoodsType,a.pym,a.BrandId,a.GoodsNumber,a.NormalPrice,a.VipPrice,a.GoodsWeight,a.Place,a.Format,a.Book,a.IsBest,a.IsNew,a.IsHot,a.Keywords,a.IsCheck,a.IsDel,a.classid,a.shopid ");
             strSql.Append(" FROM T_Goods a,t_user b ");
+            strSql.Append(" where ischeck = 1 and book=1 and a.username = b.username");
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where ischeck = 1 and book=1 and a.username = b.username" + strWhere);
+                strSql.Append(strWhere);
             }
             return SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
         }
