@@ -66,7 +66,7 @@ namespace ObneLin.CMS.SqlServerTask
 		public void Update(ObneLin.CMS.Model.T_Goods_Attr model)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("update T_Goods_Attr set ");
+			strSql.Append("update T_GoodsAttr set ");
             if (model.goods_id != null)
 			{
 				strSql.Append("goods_id='"+SafeSql(model.goods_id)+"',");
@@ -104,7 +104,7 @@ namespace ObneLin.CMS.SqlServerTask
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select  top 1  ");
 			strSql.Append(" goods_attr_id,goods_id,attr_id,attr_value ");
-			strSql.Append(" from T_Goods_Attr ");
+			strSql.Append(" from T_GoodsAttr ");
             strSql.Append(" where goods_attr_id=" + goods_attr_id + " ");
 
             ObneLin.CMS.Model.T_Goods_Attr model = new ObneLin.CMS.Model.T_Goods_Attr();
