@@ -45,6 +45,7 @@ namespace ObneLin.CMS.SqlServerTask
 			strSql.Append("@pic_name,");
 			strSql.Append(""+model.status+"");
             strSql.Append(")");
+            strSql.Append(";select SCOPE_IDENTITY()");
             SqlParameter[] parameters = {
                 new SqlParameter("@goods_id", model.goods_id ?? ""),
                 new SqlParameter("@up_user", model.up_user ?? ""),
