@@ -157,7 +157,7 @@ namespace ObneLin.CMS.SqlServerTask
             strSql.Append("select  top 1  ");
             strSql.Append(" boardid,BoardName,Readme,AdRate,FileName,Maxads,useup ");
             strSql.Append(" from T_AdPlace ");
-            strSql.Append(" where ");
+            strSql.Append(" where 1=1 ");
             ObneLin.CMS.Model.mT_AdPlace model = new ObneLin.CMS.Model.mT_AdPlace();
             DataSet ds = SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
             if (ds.Tables[0].Rows.Count > 0)
