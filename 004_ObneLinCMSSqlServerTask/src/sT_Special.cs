@@ -91,7 +91,7 @@ namespace ObneLin.CMS.SqlServerTask
                 strSql2.Append("@PicUrl,");
                 parameters.Add(new SqlParameter("@PicUrl", model.PicUrl));
             }
-            if (model.PicUrl != null)
+            if (model.SpecialTemplate != null)
             {
                 strSql1.Append("specialtemplate,");
                 strSql2.Append("@SpecialTemplate,");
