@@ -177,7 +177,7 @@ namespace ObneLin.CMS.SqlServerTask
         {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select  top 1 id,GoodsId,UserName,commenttime, Content, AuditState, AuditTime, AuditId,IpAddress from T_COMMENT ");
+            strSql.Append("select  top 1 id,GoodsId,UserName,commenttime, commentgrade, Content, AuditState, AuditTime, AuditId,IpAddress from T_COMMENT ");
             strSql.Append(" where id=" + id + " ");
             ObneLin.CMS.Model.mt_comment model = new ObneLin.CMS.Model.mt_comment();
             DataSet ds = SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
