@@ -23,6 +23,16 @@ namespace ObneLin.CMS.SqlServerTask
             return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
+        private static string SqlIdList(string idlist)
+        {
+            string[] parts = idlist.Split(',');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = int.Parse(parts[i].Trim()).ToString();
+            }
+            return string.Join(",", parts);
+        }
+
         #region  BasicMethod
         /// <summary>
         /// 是否存在该记录
@@ -230,7 +240,7 @@ namespace ObneLin.CMS.SqlServerTask
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from T_Customform_Item ");
-            strSql.Append(" where id in (" + idlist + ")  ");
+            strSql.Append(" where id in (" + SqlIdList(idlist) + ")  ");
             SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString());
         }
 
