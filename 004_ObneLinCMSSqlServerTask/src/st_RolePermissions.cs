@@ -50,6 +50,7 @@ using ObneLin.CMS.Model;namespace ObneLin.CMS.SqlServerTask
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
@@ -67,6 +68,7 @@ using ObneLin.CMS.Model;namespace ObneLin.CMS.SqlServerTask
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
