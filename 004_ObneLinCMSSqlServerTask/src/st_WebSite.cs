@@ -35,7 +35,7 @@ namespace ObneLin.CMS.SqlServerTask
             ObneLin.CMS.Model.mt_website model = new ObneLin.CMS.Model.mt_website();
             try
             {
-                rd =SqlHelper.ExecuteReader( sqlConnectionString ,CommandType.Text, strSql);
+                using (rd = SqlHelper.ExecuteReader(sqlConnectionString, CommandType.Text, strSql))
                 if (rd.Read())
                 {
                     
