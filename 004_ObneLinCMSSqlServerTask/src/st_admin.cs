@@ -36,27 +36,31 @@ namespace ObneLin.CMS.SqlServerTask
             sb.Append("@username,");
             sb.Append("@password,");
             sb.Append("@lastloginip,");
-            sb.Append("'" + model.lastlogintime + "',");
+            sb.Append("@lastlogintime,");
             sb.Append(model.logintimes + ",");
             sb.Append(model.roleid + ",");
             sb.Append("@truename,");
             sb.Append("@siteid");
             sb.Append(")");
+            sb.Append(";select SCOPE_IDENTITY()");
             SqlParameter[] p = {
                 MakeParameter("@username", model.username),
                 MakeParameter("@password", model.password),
                 MakeParameter("@lastloginip", model.lastloginip),
                 MakeParameter("@truename", model.TrueName),
-                MakeParameter("@siteid", model.SiteID)
+                MakeParameter("@siteid", model.SiteID),
+                new SqlParameter("@lastlogintime", model.lastlogintime)
                                };
+            object obj;
             try
             {
-                SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, sb.ToString(), p);
+                obj = SqlHelper.ExecuteScalar(sqlConnectionString, CommandType.Text, sb.ToString(), p);
             }
             catch
             {
+                throw;
             }
-            return model.id;
+            return Convert.ToInt32(obj);
         }
 		/// <summary>
 		/// 更新一挑数据
@@ -68,7 +72,7 @@ namespace ObneLin.CMS.SqlServerTask
 			sb.Append("username=@username,");
             sb.Append("TrueName=@truename,");
             sb.Append("lastloginip=@lastloginip,");
-            sb.Append("lastlogintime='" + model.lastlogintime + "',");
+            sb.Append("lastlogintime=@lastlogintime,");
             sb.Append("logintimes=" + model.logintimes + ",");
 			sb.Append("roleid=" + model.roleid + ",");
             sb.Append("siteid=@siteid");
@@ -77,13 +81,14 @@ namespace ObneLin.CMS.SqlServerTask
                 MakeParameter("@username", model.username),
                 MakeParameter("@truename", model.TrueName),
                 MakeParameter("@lastloginip", model.lastloginip),
-                MakeParameter("@siteid", model.SiteID)
+                MakeParameter("@siteid", model.SiteID),
+                new SqlParameter("@lastlogintime", model.lastlogintime)
                                };
 			try
 			{
 				SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text,sb.ToString(), p);
 			}
-			catch{ }
+			catch{ throw; }
 		}
 		/// <summary>
 		/// 设置一挑数据
@@ -102,7 +107,7 @@ namespace ObneLin.CMS.SqlServerTask
 			{
 				SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text,sb.ToString(), p);
 			}
-			catch{ }
+			catch{ throw; }
 		}
 		/// <summary>
 		/// 测试密码
@@ -148,7 +153,7 @@ namespace ObneLin.CMS.SqlServerTask
 			{
 				SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text,sb.ToString());
 			}
-			catch{}
+			catch{ throw; }
 		}
 
 		/// <summary>
