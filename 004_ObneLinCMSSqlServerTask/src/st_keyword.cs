@@ -48,6 +48,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
+                throw;
             }
         }
         /// <summary>
@@ -69,6 +70,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
+                throw;
             }
 
         }
@@ -87,6 +89,7 @@ namespace ObneLin.CMS.SqlServerTask
             }
             catch
             {
+                throw;
             }
         }
         /// <summary>
