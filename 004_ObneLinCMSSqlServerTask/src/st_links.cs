@@ -53,7 +53,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString(), parameters);
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// 更新一条数据
@@ -77,7 +77,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString(), parameters);
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// 删除一条数据
