@@ -450,6 +450,11 @@ namespace ObneLin.CMS.SqlServerTask
                         if ((r + 25) < 255) r = r + 25;
                         if ((g + 25) < 255) g = g + 25;
                         if ((b + 25) < 255) b = b + 25;
+                        if (y < Height_source)
+                        {
+                            Color c = bm_source.GetPixel(x, y);
+                            bm_source.SetPixel(x, y, Color.FromArgb((r * a + c.R * (255 - a)) / 255, (g * a + c.G * (255 - a)) / 255, (b * a + c.B * (255 - a)) / 255));
+                        }
                     }
                 }
                 g_source.Save();
