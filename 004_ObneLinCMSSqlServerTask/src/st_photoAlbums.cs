@@ -225,6 +225,9 @@ namespace ObneLin.CMS.SqlServerTask
                 model.filesize = Convert.ToInt32(ds.Tables[0].Rows[0]["filesize"].ToString());
                 model.photo_width = ds.Tables[0].Rows[0]["photo_width"].ToString();
                 model.photo_height = ds.Tables[0].Rows[0]["photo_height"].ToString();
+                model.catagoryname = ds.Tables[0].Rows[0]["catagoryname"].ToString();
+                model.ImgFile = ds.Tables[0].Rows[0]["imgfile"].ToString();
+                model.sImgFile = ds.Tables[0].Rows[0]["simgfile"].ToString();
 
                 model.Flash = Convert.ToInt32(ds.Tables[0].Rows[0]["Flash"].ToString());
                 model.Commend = Convert.ToInt32(ds.Tables[0].Rows[0]["Commend"].ToString());
@@ -457,6 +460,8 @@ namespace ObneLin.CMS.SqlServerTask
                             green = green + 25;
                         if ((blue + 25) < 255)
                             blue = blue + 25;
+                        System.Drawing.Color back = image.GetPixel(Left + i, Top + j);
+                        image.SetPixel(Left + i, Top + j, System.Drawing.Color.FromArgb(back.A, (alpha * right + (255 - alpha) * back.R) / 255, (alpha * green + (255 - alpha) * back.G) / 255, (alpha * blue + (255 - alpha) * back.B) / 255));
                     }
                 }
                 g.Save();
