@@ -45,7 +45,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString(), parameters);
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// 更新一条数据
@@ -67,7 +67,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString(), parameters);
             }
-            catch { }
+            catch { throw; }
         }
         /// <summary>
         /// 删除一条数据
@@ -81,7 +81,7 @@ namespace ObneLin.CMS.SqlServerTask
             {
                 SqlHelper.ExecuteNonQuery(sqlConnectionString, CommandType.Text, strSql.ToString());
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace ObneLin.CMS.SqlServerTask
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top " +v.ToString()+" * from T_Placard ");
-            strSql.Append(" order by placardID desc ");
+            strSql.Append(" order by ID desc ");
             return SqlHelper.ExecuteDataset(sqlConnectionString, CommandType.Text, strSql.ToString());
         }
 
