@@ -59,12 +59,14 @@ namespace ObneLin.CMS.Template
                         tags.Append("<tr class=DalmevikU40X27_7500_1960_draroren_25_news_listrow1>");
                         for (int j = 1; j <= cols; j++)
                         {
+                            if (b3 >= dt.Rows.Count) break;
 
                             tags.Append("<td valign=top width=1><img src=" + SysConfig.BasePath + "/sites/elravel/images/3.jpg border=0>&nbsp;</td>");
                             tags.Append("<td valign=top>");
-                            tags.Append("<a class=listrow1 title=\"" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["title"].ToString()) + "\" href=showarticle.aspx?id=" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["id"].ToString()) + " target=_blank>");
-                            tags.Append("<span id=DalmevikHV0460_5571_7733_draroren_25__dTitle_87044>" + HttpUtility.HtmlEncode(Tools.ShowWord(dt.Rows[i]["title"].ToString(), 13)) + "</span></a>");
+                            tags.Append("<a class=listrow1 title=\"" + HttpUtility.HtmlAttributeEncode(dt.Rows[b3]["title"].ToString()) + "\" href=showarticle.aspx?id=" + HttpUtility.HtmlAttributeEncode(dt.Rows[b3]["id"].ToString()) + " target=_blank>");
+                            tags.Append("<span id=DalmevikHV0460_5571_7733_draroren_25__dTitle_87044>" + HttpUtility.HtmlEncode(Tools.ShowWord(dt.Rows[b3]["title"].ToString(), 13)) + "</span></a>");
                             tags.Append("</td>");
+                            b3++;
                         }
                         tags.Append("</tr>");
                     }
