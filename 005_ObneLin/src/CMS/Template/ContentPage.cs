@@ -33,9 +33,9 @@ namespace ObneLin.CMS.Template
             content = content.Replace("{content}", HttpContext.Current.Server.HtmlDecode(rows["content"].ToString()));
             string url = "";
             DataSet priv = article.GetNextOrFront(id, rows["classid"].ToString(), "front");
-            if (priv.Tables[0].Rows.Count > 0)
+            if (priv.Tables.Count > 0)
             {
-                DataRow frows = priv.Tables[0].Rows[0];
+                DataRow frows = priv.Tables[0].Rows.Count > 0 ? priv.Tables[0].Rows[0] : null;
                 //获取上一篇文章
                 if (priv.Tables[0].Rows.Count > 0)
                 {
@@ -48,9 +48,9 @@ namespace ObneLin.CMS.Template
                 }
             }
             DataSet next = article.GetNextOrFront(id, rows["classid"].ToString(), "next");
-            if (next.Tables[0].Rows.Count > 0)
+            if (next.Tables.Count > 0)
             {
-                DataRow nrows = next.Tables[0].Rows[0];
+                DataRow nrows = next.Tables[0].Rows.Count > 0 ? next.Tables[0].Rows[0] : null;
                 //获取下一篇文章
                 if (next.Tables[0].Rows.Count > 0)
                 {
@@ -81,34 +81,34 @@ namespace ObneLin.CMS.Template
             content = content.Replace("{content}", HttpContext.Current.Server.HtmlDecode(rows["content"].ToString()));
             string url = "";
             DataSet priv = article.GetNextOrFront(rows["id"].ToString(), rows["classid"].ToString(), "front");
-            if (priv.Tables[0].Rows.Count > 0)
+            if (priv.Tables.Count > 0)
             {
-                DataRow frows = priv.Tables[0].Rows[0];
+                DataRow frows = priv.Tables[0].Rows.Count > 0 ? priv.Tables[0].Rows[0] : null;
                 //获取上一篇文章
                 if (priv.Tables[0].Rows.Count > 0)
                 {
                     url = SysConfig.BasePath + "/" + frows["filename"].ToString();
                     content = content.Replace("{front}", "<a href=" + url + ">" + frows["title"].ToString() + "</a>");
                 }
-            }
-            else
-            {
-                content = content.Replace("{front}", "暂时没有了");
+                else
+                {
+                    content = content.Replace("{front}", "暂时没有了");
+                }
             }
             DataSet next = article.GetNextOrFront(rows["id"].ToString(), rows["classid"].ToString(), "next");
-            if (next.Tables[0].Rows.Count > 0)
+            if (next.Tables.Count > 0)
             {
-                DataRow nrows = next.Tables[0].Rows[0];
+                DataRow nrows = next.Tables[0].Rows.Count > 0 ? next.Tables[0].Rows[0] : null;
                 //获取下一篇文章
                 if (next.Tables[0].Rows.Count > 0)
                 {
                     url = SysConfig.BasePath + "/" + nrows["filename"].ToString();
                     content = content.Replace("{next}", "<a href=" + url + ">" + nrows["title"].ToString() + "</a>");
                 }
-            }
-            else
-            {
-                content = content.Replace("{next}", "暂时没有了");
+                else
+                {
+                    content = content.Replace("{next}", "暂时没有了");
+                }
             }
             return content;
         }
@@ -210,10 +210,10 @@ namespace ObneLin.CMS.Template
                             pageNumber = list.Table.Rows.Count / int.Parse(col) + 1;
                         }
                         int j = 0;
+                        rel.Append("<table width=100%>");
                         for (int i = 1; i <= pageNumber; i++)
                         {
                             StringBuilder s = new StringBuilder();
-                            s.Append("<table width=100%>");
                             s.Append("<tr>");
                             for (int z = 1; z <= int.Parse(col); z++)
                             {
