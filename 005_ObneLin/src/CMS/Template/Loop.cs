@@ -807,7 +807,7 @@ namespace ObneLin.CMS.Template
                 }
 
                 DataView dv = new DataView();
-                dv = sl.GetList(colid, type, count).Tables[0].DefaultView;
+                dv = sl.GetList(cid, type, count).Tables[0].DefaultView;
 
                 #region //基本与文章一致  没有详细说明 
 
@@ -979,7 +979,7 @@ namespace ObneLin.CMS.Template
                     count = "20";
                 }
 
-                DataTable dt = sc.GetList(type, classid, count).Tables[0];
+                DataTable dt = sc.GetList(type, cid, count).Tables[0];
 
                 if (dt.Rows.Count > 0)
                 {
@@ -1096,7 +1096,7 @@ namespace ObneLin.CMS.Template
                     count = "20";
                 }
 
-                DataTable dt = sc.GetList(type, classid, count).Tables[0];
+                DataTable dt = sc.GetList(type, cid, count).Tables[0];
 
                 if (dt.Rows.Count > 0)
                 {
