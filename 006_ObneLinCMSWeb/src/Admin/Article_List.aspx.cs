@@ -98,9 +98,9 @@ namespace ObneLin.CMS.Web.Admin
                 //上移
                 if (e.CommandName == "up")
                 {
-                    DataRowView dr = (DataRowView)e.Item.DataItem;
+                    HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
                   
-                    DataSet ds2 = dal.GetList("id=" + dr["ID"].ToString());
+                    DataSet ds2 = dal.GetList("id=" + Convert.ToInt32(hfid.Value));
                     int oid = Convert.ToInt32(ds2.Tables[0].Rows[0]["orderid"].ToString());
                  
                     BindData(QueryStr());
@@ -109,9 +109,9 @@ namespace ObneLin.CMS.Web.Admin
                 //下移
                 if (e.CommandName == "down")
                 {
-                    DataRowView dr = (DataRowView)e.Item.DataItem;
+                    HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
                    
-                    DataSet ds2 = dal.GetList("id=" + dr["ID"].ToString());
+                    DataSet ds2 = dal.GetList("id=" + Convert.ToInt32(hfid.Value));
                     int oid = Convert.ToInt32(ds2.Tables[0].Rows[0]["orderid"].ToString());
                    
                     BindData(QueryStr());
@@ -120,8 +120,8 @@ namespace ObneLin.CMS.Web.Admin
                 //生成
                 if (e.CommandName == "build")
                 {
-                    DataRowView dr = (DataRowView)e.Item.DataItem;
-                    string aid = dr["ID"].ToString();
+                    HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
+                    string aid = Convert.ToInt32(hfid.Value).ToString();
 
                     DataSet targetAl = dal.GetList("id=" + aid);
                     int classid = Convert.ToInt32(targetAl.Tables[0].Rows[0]["classid"]);
