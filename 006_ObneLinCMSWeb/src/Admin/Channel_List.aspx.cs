@@ -78,8 +78,7 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "up")
             {
                 //上升
-                DataRowView dataRow = (DataRowView)e.Item.DataItem;
-                string ArticleID = dataRow["ID"].ToString();
+                string ArticleID = e.CommandArgument.ToString();
                 DataSet ds = dal.GetList("id=" + ArticleID);
                 int OrderID = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 BindData(QueryStr());
@@ -87,16 +86,14 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "down")
             {
                 //下降
-                DataRowView dataRow = (DataRowView)e.Item.DataItem;
-                string ArticleID = dataRow["ID"].ToString();
+                string ArticleID = e.CommandArgument.ToString();
                 DataSet ds = dal.GetList("id=" + ArticleID);
                 int OrderID = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 BindData(QueryStr());
             }
             else if (e.Item.ItemIndex != -1 && e.CommandName == "build")
             {
-                DataRowView dataRow = (DataRowView)e.Item.DataItem;
-                string ArticleID = dataRow["ID"].ToString();
+                string ArticleID = e.CommandArgument.ToString();
                 DataSet dt_a = dal.GetList("id=" + ArticleID);
                 int classId = Convert.ToInt32(dt_a.Tables[0].Rows[0]["classid"]);
                 DataSet ds = dd.GetList("classid=" + classId);
