@@ -25,7 +25,7 @@ namespace ObneLin.CMS.Web.Admin
             {
                 ChannelID = Request["ChannelID"].ToString();
             }
-            ParentID = Convert.ToInt32(this.Request["ParentID"].ToString());
+            ParentID = Convert.ToInt32(this.Request["ParentID"]);
             if (!Page.IsPostBack)
             {
                 BindData(ChannelID);                
