@@ -116,7 +116,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         /// <param name="e"></param>
         protected void btnOpenFile_Click(object sender, EventArgs e)
         {
-            ScriptManager.RegisterClientScriptBlock(UpdatePanel1, this.GetType(), "click", "window.returnValue='" + hdfDir.Value.Replace('\\', '#') + "';window.close();", true);
+            ScriptManager.RegisterClientScriptBlock(UpdatePanel1, this.GetType(), "click", "window.returnValue='" + HttpUtility.JavaScriptStringEncode(hdfDir.Value.Replace('\\', '#')) + "';window.close();", true);
         }
 
 
@@ -128,6 +128,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         protected void btnOpenDir_Click(object sender, EventArgs e)
         {
             tbxSelectedFiles.Text = string.Empty;
+            currentDir.Value = hdfDir.Value;
             BindFiles(hdfDir.Value);
         }
 
