@@ -182,9 +182,9 @@ public class PhotoSoftTests(Site site)
         b.PostBackEvent("LbtnTop");
         Assert.Contains(">" + name + "<", b.Html);
         b.Submit(new() { [item + "$chkSelect"] = "on" }, "btnCanTop");
-        Assert.Equal("0,0,1,0", Flags(Row(b.Html, name)));
-        b.PostBackEvent("LbtnTop");
         Assert.DoesNotContain(">" + name + "<", b.Html);
+        b.PostBackEvent("LbtnAll");
+        Assert.Equal("0,0,1,0", Flags(Row(b.Html, name)));
 
         b.Get("Admin/DownLoad/Soft.aspx?keyword=" + name + "&stype=0");
         b.PostBackEvent(DeleteOf(b.Html, ">" + name + "<"));

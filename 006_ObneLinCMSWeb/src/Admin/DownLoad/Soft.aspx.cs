@@ -38,6 +38,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            thetype = ViewState["thetype"] as string ?? "";
             if (!this.IsPostBack)
             {
                 AspNetPager1.PageSize = PageSize;
@@ -76,6 +77,7 @@ namespace ObneLin.CMS.Web.Admin.DownLoad
             {
                 where_str += " and modifydate<='" + Request["EdTime"].ToString().Trim().Replace("'", "''") + "'";
             }
+            ViewState["thetype"] = thetype;
             if (thetype  != "")
             {
                 where_str += " and " + thetype  + "=1 ";
