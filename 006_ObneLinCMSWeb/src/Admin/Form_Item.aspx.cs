@@ -24,7 +24,7 @@ namespace ObneLin.CMS.Web.Admin
                     string formid = Request["id"].ToString();
                     string formname = Request["formname"].ToString();
                     hlnewitem.NavigateUrl = "Form_Item_Add.aspx?formid=" + formid;
-                    litFormName.Text = formname;
+                    litFormName.Text = HttpUtility.HtmlEncode(formname);
                     BindData(QueryStr());
                     AspNetPager1.PageSize = PageSize;
                     AspNetPager1.GroupingText = "";
