@@ -59,9 +59,8 @@ namespace ObneLin.CMS.Web.Admin
             if (e.Item.ItemIndex != -1 && e.CommandName == "up")
             {
                 // DataItem is populated only during data binding, not on a postback command, so
-                // this cast may find nothing. The "delete" branch uses CommandArgument instead.
-                DataRowView rowView = (DataRowView)e.Item.DataItem;
-                string id = rowView["ID"].ToString();
+                // the id is read from CommandArgument, as in the "delete" branch.
+                string id = e.CommandArgument.ToString();
                 DataSet ds = dal.GetList("id=" + id);
                 int orderid = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 
@@ -71,8 +70,7 @@ namespace ObneLin.CMS.Web.Admin
             }
             else if (e.Item.ItemIndex != -1 && e.CommandName == "down")
             {
-                DataRowView rowView = (DataRowView)e.Item.DataItem;
-                string id = rowView["ID"].ToString();
+                string id = e.CommandArgument.ToString();
                 DataSet ds = dal.GetList("id=" + id);
                 int orderid = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 
