@@ -24,7 +24,7 @@ namespace ObneLin.CMS.Web.Admin
 
         private void Action()
         {
-            if (Session["CheckCode"].ToString().ToLower() != Request["code"].ToLower())
+            if (Session["CheckCode"] == null || Request["code"] == null || Session["CheckCode"].ToString().ToLower() != Request["code"].ToLower())
             {
                 Response.Write("<script language='javascript'>alert('验证码不正确,请重新输入');</script>");
                 Response.Write("<script language='javascript'>history.go(-1);</script>");
