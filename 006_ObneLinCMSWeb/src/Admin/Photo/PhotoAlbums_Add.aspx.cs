@@ -75,6 +75,7 @@ namespace ObneLin.CMS.Web.Admin.Photo
             cbTop.Checked = dr["istop"].ToString() == "1" ? true : false;
 
             cbHead.Checked = dr["head"].ToString() == "1" ? true : false;
+            cbCheck.Checked = dr["ischeck"].ToString() == "1" ? true : false;
 
             if (dr["imgfile"].ToString() != "")
             {
