@@ -60,8 +60,8 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "up")
             {
                 //上升
-                DataRowView dataRow = (DataRowView)e.Item.DataItem;
-                string ArticleID = dataRow["ID"].ToString();
+                HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
+                string ArticleID = Convert.ToInt32(hfid.Value).ToString();
                 DataSet ds = dal.GetList("id=" + ArticleID);
                 int OrderID = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 BindData(QueryStr());
@@ -69,8 +69,8 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "down")
             {
                 //下降
-                DataRowView dataRow = (DataRowView)e.Item.DataItem;
-                string ArticleID = dataRow["ID"].ToString();
+                HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
+                string ArticleID = Convert.ToInt32(hfid.Value).ToString();
                 DataSet ds = dal.GetList("id=" + ArticleID);
                 int OrderID = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
                 BindData(QueryStr());
