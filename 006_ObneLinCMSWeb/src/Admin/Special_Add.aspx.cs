@@ -78,7 +78,8 @@ namespace ObneLin.CMS.Web.Admin
             {
                 if (Request["id"] != null)
                 {
-                    model.PicUrl = this.ViewState["file"].ToString();
+                    if (this.ViewState["file"] != null)
+                        model.PicUrl = this.ViewState["file"].ToString();
 
                     model.SpecialID =Convert.ToInt32(Request["id"].ToString());
                     dal.Update(model);
