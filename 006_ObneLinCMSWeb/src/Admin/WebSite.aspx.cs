@@ -44,18 +44,27 @@ namespace ObneLin.CMS.Web.Admin
 
         private void BindData(string sql)
         {
-            string strWhere = "";
+            string strWhere = sql.Trim();
+            if (strWhere.StartsWith("where", StringComparison.OrdinalIgnoreCase))
+            {
+                strWhere = strWhere.Substring(5).Trim();
+            }
             if (RoleID != "1")
             { //非超级管理员
 
-                strWhere = "  ',' + parentpath + ',' LIKE '%," + SiteID.ToString().Replace("'", "''") + ",%' ";
+                strWhere = (strWhere == "" ? "" : strWhere + " and ") + "  ',' + parentpath + ',' LIKE '%," + SiteID.ToString().Replace("'", "''") + ",%' ";
             }
             DataTable dt = dal.BindWebSite(strWhere);
 
-            Repeater1.DataSource = dt;
-            Repeater1.DataBind();
             int RecordNum = dt.Rows.Count;
             AspNetPager1.RecordCount = RecordNum;
+            PagedDataSource pds = new PagedDataSource();
+            pds.DataSource = dt.DefaultView;
+            pds.AllowPaging = true;
+            pds.PageSize = PageSize;
+            pds.CurrentPageIndex = Math.Max(0, AspNetPager1.CurrentPageIndex - 1);
+            Repeater1.DataSource = pds;
+            Repeater1.DataBind();
             
         }
         /// <summary>
@@ -72,8 +81,7 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "up")
             { //向上移
 
-                DataRowView CurrentRowView = (DataRowView)e.Item.DataItem;
-                String CurrentRecordID = CurrentRowView["ID"].ToString();
+                String CurrentRecordID = Convert.ToInt32(((HiddenField)e.Item.FindControl("hfid")).Value).ToString();
 
                 DataSet CurrentRow = dal.GetList("id=" + CurrentRecordID);
                 int CurrentOrder = Convert.ToInt32(CurrentRow.Tables[0].Rows[0]["orderid"].ToString());
@@ -85,8 +93,7 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "down")
             { //向下移动
 
-                DataRowView CurrentRowView = (DataRowView)e.Item.DataItem;
-                String CurrentRecordID = CurrentRowView["ID"].ToString();
+                String CurrentRecordID = Convert.ToInt32(((HiddenField)e.Item.FindControl("hfid")).Value).ToString();
 
                 DataSet CurrentRow = dal.GetList("id=" + CurrentRecordID);
                 int CurrentOrder = Convert.ToInt32(CurrentRow.Tables[0].Rows[0]["orderid"].ToString());
@@ -114,7 +121,7 @@ namespace ObneLin.CMS.Web.Admin
             sbr2.Append(" where 1=1");
             if (this.txtKeyWord.Text.Trim() != "")
             {
-                sbr2.Append(" and title like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
+                sbr2.Append(" and site_name like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
             }
             
 
