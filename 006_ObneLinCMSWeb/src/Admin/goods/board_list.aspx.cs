@@ -41,10 +41,15 @@ namespace ObneLin.CMS.Web.Admin.goods
         private void BindUser()
         {
             DataSet ds = dal.GetList("");
-            DataList1.DataSource = ds;
-            DataList1.DataBind();
             int recordcount =ds.Tables[0].Rows.Count;
             AspNetPager1.RecordCount = recordcount;
+            PagedDataSource pds = new PagedDataSource();
+            pds.DataSource = ds.Tables[0].DefaultView;
+            pds.AllowPaging = true;
+            pds.PageSize = PageSize;
+            pds.CurrentPageIndex = Math.Max(0, Math.Min(AspNetPager1.CurrentPageIndex, pds.PageCount) - 1);
+            DataList1.DataSource = pds;
+            DataList1.DataBind();
 
         }
         #endregion
@@ -68,7 +73,7 @@ namespace ObneLin.CMS.Web.Admin.goods
         }
         protected void AspNetPager1_PageChanged(object sender, EventArgs e)
         {
-
+            BindUser();
         }
     }
 }
