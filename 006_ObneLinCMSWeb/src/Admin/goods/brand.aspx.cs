@@ -181,7 +181,7 @@ namespace ObneLin.CMS.Web.Admin.goods
             string[] ssArray;
             ss = hfarticle.Value;
             dbtBrandClass.Delete(mtBrandClass);
-            ssArray = ss.Split('|');
+            ssArray = ss.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < ssArray.Length; i++)
             {
                 mtBrandClass.ClassID = Convert.ToInt32(ssArray[i]);
