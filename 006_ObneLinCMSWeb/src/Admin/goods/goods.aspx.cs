@@ -363,16 +363,19 @@ namespace ObneLin.CMS.Web.Admin.goods
         //选择下拉框
         protected void drpSearchType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 1;
             BindData("");
         }
         //点击查询
         protected void btnSearchConfirm_Click(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 1;
             BindData(this.txtKeywords.Text);
         }
         //切换商品类型
         protected void ddlGoodType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 1;
             BindData("");
         }
 
