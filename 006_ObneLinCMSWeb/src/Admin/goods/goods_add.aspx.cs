@@ -48,6 +48,7 @@ namespace ObneLin.CMS.Web.Admin.goods
 
             m_pic = d_pic.GetModel(Request.QueryString["goodsid"]);
             this.ViewState["pic"] = m_pic;
+            this.ViewState["goods_id"] = Request["goodsid"];
 
             txtGoodsName.Text = model.GoodsName;
             txtPlace.Text = model.Place;
@@ -137,7 +138,7 @@ namespace ObneLin.CMS.Web.Admin.goods
             {
                 model.SpecialPrice = Convert.ToDecimal(txtts.Text);
                 model.Special = 1;
-                if (txtSBegin.Text != "" || txtSEnd.Text != "")
+                if (txtSBegin.Text != "" && txtSEnd.Text != "")
                 {
                     model.SpecialBegin = Convert.ToDateTime(txtSBegin.Text);
                     model.SpecialEnd = Convert.ToDateTime(txtSEnd.Text);
@@ -225,11 +226,15 @@ namespace ObneLin.CMS.Web.Admin.goods
           
             try { 			 
                 string goodsid = "";
+                bool picExists = false;
                 if(!string.IsNullOrEmpty(Request["goodsid"]))
                     {
                         goodsid = model.GoodsId;
                         dal.Update(model,creater,"商家");
                         m_pic = d_pic.GetModel(Request.QueryString["goodsid"]);
+                        picExists = m_pic != null;
+                        if (!picExists)
+                            m_pic = new mt_pic();
                     }
                     else
                     {
@@ -249,7 +254,7 @@ namespace ObneLin.CMS.Web.Admin.goods
                             m_pic.pic_name = this.ViewState["pic_name"].ToString();
                         }
                         m_pic.status = 1;
-                        if(!string.IsNullOrEmpty(Request["goodsid"]))
+                        if(picExists)
                         d_pic.Update(m_pic);
                         else
                        
@@ -259,6 +264,8 @@ namespace ObneLin.CMS.Web.Admin.goods
                 catch (Exception ex)
                 {
                     logger.Info(ex.Message);
+                    message = "保存失败，请重试";
+                    Response.Write("<script language='javascript'>alert('" + message + "');</script>");
                 }
             
 
