@@ -86,7 +86,7 @@ namespace ObneLin.CMS.Web.Admin.goods
                         dbt.Add(model);
                         message.Show(Page, "添加成功!");
                     }
-                    catch { }
+                    catch { throw; }
                 }
             }
         }
