@@ -228,8 +228,8 @@ namespace ObneLin.CMS.Web.Admin.goods.order
                     NowOrder.Address = txtadress.Text;
                     // The placeholder item "0" converts to 0 when no region is chosen.
                     NowOrder.Conty = System.Convert.ToInt32(ddlprovince.SelectedValue);
-                    NowOrder.City = System.Convert.ToInt32(ddlcity.SelectedValue);
-                    NowOrder.District = System.Convert.ToInt32(ddlqu.SelectedValue);
+                    NowOrder.City = string.IsNullOrEmpty(ddlcity.SelectedValue) ? 0 : System.Convert.ToInt32(ddlcity.SelectedValue);
+                    NowOrder.District = string.IsNullOrEmpty(ddlqu.SelectedValue) ? 0 : System.Convert.ToInt32(ddlqu.SelectedValue);
 
                     NowOrder.Mobile = txtmobile.Text;
                     NowOrder.Email = txtemail.Text;
