@@ -77,7 +77,7 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
                 str = str + "document.all.tr1.style.display='block';document.all.tr2.style.display='none';document.all.tb1.style.display='block';";
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    str = str + "CreaterNew('SelctCity','" + ds.Tables[0].Rows[i]["Start_Areas"].ToString() + "','" + ds.Tables[0].Rows[i]["Start_Areas_Id"].ToString() + "','" + ds.Tables[0].Rows[i]["End_Areas"].ToString() + "','" + ds.Tables[0].Rows[i]["End_Areas_Id"].ToString() + "','" + ds.Tables[0].Rows[i]["Price"].ToString() + "','" + ds.Tables[0].Rows[i]["AddPrice"].ToString() + "',300);";
+                    str = str + "CreaterNew('SelctCity','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["Start_Areas"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["Start_Areas_Id"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["End_Areas"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["End_Areas_Id"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["Price"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["AddPrice"].ToString()) + "',300);";
                 }
             }
 
