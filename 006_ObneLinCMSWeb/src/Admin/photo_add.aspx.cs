@@ -176,7 +176,7 @@ namespace ObneLin.CMS.Web.Admin
                 string fileName = Server.MapPath(Request.ApplicationPath) + @"/" + ds.Tables[0].Rows[0]["imgfile"].ToString();
                 // The record is deleted only after the file delete returns, and any error is
                 // swallowed, so a failed file delete leaves the record in place. Rows with an
-                // empty imgfile are never deleted.
+                // empty imgfile are deleted without touching any file.
                 try
                 {
                     MyFile.FileDelete(fileName);//重点在这一句
@@ -185,6 +185,10 @@ namespace ObneLin.CMS.Web.Admin
                 catch
                 {
                 }
+            }
+            else
+            {
+                photodal.Delete2(id);
             }
 
             BindData(albumsid);
