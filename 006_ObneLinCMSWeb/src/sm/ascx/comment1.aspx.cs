@@ -48,7 +48,7 @@ namespace ObneLin.CMS.Web.sm.ascx
                 pagestr.Insert(0, "<a href='javascript:getPage(" + (nStart - 1).ToString() + ")' title='第" + (nStart - 1).ToString() + "页'>&lt;&lt;</a>");
                 pagestr.Insert(0, "<a href='javascript:getPage(" + 1.ToString() + ")' title='首页'>|&lt;&lt;</a>");
             }
-            if ((nStart + 10) < pagecount)
+            if ((nStart + 10) <= pagecount)
             {
                 pagestr.Append("<a href='javascript:getPage(" + (nStart + 10).ToString() + ")' title='第" + (nStart + 10).ToString() + "页'>&gt;&gt;</a>");
                 pagestr.Append("<a href='javascript:getPage(" + pagecount.ToString() + ")' title='第" + pagecount.ToString() + "页（末页）'>&gt;&gt;|</a>");
