@@ -15,7 +15,7 @@ namespace ObneLin.CMS.Web.sm
 
 		
 			// The code check ignores case.
-			if (Session["CheckCode"].ToString().ToLower() != Request["code"].ToString().ToLower() ) 
+			if (Session["CheckCode"] == null || Request["code"] == null || Session["CheckCode"].ToString().ToLower() != Request["code"].ToString().ToLower() ) 
 			{
 				Response.Write("<script language='javascript'>" +
 					"alert('验证码不正确,请重新输入');</script>");
