@@ -194,6 +194,13 @@ namespace ObneLin.CMS.Web.sm.mycms
 
         protected void ddl1_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ddl1.SelectedValue == "")
+            {
+                ddl2.Items.Clear();
+                ddl2.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择...", ""));
+                ddl3.Items.Clear();
+                return;
+            }
             DataSet ds = dalCity.GetCityByParentID(Convert.ToInt32(ddl1.SelectedValue));
             ddl2.DataSource = ds;
             ddl2.DataTextField = "cityname";//联动名称
@@ -203,6 +210,11 @@ namespace ObneLin.CMS.Web.sm.mycms
         }
         protected void ddl2_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ddl2.SelectedValue == "")
+            {
+                ddl3.Items.Clear();
+                return;
+            }
             DataSet ds = dalCity.GetCityByParentID(Convert.ToInt32(ddl2.SelectedValue));
             ddl3.DataSource = ds;
             ddl3.DataTextField = "cityname";//联动名称
