@@ -37,7 +37,8 @@ namespace ObneLin.CMS.Web.sm.soft
             // The counter rises on every first view of the page, before the details are read.
             dll.updateCount(softId.ToString());
             DataSet ds = dll.GetList(" softid=" + softId);
-            softname = ds.Tables[0].Rows[0]["softname"].ToString();
+            if (ds.Tables[0].Rows.Count > 0)
+                softname = ds.Tables[0].Rows[0]["softname"].ToString();
             softrep.DataSource = ds;
             softrep.DataBind();
         }
