@@ -59,7 +59,7 @@ namespace ObneLin.CMS.Web.sm.soft
                 // ",1," but not ",12,".
                 strwhere = strwhere + " and ( classid=" + classNo + " or classid in (SELECT classid FROM t_class WHERE ',' + parentpath + ',' LIKE '%," + classNo + ",%') )";
             }
-            this.rep11.ClassID = Request["classid"].ToString();
+            this.rep11.ClassID = classid;
             this.rep11.StrSql = strwhere;
             // RecordCount is still 0 here, because it is only set by the Bind call below.
             this.rep11.DisplayItemCount = this.RecordCount.ToString();
