@@ -62,8 +62,8 @@ namespace ObneLin.CMS.Controls
                     HyperLink hyper =(HyperLink) e.Item.FindControl("hllink");
                     if (hyper != null)
                     {
-                        // The class name is placed inside HTML markup as given, without encoding.
-                        hyper.Text = "<span class='sa'>"+rowv["classname"].ToString()+"</span>";
+                        // The class name is HTML-encoded before being placed inside HTML markup.
+                        hyper.Text = "<span class='sa'>"+HttpUtility.HtmlEncode(rowv["classname"].ToString())+"</span>";
                         hyper.ToolTip = rowv["classname"].ToString();
                         // If linkurl is empty and channelid is neither 1 nor 2, NavigateUrl stays
                         // unset.
