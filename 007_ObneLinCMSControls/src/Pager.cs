@@ -420,13 +420,30 @@ namespace ObneLin.CMS.Controls
 
         #region 输出
         /// <summary>
-        /// Reads the backing fields, not the properties. Each field holds the last value set, or
-        /// the last value read through its property, and otherwise its initializer. It also uses
-        /// the stored static index without calling getPageIndex.
+        /// Refreshes the backing fields from the properties (Pre and Next only when ViewState holds
+        /// them), then reads the fields. It also uses the stored static index without calling
+        /// getPageIndex.
         /// </summary>
         public string rendHtml()
         {
             StringBuilder sb = new StringBuilder();
+            numberCount = NumberCount;
+            cssClass = CssClass;
+            cssCurrent = CssCurrent;
+            first = First;
+            last = Last;
+            isShowFirst = IsShowFirst;
+            isShowLast = IsShowLast;
+            isShowNumber = IsShowNumber;
+            isShowGo = IsShowGo;
+            if (ViewState["pre"] != null)
+            {
+                pre = Pre;
+            }
+            if (ViewState["next"] != null)
+            {
+                next = Next;
+            }
             sb.Append("<div class=" + cssClass + ">");
             int i, start;
             if (isShowFirst)
@@ -443,7 +460,7 @@ namespace ObneLin.CMS.Controls
                     // Page 1 is marked current, then pages 2..numberCount follow. With numberCount
                     // 5 the links are 1 to 5.
                     sb.Append("<a href=\"?pager=1\"><span class=" + cssCurrent + ">1</span></a>");
-                    for (i = 1; i < numberCount; i++)
+                    for (i = 1; i < numberCount && i < pageAll; i++)
                     {
                         sb.Append("<a href=\"?pager=" + (i + 1) + "\"><span>" + (i + 1) + "</span></a>");
                     }
@@ -452,26 +469,30 @@ namespace ObneLin.CMS.Controls
                 if (pageIndex > 1 && pageIndex < pageAll)
                 {
                     // The window starts at the current page. With page 3 and numberCount 5 the
-                    // links are 3 to 7, and these may pass pageAll.
+                    // links are 3 to 7, cut off at pageAll.
                     start = pageIndex;
                     sb.Append("<a href=\"?pager=" + start + "\"><span class=" + cssCurrent + ">" + start + "</span></a>");
-                    for (i = start + 1; i < start + numberCount; i++)
+                    for (i = start + 1; i < start + numberCount && i <= pageAll; i++)
                     {
                         sb.Append("<a href=\"?pager=" + i + "\"><span>" + i + "</span></a>");
                     }
                     sb.Append("  <a href=\"#\"><span>……</span></a>");
                 }
-                if (pageIndex == pageAll)
+                if (pageIndex == pageAll && pageIndex > 1)
                 {
-                    // Fixed offset of 4, independent of numberCount. With pageAll 10 and
-                    // numberCount 5 the links are 6 to 10, but the "current" class lands on 6, not
-                    // on the last page. With pageAll below 5, start drops to 0 or below.
+                    // Fixed offset of 4, independent of numberCount. With pageAll 10 the links
+                    // are 6 to 10, with the "current" class on the last page. With pageAll below
+                    // 5, start is held at 1.
                     start = pageIndex - 4;
-                    sb.Append("<a href=\"?pager=" + start + "\"><span class=" + cssCurrent + ">" + start + "</span></a>");
-                    for (i = start + 1; i < start + numberCount; i++)
+                    if (start < 1)
+                    {
+                        start = 1;
+                    }
+                    for (i = start; i < pageIndex; i++)
                     {
                         sb.Append("<a href=\"?pager=" + i + "\"><span>" + i + "</span></a>");
                     }
+                    sb.Append("<a href=\"?pager=" + pageIndex + "\"><span class=" + cssCurrent + ">" + pageIndex + "</span></a>");
                     sb.Append("  <a href=\"#\"><span>……</span></a>");
                 }
             }
