@@ -29,7 +29,13 @@ namespace ObneLin.CMS.Controls
         {
             get
             {
-                return getPageIndex();
+                System.Web.SessionState.HttpSessionState session = System.Web.HttpContext.Current.Session;
+                if (session != null && session["lyPager.pageIndex"] is int)
+                    pageIndex = (int)session["lyPager.pageIndex"];
+                int result = getPageIndex();
+                if (session != null)
+                    session["lyPager.pageIndex"] = result;
+                return result;
             }
         }
 
@@ -101,7 +107,7 @@ namespace ObneLin.CMS.Controls
         private string first = "首页", pre = "上一页", next = "下一页", last = "末页";
 
         //私有变量：当前第几页
-        private static int pageIndex = 1;
+        private int pageIndex = 1;
 
         /// <summary>
         /// With no parameters, the page is 1. "flag" alone moves relative to the stored page: "pre"
@@ -206,17 +212,17 @@ namespace ObneLin.CMS.Controls
                 str.Append("  <a href=\"#\"><span>……</span></a>");//必函有一个尾页
 
             }
-            if (pageIndex == pageAll)
+            if (pageIndex == pageAll && pageIndex > 1)
             {
                 // On the last page the numbers start 4 below it. For example, pageAll 10 shows
-                // 6..10, and pageAll below 5 gives numbers of 0 or less.
-                int mainPage = pageIndex - 4;//主页数字 
+                // 6..10, and numbers below 1 or above pageAll are not shown.
+                int mainPage = Math.Max(1, pageIndex - 4);//主页数字 
                 int showpage = 3;//显示了几个页码数字
-                str.Append("<a href=\"?pager=" + mainPage + "\"><span class=" + cssCurrent + ">" + mainPage + "</span></a>");
+                str.Append("<a href=\"?pager=" + mainPage + "\"><span" + (mainPage == pageIndex ? " class=" + cssCurrent : "") + ">" + mainPage + "</span></a>");
                 int count = mainPage + 1;
-                for (int i = count; i < (mainPage + numberCount); i++)
+                for (int i = count; i < (mainPage + numberCount) && i <= pageAll; i++)
                 {
-                    str.Append("<a href=\"?pager=" + i + "\"><span>" + i + "</span></a>");
+                    str.Append("<a href=\"?pager=" + i + "\"><span" + (i == pageIndex ? " class=" + cssCurrent : "") + ">" + i + "</span></a>");
                     showpage++;
                     count++;
                 }
