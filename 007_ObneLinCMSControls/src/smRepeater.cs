@@ -162,13 +162,13 @@ namespace ObneLin.CMS.Controls
         #endregion
 
         /// <summary>
-        /// The pager always uses 5 per page, while the query uses DisplayItemCount. A non-numeric
+        /// The pager uses DisplayItemCount per page, the same as the query. A non-numeric
         /// "page" value makes int.Parse throw.
         /// </summary>
         public void initPager()
         {
 
-            myPager.PageSize = 5;
+            myPager.PageSize = Convert.ToInt32(DisplayItemCount);
             myPager.CurrentPage = HttpContext.Current.Request.QueryString["page"] == null ?
                 1 : int.Parse(HttpContext.Current.Request.QueryString["page"]);
         }
