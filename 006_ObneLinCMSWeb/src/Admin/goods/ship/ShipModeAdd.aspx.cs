@@ -156,7 +156,7 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
                 strMsg += "document.all.tr1.style.display='block';document.all.tr2.style.display='none';document.all.tb1.style.display='block';";
                 for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
                 {
-                    strMsg += "CreaterNew('SelctCity','" + ds.Tables[0].Rows[j]["Start_Areas"].ToString() + "','" + ds.Tables[0].Rows[j]["Start_Areas_Id"].ToString() + "','" + ds.Tables[0].Rows[j]["End_Areas"].ToString() + "','" + ds.Tables[0].Rows[j]["End_Areas_Id"].ToString() + "','" + ds.Tables[0].Rows[j]["Price"].ToString() + "','" + ds.Tables[0].Rows[j]["AddPrice"].ToString() + "');var tb_pathToImage ='images/loadingAnimation.gif';$(document).ready(function(){tb_init('a.thickbox, area.thickbox, input.thickbox');imgLoader = new Image();imgLoader.src = tb_pathToImage;});";
+                    strMsg += "CreaterNew('SelctCity','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[j]["Start_Areas"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[j]["Start_Areas_Id"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[j]["End_Areas"].ToString()) + "','" + HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[j]["End_Areas_Id"].ToString()) + "','" + ds.Tables[0].Rows[j]["Price"].ToString() + "','" + ds.Tables[0].Rows[j]["AddPrice"].ToString() + "');var tb_pathToImage ='images/loadingAnimation.gif';$(document).ready(function(){tb_init('a.thickbox, area.thickbox, input.thickbox');imgLoader = new Image();imgLoader.src = tb_pathToImage;});";
                 }
             }
             
