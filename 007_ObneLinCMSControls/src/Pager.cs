@@ -29,11 +29,10 @@ namespace ObneLin.CMS.Controls
         private bool isShowNumber = true;
         private bool isShowGo = true;
         /// <summary>
-        /// Static, so one value is shared by every instance and every request in the application
-        /// domain. "pre" and "next" step from whatever value was last stored here, not from the
-        /// page the current visitor is on.
+        /// Kept in the visitor's session by CurrentPageIndex, so "pre" and "next" step from the
+        /// page this visitor is on.
         /// </summary>
-        private static int pageIndex = 1;
+        private int pageIndex = 1;
         #endregion
 
         public Pager()
@@ -66,7 +65,7 @@ namespace ObneLin.CMS.Controls
         }
 
         /// <summary>
-        /// Read-only. Each read re-evaluates the query string and may move the shared static page
+        /// Read-only. Each read re-evaluates the query string and may move the page
         /// index.
         /// </summary>
         [DefaultValue(1)]
@@ -77,7 +76,13 @@ namespace ObneLin.CMS.Controls
         {
             get
             {
-                return getPageIndex();
+                System.Web.SessionState.HttpSessionState session = System.Web.HttpContext.Current.Session;
+                if (session != null && session["Pager.pageIndex"] is int)
+                    pageIndex = (int)session["Pager.pageIndex"];
+                int result = getPageIndex();
+                if (session != null)
+                    session["Pager.pageIndex"] = result;
+                return result;
             }
         }
 
@@ -421,7 +426,7 @@ namespace ObneLin.CMS.Controls
         #region 输出
         /// <summary>
         /// Refreshes the backing fields from the properties (Pre and Next only when ViewState holds
-        /// them), then reads the fields. It also uses the stored static index without calling
+        /// them), then reads the fields. It also uses the stored index without calling
         /// getPageIndex.
         /// </summary>
         public string rendHtml()
