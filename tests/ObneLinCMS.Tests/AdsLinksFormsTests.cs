@@ -56,6 +56,7 @@ public class AdsLinksFormsTests(Site site)
         string placeId = NewPlace(b, place, place + ".js");
         b.Submit(null, "btUpoad", ("file1", "ad.jpg", Jpeg));
         Assert.Contains("上传成功", b.Html);
+        b.Submit(new() { ["ddlAdPlace"] = placeId, ["txtTitle"] = title, ["txtWidth"] = "" }, "Button1");
         b.Submit(new() { ["ddlAdPlace"] = placeId, ["txtTitle"] = title, ["txturl"] = "http://ad.example/", ["txtWidth"] = "300", ["txtHeight"] = "50" }, "Button1");
         Assert.EndsWith("/Admin/AdList.aspx", b.Url.AbsolutePath);
 

@@ -127,6 +127,7 @@ public class MemberShopTests(Site site)
         string before = Scalar("select TrueName || City from t_user where UserName = 'member'").ToString();
         b.Get("sm/mycms/my_info.aspx");
         b.PostBackEvent("ddl1", "", new() { ["ddl1"] = "310000" });
+        b.PostBackEvent("ddl1", "", new() { ["ddl1"] = "" });
         b.Submit(new() { ["txtTrueName1"] = Name() }, "Button1");
         Assert.StartsWith("失败,请检查!", b.Alerts().Single());
         Assert.Equal(before, Scalar("select TrueName || City from t_user where UserName = 'member'").ToString());
@@ -356,6 +357,8 @@ public class MemberShopTests(Site site)
         v.Get("sm/soft/soft.aspx?id=" + id);
         Assert.Contains("<td>下载次数</td><td>2</td>", Flat(v.Html));
         Assert.Equal(2L, Scalar("select AllHits from t_download where SoftID = $i", ("$i", id)));
+        v.Get("sm/soft/softlist.aspx");
+        Assert.Matches(@"共\d+条 1/\d+页", v.Html);
     }
 
     [Fact]

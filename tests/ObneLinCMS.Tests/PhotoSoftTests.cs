@@ -88,6 +88,19 @@ public class PhotoSoftTests(Site site)
     }
 
     [Fact]
+    public void EditingAnAlbumKeepsItsApproval()
+    {
+        var b = site.Admin;
+        string title = Name();
+        b.Get("Admin/Photo/PhotoAlbums_Add.aspx");
+        b.Submit(new() { ["txtTitle"] = title, ["cbCheck"] = null }, "Button1");
+        string id = Regex.Match(b.Html[b.Html.IndexOf(title)..], @"photo_add\.aspx\?albumsid=(\d+)").Groups[1].Value;
+        b.Get("Admin/Photo/PhotoAlbums_Add.aspx?albumsid=" + id);
+        b.Submit(new() { ["txtTitle"] = title + "x" }, "Button1");
+        Assert.Equal(0L, site.Scalar("select ischeck from t_photoalbums where id = $i", ("$i", id)));
+    }
+
+    [Fact]
     public void PhotoIsUploadedIntoItsAlbumListedAndDeleted()
     {
         var b = site.Admin;

@@ -87,6 +87,20 @@ public class ShopAdminTests(Site site)
     }
 
     [Fact]
+    public void PictureIsAddedToGoodsSavedWithoutOneAndDeleted()
+    {
+        var b = site.Admin;
+        string id = site.AddGoods(Name(), "100", "5", picture: false);
+        b.Get("Admin/goods/goods_add.aspx?goodsid=" + id);
+        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
+        b.Submit(null, "btnAdd");
+        Assert.Equal(1L, Scalar("select count(*) from t_pic where goods_id = $g", ("$g", id)));
+        b.Get("Admin/goods/goods_add.aspx?goodsid=" + id);
+        b.Submit(null, "btDel");
+        Assert.Equal(0L, Scalar("select count(*) from t_pic where goods_id = $g", ("$g", id)));
+    }
+
+    [Fact]
     public void GoodsFlagsAreSetAndClearedAndFilteredBySearchType()
     {
         var b = site.Admin;

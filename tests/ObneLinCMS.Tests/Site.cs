@@ -107,13 +107,13 @@ public sealed class Site : IDisposable
         return Regex.Match(b.Html, @"ClassID_\d+"">(\d+)</span> \| <span[^>]*>[^<]*" + name + "<").Groups[1].Value;
     }
 
-    /// <summary>Goods of the shop class 4 added on goods_add.aspx with a picture; returns its id.</summary>
-    public string AddGoods(string name, string weight, string vipPrice, string brandId = "0", bool buyerPays = true)
+    /// <summary>Goods of the shop class 4 added on goods_add.aspx, with a picture unless told otherwise; returns its id.</summary>
+    public string AddGoods(string name, string weight, string vipPrice, string brandId = "0", bool buyerPays = true, bool picture = true)
     {
         var b = Admin;
         b.Get("Admin/goods/goods_add.aspx");
         b.PostBackEvent("ddlgoodsclass", "", new() { ["ddlgoodsclass"] = "4" });
-        b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
+        if (picture) b.Submit(null, "btUpoad", ("file1", "goods.jpg", Jpeg));
         b.Submit(new()
         {
             ["txtGoodsName"] = name, ["ddlbrand"] = brandId, ["txtPlace"] = "北京", ["txtFormat"] = "500g", ["txtWeight"] = weight,

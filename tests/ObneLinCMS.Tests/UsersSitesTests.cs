@@ -183,6 +183,9 @@ public class UsersSitesTests(Site site)
         Assert.True(Directory.Exists(Path.Combine(site.Root, child)));
         var admin = site.Admin;
         Assert.True(admin.Html.IndexOf("<td>" + parent + "</td>") < admin.Html.IndexOf("|--" + child + "</td>"));
+        admin.Submit(new() { ["txtKeyWord"] = parent }, "btnQuery");
+        Assert.Contains("<td>" + parent + "</td>", admin.Html);
+        Assert.DoesNotContain(child, admin.Html);
 
         admin.Get($"Admin/WebSite_Add.aspx?siteid={childId}&parentid={parentId}");
         var f = admin.Fields();
