@@ -73,8 +73,8 @@ namespace ObneLin.CMS.Web.Admin
             else if (e.Item.ItemIndex != -1 && e.CommandName == "up")
             {
 
-                DataRowView rowview = (DataRowView)e.Item.DataItem;
-                string id = rowview["ID"].ToString();
+                HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
+                string id = Convert.ToInt32(hfid.Value).ToString();
                 DataSet ds = dal.GetList("id=" + id);
                 int orderid = Convert.ToInt32(ds.Tables[0].Rows[0]["orderid"].ToString());
 

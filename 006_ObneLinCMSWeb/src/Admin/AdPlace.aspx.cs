@@ -60,8 +60,8 @@ namespace ObneLin.CMS.Web.Admin
 			}
 			else if (e.Item.ItemIndex != -1 && e.CommandName == "up")
 			{
-				DataRowView Row = (DataRowView)e.Item.DataItem;
-				string id = Row["ID"].ToString();
+				HiddenField hfid = (HiddenField)e.Item.FindControl("hfid");
+				string id = Convert.ToInt32(hfid.Value).ToString();
 
 				//显示记录
 				DataSet ds = dal.GetList("id=" + id);
