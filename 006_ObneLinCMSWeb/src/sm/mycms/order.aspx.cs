@@ -205,7 +205,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                 modelCon.City = Convert.ToInt32(this.ddlcity.SelectedValue);
                 modelCon.Conty = Convert.ToInt32(this.ddlprovince.SelectedValue);
                 modelCon.CustID = this.UID;
-                modelCon.District = Convert.ToInt32(this.ddlqu.SelectedValue);
+                modelCon.District = string.IsNullOrEmpty(this.ddlqu.SelectedValue) ? 0 : Convert.ToInt32(this.ddlqu.SelectedValue);
                 modelCon.Email = this.txtemail.Text.Trim();
                 modelCon.Mobile = this.txtmobile.Text.Trim();
                 modelCon.Name = this.txtconsignee.Text.Trim();
@@ -323,7 +323,7 @@ namespace ObneLin.CMS.Web.sm.mycms
                         modelOrder.Address = this.txtadress.Text;
                         modelOrder.Conty = Convert.ToInt32(this.ddlprovince.SelectedValue);
                         modelOrder.City = Convert.ToInt32(this.ddlcity.SelectedValue);
-                        modelOrder.District = Convert.ToInt32(this.ddlqu.SelectedValue);
+                        modelOrder.District = string.IsNullOrEmpty(this.ddlqu.SelectedValue) ? 0 : Convert.ToInt32(this.ddlqu.SelectedValue);
                         modelOrder.Mobile = this.txtmobile.Text;
                         modelOrder.Email = this.txtemail.Text;
                         modelOrder.PostCode = this.zipcode.Text;
