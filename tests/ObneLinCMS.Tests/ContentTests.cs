@@ -5,7 +5,7 @@ using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
-/// <summary>Admin articles, classes, channels and specials (issue 5).</summary>
+/// <summary>Admin articles, classes, channels and specials.</summary>
 [Collection("site")]
 public class ContentTests(Site site)
 {

@@ -5,7 +5,7 @@ using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
-/// <summary>The front site as an anonymous visitor sees it (issue 11); the content comes from the admin pages.</summary>
+/// <summary>The front site as an anonymous visitor sees it; the content comes from the admin pages.</summary>
 [Collection("site")]
 public class FrontSiteTests(Site site)
 {

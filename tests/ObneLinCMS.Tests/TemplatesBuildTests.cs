@@ -7,7 +7,7 @@ using static ObneLinCMS.Tests.Site;
 
 namespace ObneLinCMS.Tests;
 
-/// <summary>Admin templates, file manager, static home/list/article pages and system pages (issue 8).</summary>
+/// <summary>Admin templates, file manager, static home/list/article pages and system pages.</summary>
 [Collection("site")]
 public class TemplatesBuildTests(Site site)
 {
