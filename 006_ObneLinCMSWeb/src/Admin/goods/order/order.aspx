@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="order.aspx.cs" Inherits="ObneLin.CMS.Web.Admin.goods.order.order" %>
-<%@ Register Src="../../../caltavia/Controls/WebSite.ascx" TagPrefix="uc" TagName="OrderLog" %>
+<%@ Register Src="../../../caltavia/Controls/OrderLog.ascx" TagPrefix="uc" TagName="OrderLog" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>代客下单</title>

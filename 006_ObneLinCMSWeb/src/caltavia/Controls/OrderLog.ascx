@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WebSite.ascx.cs" Inherits="caltavia.Controls.ucOrderLog" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="OrderLog.ascx.cs" Inherits="caltavia.Controls.ucOrderLog" %>
 <table border="1" cellpadding="4" cellspacing="0">
 <tr><th>时间</th><th>操作人</th><th>订单状态</th><th>配送状态</th><th>付款状态</th><th>内容</th></tr>
 <asp:Repeater ID="repLog" runat="server">
