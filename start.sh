@@ -5,7 +5,7 @@
 HERE=$(cd "$(dirname "$0")" && pwd)
 PORT=${1:-8080}
 SQLPORT=${2:-14330}
-SITE=$(cd "${3:-$HERE/006_ObneLinCMSWeb/src}" && pwd)
+SITE=$(cd "${3:-$HERE/ObneLin.CMS.Web/src}" && pwd)
 DB=${4:-$HERE/ObneLinCMS.db}
 FCGI=$((PORT + 1000))
 RUN=$(mktemp -d /tmp/obnelin.XXXXXX)
@@ -16,10 +16,10 @@ cat > "$SITE/App_Data/local.config" <<CONF
 </appSettings>
 CONF
 sed -e "s|@RUN@|$RUN|g" -e "s|@PORT@|$PORT|g" -e "s|@FCGI@|$FCGI|g" -e "s|@SITE@|$SITE|g" \
-    "$HERE/006_ObneLinCMSWeb/nginx.conf" > "$RUN/nginx.conf"
+    "$HERE/ObneLin.CMS.Web/nginx.conf" > "$RUN/nginx.conf"
 export MONO_IOMAP=all
 dotnet "$HERE/stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll" --port "$SQLPORT" --db "$DB" \
-    --schema "$HERE/004_ObneLinCMSSqlServerTask/ObneLinCMS.sql" &
+    --schema "$HERE/ObneLin.CMS.SqlServerTask/ObneLinCMS.sql" &
 SQLPID=$!
 fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$FCGI /printlog=false > "$RUN/mono.log" 2>&1 &
 MONOPID=$!

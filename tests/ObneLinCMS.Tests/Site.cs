@@ -20,7 +20,7 @@ public sealed class Site : IDisposable
     public Site()
     {
         Root = Path.Combine(Path.GetTempPath(), "obnelin-test-" + Guid.NewGuid().ToString("N")[..8]);
-        CopyDir(Path.Combine(Repo, "006_ObneLinCMSWeb", "src"), Root);
+        CopyDir(Path.Combine(Repo, "ObneLin.CMS.Web", "src"), Root);
         int http = FreePort(), sql = FreePort();
         BaseUrl = $"http://127.0.0.1:{http}/";
         var psi = new ProcessStartInfo(Path.Combine(Repo, "start.sh"), $"{http} {sql} {Root} {Path.Combine(Root, "App_Data", "test.db")}")

@@ -1,5 +1,5 @@
 -- ObneLin CMS: schema and seed rows for a fresh install (SQL Server T-SQL).
--- Columns follow the SQL in 004_ObneLinCMSSqlServerTask/src and the models in 003_ObneLinCMSModel/src.
+-- Columns follow the SQL in ObneLin.CMS.SqlServerTask/src and the models in ObneLin.CMS.Model/src.
 
 -- ---------------------------------------------------------------- sites, admins, roles
 CREATE TABLE t_website (
