@@ -76,17 +76,6 @@ public partial class AdList_Add : BasePage
         }
         model.title = txtTitle.Text;
         model.url = txturl.Text;
-        try
-        {
-            model.width = Convert.ToInt32(txtWidth.Text);
-            model.height = Convert.ToInt32(txtHeight.Text);
-        }
-        catch (Exception ex)
-        {
-            labinfo.Attributes["color"] = "red";
-            labinfo.Text = ex.Message;
-            return;
-        }
         model.SiteID = this.SiteID.ToString();
         if (ViewState["file"] != null)
         {
@@ -95,7 +84,8 @@ public partial class AdList_Add : BasePage
 
         try
         {
-
+            model.width = Convert.ToInt32(txtWidth.Text);
+            model.height = Convert.ToInt32(txtHeight.Text);
 
             if (Request["id"] != null)
             {
