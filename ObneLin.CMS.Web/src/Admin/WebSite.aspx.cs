@@ -44,15 +44,11 @@ namespace ObneLin.CMS.Web.Admin
 
         private void BindData(string sql)
         {
-            string strWhere = sql.Trim();
-            if (strWhere.StartsWith("where", StringComparison.OrdinalIgnoreCase))
-            {
-                strWhere = strWhere.Substring(5).Trim();
-            }
+            string strWhere = sql;
             if (RoleID != "1")
             { //非超级管理员
 
-                strWhere = (strWhere == "" ? "" : strWhere + " and ") + "  ',' + parentpath + ',' LIKE '%," + SiteID.ToString().Replace("'", "''") + ",%' ";
+                strWhere = strWhere + " and ',' + parentpath + ',' LIKE '%," + SiteID.ToString().Replace("'", "''") + ",%' ";
             }
             DataTable dt = dal.BindWebSite(strWhere);
 
@@ -118,7 +114,7 @@ namespace ObneLin.CMS.Web.Admin
         private string QueryStr()
         {
             StringBuilder sbr2 = new StringBuilder();
-            sbr2.Append(" where 1=1");
+            sbr2.Append("1=1");
             if (this.txtKeyWord.Text.Trim() != "")
             {
                 sbr2.Append(" and site_name like '" + txtKeyWord.Text.Trim().Replace("'", "''") + "%'");
