@@ -63,6 +63,25 @@ public class TemplatesBuildTests(Site site)
     }
 
     [Fact]
+    public void FilesOutsideTheTemplateFolderAreNeitherShownNorWritten()
+    {
+        var b = site.Admin;
+        b.Get("Admin/Template_Edit.aspx?objfile=" + Uri.EscapeDataString(Path.Combine(site.Root, "Web.config")));
+        Assert.Contains("alert(\"没有找到文件\")", b.Html);
+        Assert.DoesNotContain("SQLConnString", b.Html);
+
+        string name = Name().ToLower();
+        OpenTemplateFolder(b);
+        b.Get("./" + Link(b, @"Template_Edit\.aspx\?objfolder=[^""]*"));
+        foreach (string file in new[] { Path.Combine(site.Root, name + ".html"), Path.Combine(site.Root, "it", "templates", name + ".aspx") })
+        {
+            b.Submit(new() { ["txtFilePath"] = file, ["txtFileContent"] = "x" }, "btnSave");
+            Assert.Contains("alert(\"无权限访问该目录\")", b.Html);
+            Assert.False(File.Exists(file));
+        }
+    }
+
+    [Fact]
     public void TemplateListStaysInTheSiteFolder()
     {
         var b = site.Admin;

@@ -5,12 +5,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using ObneLin.CMS.BLL;
+using ObneLin.CMS.BLL.Page;
 using ObneLin.FrameWork;
 using System.IO;
 
 namespace ObneLin.CMS.Web.Admin
 {
-    public partial class Template_Edit : System.Web.UI.Page
+    public partial class Template_Edit : BasePage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -22,7 +23,7 @@ namespace ObneLin.CMS.Web.Admin
                 if (String.IsNullOrEmpty(strFolderPath))//编辑文件
                 {
 
-                    if (System.IO.File.Exists(strFilePath))
+                    if (Template_List.IsInFolder(strFilePath, Server.MapPath("../" + SitePath)) && System.IO.File.Exists(strFilePath))
                     {
                         string strFileContent = "";
                         string strEncode = "";
@@ -54,6 +55,13 @@ namespace ObneLin.CMS.Web.Admin
             string strFileContent = txtFileContent.Text;
             string strEncode = ddlEncode.SelectedValue;
             bool blnIsNew = Convert.ToBoolean(lblNew.Text);
+            //只能保存模板目录内的 .html/.htm 文件
+            string strExt = Path.GetExtension(strFilePath).ToLower();
+            if (!Template_List.IsInFolder(strFilePath, Server.MapPath("../" + SitePath)) || (strExt != ".html" && strExt != ".htm"))
+            {
+                lblMsg.Text = "<script type=\"text/javascript\">alert(\"无权限访问该目录\");</script>";
+                return;
+            }
 
             if (blnIsNew)
             {

@@ -92,7 +92,7 @@ namespace ObneLin.CMS.Web.Admin
 
 
 
-        private static bool IsInFolder(string path, string baseFolder)
+        internal static bool IsInFolder(string path, string baseFolder)
         {
             try
             {
