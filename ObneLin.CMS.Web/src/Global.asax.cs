@@ -141,10 +141,10 @@ namespace ObneLin.CMS.Web
 
                 if (objErr != null)
                 {
-                    err += "错误的信息:" + objErr.Message + "<br>";
-                    err += "错误的堆栈:" + objErr.StackTrace.ToString() + "<br>";
-                    err += "出错的方法名:" + objErr.TargetSite.Name + "<br>";
-                    err += "出错的类名:" + objErr.TargetSite.DeclaringType.FullName + "<br>";
+                    err += "错误的信息:" + Server.HtmlEncode(objErr.Message) + "<br>";
+                    err += "错误的堆栈:" + Server.HtmlEncode(objErr.StackTrace.ToString()) + "<br>";
+                    err += "出错的方法名:" + Server.HtmlEncode(objErr.TargetSite.Name) + "<br>";
+                    err += "出错的类名:" + Server.HtmlEncode(objErr.TargetSite.DeclaringType.FullName) + "<br>";
 
 
                     string errorInfo = @"<style type='text/css'>
