@@ -99,7 +99,7 @@ namespace ObneLin.CMS.Web
             {
                 try
                 {
-                    _width = int.Parse(Request.QueryString["w"].Trim());
+                    _width = Math.Min(int.Parse(Request.QueryString["w"].Trim()), 2000);
                 }
                 catch
                 {
@@ -109,7 +109,7 @@ namespace ObneLin.CMS.Web
             {
                 try
                 {
-                    _height = int.Parse(Request.QueryString["h"].Trim());
+                    _height = Math.Min(int.Parse(Request.QueryString["h"].Trim()), 2000);
                 }
                 catch
                 {
