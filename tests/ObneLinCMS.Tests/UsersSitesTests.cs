@@ -76,6 +76,22 @@ public class UsersSitesTests(Site site)
     }
 
     [Fact]
+    public void AnAdministratorCannotEditTheSuperAdministrator()
+    {
+        string name = Name();
+        AddAdmin(name, "pw");
+        var user = site.NewBrowser();
+        user.SignIn("Admin/Login.aspx", name, "pw");
+        user.Get("Admin/User/UserModify.aspx?id=1");
+        Assert.Equal("", user.Fields()["txtUserName"]);
+        user.Submit(new() { ["txtTrueName"] = "改过的名字", ["ddlRoles"] = "3" }, "btnAdd");
+        user.Get("Admin/User/userupdate.aspx?userid=1");
+        Assert.DoesNotContain(">admin<", user.Html);
+        user.Submit(new() { ["ddlRoles"] = "3" }, "btnAdd");
+        Assert.Equal("1|管理员", site.Scalar("select roleid || '|' || truename from t_admin where id = 1"));
+    }
+
+    [Fact]
     public void DuplicateUserNameIsRefused()
     {
         string name = Name();

@@ -65,7 +65,8 @@ namespace ObneLin.CMS.Web.Admin.User
 				return;
 			}
 			DataSet ds = dal.GetList("id=" + userId);
-			if (ds.Tables[0].Rows.Count > 0)
+			//管理员不能修改超级管理员
+			if (ds.Tables[0].Rows.Count > 0 && Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"]) >= Convert.ToInt32(RoleID))
 			{
 				DataRow dr = ds.Tables[0].Rows[0];
 				txtUserName.Text = dr["username"].ToString();
@@ -90,6 +91,9 @@ namespace ObneLin.CMS.Web.Admin.User
 			// The id is read again from the query string because the field set during load is not
 			// kept across postbacks.
 			model.id = Convert.ToInt32(Request["id"].ToString());
+			DataSet ds = dal.GetList("id=" + model.id);
+			if (ds.Tables[0].Rows.Count == 0 || Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"]) < Convert.ToInt32(RoleID))
+				return;
 			// Selecting the "0" placeholder would save role 0. RequiredFieldValidator4 is the
 			// guard against that.
 			model.roleid = Convert.ToInt32(ddlRoles.SelectedValue);

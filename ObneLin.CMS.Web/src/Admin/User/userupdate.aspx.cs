@@ -11,7 +11,7 @@ using ObneLin.CMS.Model;
 
 namespace ObneLin.CMS.Web.Admin.User
 {   
-    public class userupdate : System.Web.UI.Page
+    public class userupdate : ObneLin.CMS.BLL.Page.BasePage
     {
         protected System.Web.UI.HtmlControls.HtmlForm Form1;
         protected System.Web.UI.WebControls.Label lblName;
@@ -37,6 +37,7 @@ namespace ObneLin.CMS.Web.Admin.User
                     userid = int.Parse(Request["userid"]);
                     this.ViewState["id"] = userid;
                     ds= dal.GetList(" id=" + userid);
+                    if (Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"]) < Convert.ToInt32(RoleID)) return;//管理员不能修改超级管理员
                     this.lblName.Text  = ds.Tables[0].Rows[0]["username"].ToString();
                     int rloeid = Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"].ToString());
                     string departid=ds.Tables[0].Rows[0]["depart"].ToString();
@@ -108,6 +109,7 @@ namespace ObneLin.CMS.Web.Admin.User
             model.logintimes = 1;
             model.depart = this.ddldepart.SelectedValue;
             DataRow dr = dal.GetList(" id=" + model.id).Tables[0].Rows[0];
+            if (Convert.ToInt32(dr["roleid"]) < Convert.ToInt32(RoleID)) return;
             model.TrueName = dr["truename"].ToString();
             model.SiteID = dr["siteid"].ToString();
             model.roleid = Convert.ToInt32(this.ddlRoles.SelectedValue);
