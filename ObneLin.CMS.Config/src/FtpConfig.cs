@@ -24,9 +24,8 @@ namespace ObneLin.CMS.Config
             try
             {
                 _ftpaddress = ConfigurationManager.AppSettings["ftpaddress"];
-                // The port is read from the "smsport" key, the same key SmsConfig reads. A missing
-                // key gives 0, and non-numeric text throws FormatException.
-                _port = Convert.ToInt32(ConfigurationManager.AppSettings["smsport"]);
+                // A missing key gives 0, and non-numeric text throws FormatException.
+                _port = Convert.ToInt32(ConfigurationManager.AppSettings["ftpport"]);
                 _ftpremotehtmlpath = ConfigurationManager.AppSettings["ftpremotehtmlpath"];
                 _ftpremotetifpath = ConfigurationManager.AppSettings["ftpremotetifpath"];
                 _ftpuid = ConfigurationManager.AppSettings["ftpuid"];

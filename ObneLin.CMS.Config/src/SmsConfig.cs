@@ -24,7 +24,6 @@ namespace ObneLin.CMS.Config
             try
             {
                 _host = ConfigurationManager.AppSettings["smsurl"];
-                // FtpConfig.port also reads "smsport", so changing this key changes both.
                 _port = Convert.ToInt32(ConfigurationManager.AppSettings["smsport"]);
                 _mobilephone = ConfigurationManager.AppSettings["mobilephone"];
                 _telecomphone = ConfigurationManager.AppSettings["telecomphone"];
