@@ -168,9 +168,6 @@ CREATE TABLE t_class (
     siteid INT NOT NULL DEFAULT 0
 )
 GO
--- st_Class.cs:50 reads t_class under this name.
-CREATE VIEW ArticleClass AS SELECT * FROM t_class
-GO
 CREATE TABLE t_article (
     ID INT IDENTITY(1,1) PRIMARY KEY,
     Title NVARCHAR(255),

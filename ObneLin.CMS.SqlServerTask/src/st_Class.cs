@@ -47,7 +47,7 @@ namespace ObneLin.CMS.SqlServerTask
 		}
 		private int GetClassLastOrderID(int ParentID)
 		{
-			string sql="select Max(OrderID) From ArticleClass where ParentID=" + ParentID;
+			string sql="select Max(OrderID) From t_Class where ParentID=" + ParentID;
 			int ID=0;
 			try
 			{

@@ -169,6 +169,7 @@ public class ContentTests(Site site)
         Assert.Equal("2", tree.Single(c => c.name == root).child);
         Assert.Equal(new[] { "0", "0" }, tree.Where(c => c.name == "　|--" + kid1 || c.name == "　|--" + kid2).Select(c => c.child));
         string kid1Id = tree.Single(c => c.name.EndsWith(kid1)).id;
+        Assert.Equal(kid1Id, site.Scalar("select PrevID from t_class where ClassName = @name", ("@name", kid2)).ToString());
 
         // parentpath: the article list's class filter takes in the classes below the chosen one
         string title = Name();
