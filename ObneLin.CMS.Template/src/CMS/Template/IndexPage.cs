@@ -152,7 +152,7 @@ namespace ObneLin.CMS.Template
 
                    
                         //显示列表
-                        DataView dvinfo =shrdoc.GetArticle(colid,type,count).Tables[0].DefaultView;
+                        DataView dvinfo =shrdoc.GetArticle(cid,type,count).Tables[0].DefaultView;
                         if (dvinfo.Count > 0)
                         {
                             int iIndex = 1;
@@ -182,15 +182,13 @@ namespace ObneLin.CMS.Template
                                 }
 
                                 int iCurrentRow = 0;  //当前行
+                                totalSb.Append("<table width=100%>");
                                 //行循环
                                 for (int i = 1; i <= iLineCount; i++)
                                 {
 
 
-                                    // A new table start tag is written for every row, but only one
-                                    // closing tag is added after the loop.
                                     StringBuilder tempSbAll = new StringBuilder();
-                                    tempSbAll.Append("<table width=100%>");
 
                                     tempSbAll.Append("<tr>");
                                     //单元格循环
