@@ -157,11 +157,11 @@ namespace ObneLin.CMS.Web.Admin
 
         protected void btbuildDate_Click(object sender, EventArgs e)
         {
-            // Builds a "yyyy-M-d" string. It is parsed with the current culture and throws outside
-            // the try when the day does not exist in that month.
-            DateTime date = Convert.ToDateTime(ddlyear.SelectedValue + "-" + ddlmonth.SelectedValue + "-" + ddlday.SelectedValue);
             try
             {
+                // Builds a "yyyy-M-d" string, parsed with the current culture; a day that does not
+                // exist in that month throws and is reported below.
+                DateTime date = Convert.ToDateTime(ddlyear.SelectedValue + "-" + ddlmonth.SelectedValue + "-" + ddlday.SelectedValue);
                 // Generates content pages for the chosen date, with limit argument 500.
                 Engine.BuildContentHtml(date, 500);              
                 FrameWork.Common.message.Show(this, "内容页生成成功！");
