@@ -16,16 +16,17 @@ namespace ObneLin.CMS.Web.Admin.SystemInfo
         {
             /// <summary>
             /// Field order and types mirror the Win32 MEMORYSTATUS layout that GlobalMemoryStatus
-            /// fills, so they must not be reordered. dwLength is left at zero here.
+            /// fills, so they must not be reordered. The sizes are SIZE_T, as wide as a pointer.
+            /// dwLength is left at zero here.
             /// </summary>
             public uint dwLength;     //当前结构体大小
             public uint dwMemoryLoad;//当前内存使用率
-            public uint dwTotalPhys;//总计物理内存大小
-            public uint dwAvailPhys;//可用物理内存大小
-            public uint dwTotalPageFile;//总计交换文件大小
-            public uint dwAvailPageFile;//可用交换文件大小
-            public uint dwTotalVirtual;//总计虚拟内存大小
-            public uint dwAvailVirtual;//可用虚拟内存大小
+            public UIntPtr dwTotalPhys;//总计物理内存大小
+            public UIntPtr dwAvailPhys;//可用物理内存大小
+            public UIntPtr dwTotalPageFile;//总计交换文件大小
+            public UIntPtr dwAvailPageFile;//可用交换文件大小
+            public UIntPtr dwTotalVirtual;//总计虚拟内存大小
+            public UIntPtr dwAvailVirtual;//可用虚拟内存大小
         }
         //声明获取内存统计信息函数
         [DllImport("kernel32", EntryPoint = "GlobalMemoryStatus")]
@@ -153,14 +154,14 @@ namespace ObneLin.CMS.Web.Admin.SystemInfo
                 MEMORY_INFO meminfo = new MEMORY_INFO();
                 try
                 {
-                    // Fills meminfo in place. Each uint field holds at most 4 GB.
+                    // Fills meminfo in place.
                     GlobalMemoryStatus(ref meminfo);
                     LbdwMemoryLoad.Text = meminfo.dwMemoryLoad + " %";
-                    LbdwTotalPhys.Text = FileIO.FileSize(meminfo.dwTotalPhys); //物理内存
-                    LbdwAvailPhys.Text = FileIO.FileSize(meminfo.dwAvailPhys); //物理可用内存
-                    LbdwTotalPageFile.Text = FileIO.FileSize(meminfo.dwTotalPageFile); //交换文件总计
-                    LbdwAvailPageFile.Text = FileIO.FileSize(meminfo.dwAvailPageFile);//可用交换文件
-                    LbdwTotalVirtual.Text = FileIO.FileSize(meminfo.dwTotalVirtual);//虚拟内存总计
+                    LbdwTotalPhys.Text = FileIO.FileSize((long)meminfo.dwTotalPhys.ToUInt64()); //物理内存
+                    LbdwAvailPhys.Text = FileIO.FileSize((long)meminfo.dwAvailPhys.ToUInt64()); //物理可用内存
+                    LbdwTotalPageFile.Text = FileIO.FileSize((long)meminfo.dwTotalPageFile.ToUInt64()); //交换文件总计
+                    LbdwAvailPageFile.Text = FileIO.FileSize((long)meminfo.dwAvailPageFile.ToUInt64());//可用交换文件
+                    LbdwTotalVirtual.Text = FileIO.FileSize((long)meminfo.dwTotalVirtual.ToUInt64());//虚拟内存总计
                 }
                 catch
                 {
