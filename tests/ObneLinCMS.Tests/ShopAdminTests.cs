@@ -237,6 +237,15 @@ public class ShopAdminTests(Site site)
         b.Get("Admin/goods/ship/ShipModeAdd.aspx?ModeId=" + id);
         Assert.Equal("5.00", b.Fields()["txtprotect_rate"]);
         Assert.Contains("CreaterNew('SelctCity','全国','0','北京,上海','110000,310000','9.00','2.00')", b.Html);
+
+        b.Get("Admin/goods/ship/ShipModeModify.aspx?ModeId=" + id);
+        fields["txtName"] = name;
+        fields["txtprotect_rate"] = b.Fields()["txtprotect_rate"];
+        b.Submit(fields, "Button1");
+        Assert.Contains($"<td>{id}</td><td>{name}</td>", Flat(b.Html));
+        Assert.DoesNotContain(renamed, b.Html);
+        b.Get("Admin/goods/ship/ShipModeAdd.aspx?ModeId=" + id);
+        Assert.Single(Regex.Matches(b.Html, "CreaterNew\\('SelctCity','全国','0','北京,上海'"));
     }
 
     [Fact]

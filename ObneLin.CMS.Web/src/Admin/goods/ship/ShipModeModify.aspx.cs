@@ -89,7 +89,8 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            mt_ShipMode model = new mt_ShipMode();
+            //修改时从已保存的配送方式开始, 保留页面上没有的字段
+            mt_ShipMode model = (Request["ModeId"] == null || Request["ModeId"].ToString() == "") ? new mt_ShipMode() : dsm.GetModel(int.Parse(Request["ModeId"].ToString()));
             dbt_ShipArea td = new dbt_ShipArea();
             dbt_ShipMode tdb = new dbt_ShipMode();
             model.Name = txtName.Text.Trim();
@@ -105,7 +106,19 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
             model.Price = Convert.ToDecimal(txtprice.Text.Trim() == "" ? "0" : txtprice.Text.Trim());
             model.AddPrice = Convert.ToDecimal(txtaddprice.Text.Trim() == "" ? "0" : txtaddprice.Text.Trim());
             model.Disabled =   (cbdisabled.Checked)?  1:0;            
-            int Id = tdb.Add(model);
+            int Id = model.ModeID;
+            if (Id == 0)
+            {
+                Id = tdb.Add(model);
+            }
+            else
+            {
+                tdb.Update(model);
+                foreach (DataRow dr in dsa.GetList(" ModeId='" + Id + "' ").Tables[0].Rows)
+                {
+                    td.Delete(Convert.ToInt32(dr["ID"]));
+                }
+            }
 
             if (rbltype.SelectedValue == "1")
             {
