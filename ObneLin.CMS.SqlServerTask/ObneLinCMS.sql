@@ -114,10 +114,6 @@ CREATE TABLE t_channel (
     contentpagenames NVARCHAR(255),
     specialpagenames NVARCHAR(255),
     setEditor NVARCHAR(50),
-    SortDestination NVARCHAR(255),
-    InfoDestination NVARCHAR(255),
-    MoreDestination NVARCHAR(255),
-    NamedPath NVARCHAR(255),
     siteid INT NOT NULL DEFAULT 0
 )
 GO
