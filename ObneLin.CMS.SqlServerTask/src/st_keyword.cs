@@ -58,7 +58,7 @@ namespace ObneLin.CMS.SqlServerTask
         public void Update(mt_keyword model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update blog_keyword set ");
+            strSql.Append("update t_keyword set ");
             strSql.Append("keyword=@KeyWord");
             strSql.Append(" where keyID=" + model.KeyId);
             SqlParameter[] parameters = {
@@ -100,7 +100,7 @@ namespace ObneLin.CMS.SqlServerTask
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select * from blog_keyword ");
+            strSql.Append("select * from t_keyword ");
             if (strWhere.Trim() != "")
             {
                 strSql.Append(" where " + strWhere);
