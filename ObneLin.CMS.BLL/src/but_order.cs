@@ -460,6 +460,7 @@ namespace ObneLin.CMS.BLL
                     else
                     {
                         _decimal = -1;
+                        break;
                     }
                 }
 
