@@ -37,9 +37,9 @@ namespace ObneLin.CMS.Web.Admin.User
                     userid = int.Parse(Request["userid"]);
                     this.ViewState["id"] = userid;
                     ds= dal.GetList(" id=" + userid);
-                    if (Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"]) < Convert.ToInt32(RoleID)) return;//管理员不能修改超级管理员
-                    this.lblName.Text  = ds.Tables[0].Rows[0]["username"].ToString();
                     int rloeid = Convert.ToInt32(ds.Tables[0].Rows[0]["roleid"].ToString());
+                    if (rloeid < Convert.ToInt32(RoleID)) return;//管理员不能修改超级管理员
+                    this.lblName.Text  = ds.Tables[0].Rows[0]["username"].ToString();
                     string departid=ds.Tables[0].Rows[0]["depart"].ToString();
                     ObneLin.CMS.SqlServerTask.st_roles user = new ObneLin.CMS.SqlServerTask.st_roles();  
                     ds= user.GetList("");
