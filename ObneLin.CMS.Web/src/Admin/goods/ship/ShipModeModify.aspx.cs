@@ -114,7 +114,7 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
             else
             {
                 tdb.Update(model);
-                foreach (DataRow dr in dsa.GetList(" ModeId='" + Id + "' ").Tables[0].Rows)
+                foreach (DataRow dr in td.GetList(" ModeId='" + Id + "' ").Tables[0].Rows)
                 {
                     td.Delete(Convert.ToInt32(dr["ID"]));
                 }
