@@ -26,7 +26,11 @@ namespace ObneLin.CMS.Template
             //内容         
             DataSet ds = shrdocument.GetList(" id=" + int.Parse(id));
 
-            // This assumes the article exists. With no row, Rows[0] throws.
+            // No such article: the template is returned as it is.
+            if (ds.Tables[0].Rows.Count == 0)
+            {
+                return content;
+            }
             DataRow dr = ds.Tables[0].Rows[0];
             content = content.Replace("{#flycms:content.Id#}", dr["id"].ToString());
             content = content.Replace("{#flycms:content.Title#}", dr["Title"].ToString());
