@@ -144,6 +144,8 @@ public class TemplatesBuildTests(Site site)
         Assert.Contains("内容页生成成功！", b.Alerts());
         b.Submit(null, "btAll");
         Assert.Contains("栏目页全部生成成功！", b.Alerts());
+        b.Submit(new() { ["lbClassID"] = "1" }, "btArticle");
+        Assert.Contains("栏目页生成成功！", b.Alerts());
         b.Submit(new() { ["ddlmonth"] = "2", ["ddlday"] = "31" }, "btbuildDate");
         Assert.Contains(b.Alerts(), a => a.StartsWith("内容页生成失败"));
 

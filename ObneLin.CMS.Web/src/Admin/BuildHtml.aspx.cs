@@ -151,7 +151,13 @@ namespace ObneLin.CMS.Web.Admin
                 return;
             }
             string classid = lbClassID.SelectedValue;
-            Engine.BuildListHtml(classid, 100);
+            try
+            {
+                Engine.BuildListHtml(classid, 100);
+                FrameWork.Common.message.Show(this, "栏目页生成成功！");
+            }
+            catch(Exception vce)
+            { FrameWork.Common.message.Show(this, "栏目页生成失败，原因是" + vce.Message);}
         }
 
 
