@@ -184,11 +184,11 @@ namespace ObneLin.CMS.Controls
             str.Append("<div class=" + cssClass + ">");
             str.Append(" <a href=\"?flag=first\"><span >" + first + "</span></a>");
             str.Append("<a href=\"?flag=pre\"><span>" + pre + "</span></a>");
-            // The first page always shows numbers 1..numberCount, even when pageAll is smaller.
+            // The first page shows numbers 1..numberCount, and none past pageAll.
             if (pageIndex == 1)//如果是第一页则只显示下面的页码
             {
                 str.Append("<a href=\"?pager=1\"><span class=" + cssCurrent + ">1</span></a>");
-                for (int i = 1; i < numberCount; i++)
+                for (int i = 1; i < numberCount && i < pageAll; i++)
                 {
                     str.Append("<a href=\"?pager=" + (i + 1) + "\"><span>" + (i + 1) + "</span></a>");
                 }
@@ -201,9 +201,9 @@ namespace ObneLin.CMS.Controls
                 int showpage = 3;//有两个数字没用显示
                 str.Append("<a href=\"?pager=" + mainPage + "\"><span class=" + cssCurrent + ">" + mainPage + "</span></a>");
                 int count = mainPage + 1;
-                // A middle page shows numberCount numbers starting from itself. For example,
-                // pageIndex 3 with numberCount 5 shows 3..7.
-                for (int i = count; i < (mainPage + numberCount); i++)
+                // A middle page shows numberCount numbers starting from itself, and none past
+                // pageAll. For example, pageIndex 3 with numberCount 5 shows 3..7.
+                for (int i = count; i < (mainPage + numberCount) && i <= pageAll; i++)
                 {
                     str.Append("<a href=\"?pager=" + i + "\"><span>" + i + "</span></a>");
                     showpage++;
