@@ -82,8 +82,8 @@ public class ShopAdminTests(Site site)
         b.Get("Admin/goods/goods_add.aspx?goodsid=" + id);
         Assert.EndsWith(".jpg", b.Fields()["LogoPicName"]);
         Assert.Equal((name, brandId), (b.Fields()["txtGoodsName"], b.Fields()["ddlbrand"]));
-        b.Submit(new() { ["txtGoodsName"] = name + "x" }, "btnAdd");
-        Assert.Equal(brandId, Scalar("select BrandId from t_goods where GoodsId = $g", ("$g", id)).ToString());
+        b.Submit(new() { ["txtGoodsName"] = name + "x", ["ddlischeck"] = "0" }, "btnAdd");
+        Assert.Equal(brandId + "/0", Scalar("select BrandId || '/' || IsCheck from t_goods where GoodsId = $g", ("$g", id)).ToString());
     }
 
     [Fact]

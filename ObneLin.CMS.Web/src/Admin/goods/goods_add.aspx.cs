@@ -169,7 +169,6 @@ namespace ObneLin.CMS.Web.Admin.goods
             model.NormalPrice = decimal.Parse(TextNormal.Text.Trim());
            
             model.CreateDate = DateTime.Now;
-            model.IsCheck =1;
             model.IsTop = chkIsTop.Checked?1:0;
             model.IsBest = chkIsBest.Checked ? 1 : 0;
             model.IsNew = chkIsNew.Checked ? 1 : 0;
