@@ -231,12 +231,13 @@ public class ShopAdminTests(Site site)
         fields["txtName"] = renamed;
         fields["txtprotect_rate"] = b.Fields()["txtprotect_rate"];
         fields["AreaPrice_1"] = "9";
+        fields["AreaAddPrice_1"] = "";
         b.Submit(fields, "Button1");
         Assert.Contains($"<td>{id}</td><td>{renamed}</td>", Flat(b.Html));
 
         b.Get("Admin/goods/ship/ShipModeAdd.aspx?ModeId=" + id);
         Assert.Equal("5.00", b.Fields()["txtprotect_rate"]);
-        Assert.Contains("CreaterNew('SelctCity','全国','0','北京,上海','110000,310000','9.00','2.00')", b.Html);
+        Assert.Contains("CreaterNew('SelctCity','全国','0','北京,上海','110000,310000','9.00','0.00')", b.Html);
 
         b.Get("Admin/goods/ship/ShipModeModify.aspx?ModeId=" + id);
         fields["txtName"] = name;

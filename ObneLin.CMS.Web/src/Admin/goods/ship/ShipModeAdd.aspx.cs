@@ -88,8 +88,8 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
                             s_Key = s_Key + 1;/*保证得到的是对选择框进行操作所得的选择框和值*/
                             msa.End_Areas_Id = Request.Form["ValueName_" + s_Key].ToString();
                             msa.End_Areas = Request.Form["TextName_" + s_Key].ToString();
-                            msa.Price = Convert.ToDecimal(Request.Form["AreaPrice_" + s_Key].ToString());
-                            msa.AddPrice = Convert.ToDecimal(Request.Form["AreaAddPrice_" + s_Key].ToString());
+                            msa.Price = Convert.ToDecimal(Request.Form["AreaPrice_" + s_Key].ToString() == "" ? "0" : Request.Form["AreaPrice_" + s_Key].ToString());
+                            msa.AddPrice = Convert.ToDecimal(Request.Form["AreaAddPrice_" + s_Key].ToString() == "" ? "0" : Request.Form["AreaAddPrice_" + s_Key].ToString());
                             msa.ModeID = id;
                             dsa.Add(msa);
                         }

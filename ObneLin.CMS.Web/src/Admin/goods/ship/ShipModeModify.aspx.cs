@@ -137,8 +137,8 @@ namespace ObneLin.CMS.Web.Admin.goods.ship
                             areaid++;
                             area.End_Areas_Id = Request.Form["ValueName_" + areaid].ToString();
                             area.End_Areas = Request.Form["TextName_" + areaid].ToString();
-                            area.Price = Convert.ToDecimal(Request.Form["AreaPrice_" + areaid].ToString());
-                            area.AddPrice = Convert.ToDecimal(Request.Form["AreaAddPrice_" + areaid].ToString());
+                            area.Price = Convert.ToDecimal(Request.Form["AreaPrice_" + areaid].ToString() == "" ? "0" : Request.Form["AreaPrice_" + areaid].ToString());
+                            area.AddPrice = Convert.ToDecimal(Request.Form["AreaAddPrice_" + areaid].ToString() == "" ? "0" : Request.Form["AreaAddPrice_" + areaid].ToString());
                             area.ModeID = Id;
                             td.Add(area);
 
