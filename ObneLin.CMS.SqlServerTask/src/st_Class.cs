@@ -74,9 +74,10 @@ namespace ObneLin.CMS.SqlServerTask
         private int GetClassLargeOrderID(string ParentPath, int OrderID)
         {
             string sql = "select Max(OrderID) as OrderID From t_Class where ParentPath like '" + ParentPath + ",%'";
+            SqlDataReader Rs = null;
             try
             {
-                SqlDataReader Rs = SqlHelper.ExecuteReader(sqlConnectionString, CommandType.Text, sql);
+                Rs = SqlHelper.ExecuteReader(sqlConnectionString, CommandType.Text, sql);
                 if (Rs.Read())
                 {
                     int k = Convert.ToInt32(Rs["OrderID"].ToString());
@@ -85,10 +86,13 @@ namespace ObneLin.CMS.SqlServerTask
                         OrderID = k;
                     }
                 }
-                Rs.Close();
             }
             catch
             {
+            }
+            finally
+            {
+                if (Rs != null) Rs.Close();
             }
             return OrderID;
         }
