@@ -34,7 +34,8 @@ namespace ObneLin.CMS.SqlServerTask
 				SqlHelper.ExecuteNonQuery(sqlConnectionString,CommandType.Text,strSql.ToString(),new SqlParameter("@Description",(object)model.Description??""));
 			}
 			catch
-			{			
+			{
+				throw;
 			}
 		}
 
@@ -52,7 +53,8 @@ namespace ObneLin.CMS.SqlServerTask
 				SqlHelper.ExecuteNonQuery(sqlConnectionString,CommandType.Text,strSql.ToString(),new SqlParameter("@Description",(object)model.Description??""));
 			}
 			catch
-			{			
+			{
+				throw;
 			}
 		}
 
@@ -69,7 +71,8 @@ namespace ObneLin.CMS.SqlServerTask
 				SqlHelper.ExecuteNonQuery(sqlConnectionString,CommandType.Text,strSql.ToString());
 			}
 			catch
-			{			
+			{
+				throw;
 			}
 
 		}

@@ -50,13 +50,12 @@ namespace ObneLin.CMS.Web.Admin.User
             role.Description = TextBox1.Text ;
             try
             {
-                // A failure to add is swallowed. The text box is cleared and the list is rebound
-                // with no error shown.
+                // A failure to add is shown in an alert; the list is rebound as before.
                 dal.Add(role);
 
             }
-            catch
-            { }
+            catch (Exception ex)
+            { FrameWork.Common.message.Show(this, "角色添加失败，原因是" + ex.Message); }
             TextBox1.Text = "";
             BindData();
             
